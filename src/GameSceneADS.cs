@@ -1,0 +1,123 @@
+using UnityEngine;
+using GoogleMobileAds;
+using GoogleMobileAds.Api;
+
+public class GameSceneADS : MonoBehaviour {
+
+
+	public static BannerView bannerView;
+	public static InterstitialAd interstitial;
+	public bool BannerOnStart;
+	private string deviceID;
+	private int NoCommercial;
+
+	public InterstitialAd FullScreenVideointerstitial;
+	// Use this for initialization
+	void Start () {
+		NoCommercial = PlayerPrefs.GetInt ("NoCommercial");
+		if (NoCommercial == 0) {
+			RequestInterstitial ();
+			RequestBanner ();
+			if(BannerOnStart == false)
+			{
+				bannerView.Hide ();
+			}
+			RequestInterstitialFullScreenVideo ();
+		}
+	}
+	public void TestBanner()
+	{
+		if (NoCommercial == 0) {
+			RequestBanner ();
+		}
+	}
+	public void TestFullScreen()
+	{
+		if (NoCommercial == 0) {
+			if (interstitial.IsLoaded ()) {
+				interstitial.Show ();
+			} else {
+				RequestInterstitial ();
+
+			}
+		}
+	}
+	public void ShowBanner()
+	{
+		
+		if (NoCommercial == 0 && bannerView != null) {
+			bannerView.Show ();
+		}
+	}
+	public void HideBanner()
+	{
+		if (NoCommercial == 0 && bannerView != null) {
+			bannerView.Hide ();
+		}
+
+	}
+	public void ShowFullScreenVideo()
+	{
+		if (NoCommercial == 0) {
+			if (FullScreenVideointerstitial.IsLoaded ()) {
+				FullScreenVideointerstitial.Show ();
+			} else {
+				RequestInterstitialFullScreenVideo ();
+				FullScreenVideointerstitial.Show ();
+			}
+		}
+	}
+	public void RequestInterstitialFullScreenVideo()
+	{
+		if (NoCommercial == 0) {
+			#if UNITY_ANDROID
+			string DeviceBaseStatsVideo = "YOUR_VIDEO_AD_UNIT_ID";
+			#elif UNITY_IPHONE
+			string DeviceBaseStatsVideo = "YOUR_IOS_VIDEO_AD_UNIT_ID";
+			#else
+			string DeviceBaseStatsVideo = "unexpected_platform";
+			#endif
+			FullScreenVideointerstitial = new InterstitialAd (DeviceBaseStatsVideo);
+			AdRequest requestInterstitial = new AdRequest.Builder ().Build ();
+			FullScreenVideointerstitial.LoadAd (requestInterstitial);
+		}
+	}
+	private void RequestBanner()
+	{
+		if (NoCommercial == 0) {
+			
+			#if UNITY_EDITOR
+			string DeviceBase = "YOUR_BANNER_AD_UNIT_ID";
+			#elif UNITY_ANDROID
+			string DeviceBase = "YOUR_BANNER_AD_UNIT_ID";
+			#elif UNITY_IPHONE
+			string DeviceBase = "YOUR_IOS_BANNER_AD_UNIT_ID";
+			#else
+			string DeviceBase = "unexpected_platform";
+			#endif
+
+			bannerView = new BannerView(DeviceBase, AdSize.SmartBanner, AdPosition.Bottom);
+			AdRequest request = new AdRequest.Builder ()
+				.Build ();
+			bannerView.LoadAd (request);
+		}
+	}
+	public void RequestInterstitial()
+	{
+		if (NoCommercial == 0) {
+			#if UNITY_ANDROID
+			string DeviceInterstial = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+			#elif UNITY_IPHONE
+			string DeviceInterstial = "YOUR_IOS_INTERSTITIAL_AD_UNIT_ID";
+			#else
+			string DeviceInterstial = "unexpected_platform";
+			#endif
+			interstitial = new InterstitialAd(DeviceInterstial);
+			// Create an empty ad request.
+			AdRequest requestInterstitial = new AdRequest.Builder().Build();
+			// Load the interstitial with the request.
+			interstitial.LoadAd(requestInterstitial);
+		}
+
+	}
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class NextRoundCam : MonoBehaviour {
+	public GameObject GameLogicGo;
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class TrackPlayerScene : MonoBehaviour
+{
+
+    public string ClickedONString;
+    /// <summary>
+    /// Adds one to a click counter kept in PlayerPrefs under ClickedONString; a key that does not
+    /// exist yet starts at 0.
+    /// </summary>
+    public void TrackData()
+    {
+        int num = PlayerPrefs.GetInt(ClickedONString);
+        num += 1;
+        PlayerPrefs.SetInt(ClickedONString, num);
+    }
+}
