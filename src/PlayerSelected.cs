@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using FullSerializer;
 
 /// <summary>
 /// Prepares both fighters for a match from saved settings. Awake picks which saved profile feeds

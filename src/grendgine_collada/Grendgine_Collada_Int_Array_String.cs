@@ -1,0 +1,16 @@
+using UnityEngine;
+using System.Xml.Serialization;
+
+namespace grendgine_collada
+{
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
+    public class Grendgine_Collada_Int_Array_String
+    {
+        /// <summary>
+        /// The element's text: integers separated by white space.
+        /// </summary>
+        [XmlText()]
+        public string Value_As_String;
+    }
+}

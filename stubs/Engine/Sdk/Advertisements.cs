@@ -1,0 +1,34 @@
+// Stand-in for the Unity Ads SDK: an ad is always ready, and a shown video finishes at once.
+// Not the ad service.
+using System;
+
+namespace UnityEngine.Advertisements
+{
+	public enum ShowResult { Failed, Skipped, Finished }
+
+	public class ShowOptions
+	{
+		public bool pause { get; set; }
+		public Action<ShowResult> resultCallback { get; set; }
+	}
+
+	public static class Advertisement
+	{
+		/// <summary>How many ads were shown.</summary>
+		public static int shownCount;
+
+		public static bool isSupported { get { return true; } }
+		public static void Initialize(string appId, bool testMode) { }
+		public static bool isReady() { return true; }
+		public static bool isReady(string zoneId) { return true; }
+		public static void Show() { Show(null, null); }
+		public static void Show(string zoneId) { Show(zoneId, null); }
+
+		public static void Show(string zoneId, ShowOptions options)
+		{
+			shownCount++;
+			if (options != null && options.resultCallback != null)
+				options.resultCallback(ShowResult.Finished);
+		}
+	}
+}
