@@ -43,7 +43,7 @@ public class OptionsMenu : MonoBehaviour {
 		}
 		//SET SHADOWS
 		if (PlayerPrefs.GetInt ("Shadows") == 0) {
-			QualitySettings.shadowDistance=15;
+			QualitySettings.shadowDistance=0;
 			CurrentShadows=1;			
 		}else{
 			if(PlayerPrefs.GetInt("Shadows")==1){

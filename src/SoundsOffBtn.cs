@@ -30,11 +30,9 @@ public class SoundsOffBtn : MonoBehaviour {
 			SoundText.text = "Sound OFF";
 			CurrentSetting=2;
 			gameObject.GetComponent<Image>().color=Color.red;
-			// At startup the sound objects are deactivated, while the button only toggles their
-			// AudioSource components.
 			for (int i = 0; i < SoundsGO.Length; i++) 
 			{
-				SoundsGO[i].SetActive(false);
+				SoundsGO[i].GetComponent<AudioSource>().enabled = false;
 			}
 		}
 	} //Start

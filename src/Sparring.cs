@@ -87,13 +87,12 @@ public class Sparring : MonoBehaviour {
 	} //Restart
 
 	/// <summary>
-	/// Sets the clock near its end: the next frame drops TimeInt by one per wrap until it goes
-	/// negative.
+	/// Runs the clock out: the next frame ends the round.
 	/// </summary>
 	public void ResetTimer()
 	{
 		timer = 0.0f;
-		TimeInt = 3;
+		TimeInt = 0;
 	} //Reset for ShortCut
 
 	private void ProgressBarRezise () 
@@ -120,7 +119,6 @@ public class Sparring : MonoBehaviour {
 				HitCounter = 4;
 			
 			Training = Training + HitCounter;
-			ShowEndOfTrainingGO.GetComponent<NewTrainingPoints>().CalcNewTrainingPoints(HitCounter);
 			HealthBorderPlayerGO.SetActive(false);
 			SparringBorder.SetActive(false);
 			SparringProgress.SetActive(false);

@@ -52,9 +52,8 @@ public class TraingMiniGame : MonoBehaviour
         RectTransform rt = ProgressBar.GetComponent(typeof(RectTransform)) as RectTransform;
         ProgressBarMultiplicator = rt.sizeDelta.x;
         StartSizeProgressBar = ProgressBarMultiplicator;
-        // One hit widens the bar by 1/40 of its full width, so the bar is full at 40 hits even
-        // though the label reads out of 35.
-        ProgressBarMultiplicator = ProgressBarMultiplicator / 40;
+        // One hit widens the bar by 1/35 of its full width, so the bar is full at 35 hits.
+        ProgressBarMultiplicator = ProgressBarMultiplicator / 35;
         rt.sizeDelta = new Vector2(0, rt.sizeDelta.y);
         // This shows the count left over from any earlier run, because HitCounter is only reset on
         // the next line.
@@ -78,7 +77,7 @@ public class TraingMiniGame : MonoBehaviour
         RectTransform rt = ProgressBar.GetComponent(typeof(RectTransform)) as RectTransform;
         ProgressBarMultiplicator = rt.sizeDelta.x;
         StartSizeProgressBar = ProgressBarMultiplicator;
-        ProgressBarMultiplicator = ProgressBarMultiplicator / 40;
+        ProgressBarMultiplicator = ProgressBarMultiplicator / 35;
         rt.sizeDelta = new Vector2(0, rt.sizeDelta.y);
         ProgressText.text = HitCounter.ToString() + "/35";
         HitCounter = 0;
@@ -88,8 +87,7 @@ public class TraingMiniGame : MonoBehaviour
         Player1GO.GetComponent<Animator>().SetInteger("Attack", 0);
     }
     /// <summary>
-    /// Plays the coach clip only on every second call. The counter is shared with the perfect-hit
-    /// sound, so the two alternate on one count.
+    /// Plays the coach clip only on every second call.
     /// </summary>
     public void TrainerSoundsFunc()
     {
@@ -104,8 +102,8 @@ public class TraingMiniGame : MonoBehaviour
 
     public void TrainerSoundsPerfectSound()
     {
-        GoodJobCounter += 1;
-        if (GoodJobCounter % 2 == 0)
+        PerfectSound += 1;
+        if (PerfectSound % 2 == 0)
         {
             this.gameObject.GetComponent<AudioSource>().clip = TrainerSoundsPerfect;
             this.gameObject.GetComponent<AudioSource>().Play();
@@ -139,7 +137,7 @@ public class TraingMiniGame : MonoBehaviour
     public void JabLeftPressed()
     {
 
-        if (StageInt >= 19)
+        if (StageInt >= 20)
         {
             EndPunshingTraining();
         }
@@ -204,9 +202,8 @@ public class TraingMiniGame : MonoBehaviour
 
         StageInt++;
 
-        // Twenty stages exist (0 to 19), yet the run ends when StageInt reaches 19, so stage 19 is
-        // never played.
-        if (StageInt >= 19)
+        // Twenty stages exist (0 to 19), so the run ends when StageInt reaches 20.
+        if (StageInt >= 20)
         {
             EndPunshingTraining();
         }
@@ -233,13 +230,13 @@ public class TraingMiniGame : MonoBehaviour
         SliderGameGO.GetComponent<Animator>().runtimeAnimatorController = Resources.Load("TrainingSlider 1") as RuntimeAnimatorController;
         yield return new WaitForSeconds(0.5f);
   
-        if (StageInt >= 19)
+        if (StageInt >= 20)
         {
             EndPunshingTraining();
         }
         else
         {
-            if (StageInt >= 19)
+            if (StageInt >= 20)
             {
                 EndPunshingTraining();
             }

@@ -1,5 +1,5 @@
-// Stand-in for the Unity Ads SDK: an ad is always ready, and a shown video finishes at once.
-// Not the ad service.
+// Stand-in for the Unity Ads SDK: an ad is ready unless the host says none is, and a shown
+// video finishes at once. Not the ad service.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -16,11 +16,13 @@ namespace UnityEngine.Advertisements
 	{
 		/// <summary>How many ads were shown.</summary>
 		public static int shownCount;
+		/// <summary>Whether the network has an ad to show (the host may set false: no ad filled).</summary>
+		public static bool ready = true;
 
 		public static bool isSupported { get { return true; } }
 		public static void Initialize(string appId, bool testMode) { }
-		public static bool isReady() { return true; }
-		public static bool isReady(string zoneId) { return true; }
+		public static bool isReady() { return ready; }
+		public static bool isReady(string zoneId) { return ready; }
 		public static void Show() { Show(null, null); }
 		public static void Show(string zoneId) { Show(zoneId, null); }
 
