@@ -103,7 +103,7 @@ public class AdsTests : EngineTest, IDisposable
 	}
 
 	[Fact]
-	public void RewardedVideo_InGameVideoFallsBackToTheGameScenesFullScreenVideo()
+	public void RewardedVideo_InGameVideosShow_WithNoneReadyTheGameScenesFullScreenVideoShows()
 	{
 		UnityTestAd ad = null;
 		PlayerLoop.LoadScene(() =>
@@ -116,7 +116,8 @@ public class AdsTests : EngineTest, IDisposable
 		int shown = Advertisement.shownCount;
 
 		ad.ShowUnityVideo();
-		Assert.Equal(shown + 1, Advertisement.shownCount);
+		ad.ShowShortVideoADS();
+		Assert.Equal(shown + 2, Advertisement.shownCount);
 		Assert.False(ad.GetComponent<GameSceneADS>().FullScreenVideointerstitial.shown);
 
 		Advertisement.ready = false;
