@@ -50,7 +50,7 @@ public class AI : MonoBehaviour {
     }
     void AgressionFunc()
     {
-        float Prob = Random.Range(1f, 2999f);
+        float Prob = Random.Range(1000f, 3999f);
         Prob = Prob / 1000;
         int ProbInt = (int)Prob;
         if (ProbInt==1)

@@ -1423,8 +1423,7 @@ public class InputScript : MonoBehaviour
         }
     }
     /// <summary>
-    /// Same cycle as SuperKick3, but the first press reads slot 8, so SpecialKicks must hold at
-    /// least 9 entries.
+    /// Same cycle as SuperKick3, in counter form.
     /// </summary>
     public void SuperKick3Counter()
     {
@@ -1433,7 +1432,7 @@ public class InputScript : MonoBehaviour
         if (SuperPunchCounter3 == 1)
         {
             LastSpecialInt = 3;
-            SpecialKicksCounterFunc(8);
+            SpecialKicksCounterFunc(2);
             if (SpecialKicks.Count == 3)
             {
                 SuperPunchCounter3 = 0;
@@ -2057,11 +2056,11 @@ public class InputScript : MonoBehaviour
                 {
                     MyResetBlock();
                    
-                    BlockingBodyCalc();
-                    // Both chances are halved and then restored within this branch, so the net
-                    // stored value is unchanged.
+                    // Both chances are halved for the roll and restored within this branch, so the
+                    // net stored value is unchanged.
                     EnemyBlockChanceBody = (EnemyBlockChanceBody / 2);
                     EnemyBlockChance = (EnemyBlockChance / 2);
+                    BlockingBodyCalc();
                     if(AIBool == false)
                     {
                     OtherPlayer.GetComponent<AI>().ComboDoneBool = true;
@@ -2546,7 +2545,7 @@ public class InputScript : MonoBehaviour
                     AttackAgainBool = false;
                     OtherPlayer.GetComponent<InputScript>().CantAttackBool = true;
                     OtherPlayer.GetComponent<InputScript>().CantAttackTimer = 0;
-                    SendDamage = (AttackDamageList[1] * PunchesExtraDmg) * PerkPunchDamage * PerkPunchDamage;
+                    SendDamage = (AttackDamageList[1] * PunchesExtraDmg) * PerkPunchDamage;
                 }
                 else
                 {
@@ -2594,7 +2593,7 @@ public class InputScript : MonoBehaviour
             AttackAgainBool = false;
             OtherPlayer.GetComponent<InputScript>().CantAttackBool = true;
             OtherPlayer.GetComponent<InputScript>().CantAttackTimer = 0;
-            SendDamage = (AttackDamageList[1]*PunchesExtraDmg) * PerkPunchDamage * PerkPunchDamage;
+            SendDamage = (AttackDamageList[1]*PunchesExtraDmg) * PerkPunchDamage;
         }
 
     }
@@ -3311,7 +3310,7 @@ public class InputScript : MonoBehaviour
 
     public void RightUppercutBodyCounter()
     {
-        if (gameObject.GetComponent<InputScript>().enabled == true && GetComponent<Animator>().GetBool("BlockDown") == false && GetComponent<Animator>().GetBool("BlockDown") == false)
+        if (gameObject.GetComponent<InputScript>().enabled == true && GetComponent<Animator>().GetBool("BlockDown") == false && GetComponent<Animator>().GetBool("BlockDown") == false && GetComponent<HealthScript>().energy > 20)
         {
             MyResetBodyBlock();
             MyResetBlock();
@@ -3394,11 +3393,11 @@ public class InputScript : MonoBehaviour
             randomBlockingFloat = (randomBlockingFloat / 100);
 
             // The threshold is StartLife / 3.33, about 30 % of starting life; with StartLife 100
-            // it is about 30.03. Below it, the body chance is halved for this call and doubled
+            // it is about 30.03. Below it, the head chance is halved for this call and doubled
             // back afterwards, so the stored value is unchanged when the call ends.
             if (OtherPlayer.GetComponent<HealthScript>().life < (OtherPlayer.GetComponent<HealthScript>().StartLife / 3.33f))
             {
-                EnemyBlockChanceBody = (EnemyBlockChanceBody / 2);
+                EnemyBlockChance = (EnemyBlockChance / 2);
             }
             if (EnemyBlockChance >= randomBlockingFloat)
             {
@@ -3424,7 +3423,7 @@ public class InputScript : MonoBehaviour
             }
             if (OtherPlayer.GetComponent<HealthScript>().life < (OtherPlayer.GetComponent<HealthScript>().StartLife / 3.33f))
             {
-                EnemyBlockChanceBody = (EnemyBlockChanceBody * 2);
+                EnemyBlockChance = (EnemyBlockChance * 2);
             }
         }
     }
@@ -3616,7 +3615,7 @@ public class InputScript : MonoBehaviour
         {
 
             // Player 1's block is re-checked every second. A roll from 1 to 100 at or below
-            // BlockOffChance drops it; otherwise the head block is reasserted. For example,
+            // BlockOffChance drops it; otherwise the held block is reasserted. For example,
             // BlockOffChance 25 drops the block about once in four checks.
             if (BlockBodyBool == true)
             {
@@ -3639,7 +3638,7 @@ public class InputScript : MonoBehaviour
                     }
                     else
                     {
-                        ActivateBlock();
+                        ActivateBlockBody();
 
                     }
                 }
@@ -3840,13 +3839,12 @@ public class InputScript : MonoBehaviour
 
         }
 
-        // List.Remove(3) deletes the first element whose value is 3 (a left uppercut), not the
-        // element at index 3. With no 3 queued, nothing is removed.
+        // The queue of the fighter whose Player1Bool is off is capped at two: the last entry goes.
         if(Player1Bool == false)
         {
             if(AttackList.Count >2)
             {
-                AttackList.Remove(3);
+                AttackList.RemoveAt(AttackList.Count - 1);
             }
         }
 

@@ -297,8 +297,6 @@ public class TouchScript : MonoBehaviour {
 			}
 			if(startPos.x>Camera.main.pixelWidth*0.40f)
 			{
-				// Hooks above mid-height need the full length check; lower body hooks fire on
-				// direction alone.
 				if(startPos.y>Camera.main.pixelHeight*0.50f)
 				{
 					if(direction.x>0.90f)
@@ -332,7 +330,7 @@ public class TouchScript : MonoBehaviour {
 						
 						if(direction.y<0.45f )
 						{
-							if(direction.y>-0.45f)
+							if(direction.y>-0.45f && SwipeXLength>swipeminlengthX)
 							{
 								HitCountTimer=0f;
 								HitCountLeftRight++;
