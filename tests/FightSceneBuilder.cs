@@ -81,7 +81,7 @@ public class Fight
 			start.GameLogicGO = f.Logic;
 			start.MainCamera = f.Cam;
 			start.BigPlayerBorderGO = Scene.Object("PlayerBorder");
-			start.SkipStartBool = true;
+			start.SkipStartBool = true; // the intro is over
 			var timer = f.Logic.AddComponent<RoundTimer>();
 			timer.RoundTimerText = Scene.Text("RoundTimer");
 			timer.GameLogicGO = f.Logic;
@@ -149,7 +149,7 @@ public class Fight
 		for (int i = 1; i <= 8; i++)
 			input.SpecialKicks.Add(i);
 		input.SpecialKicksLength = 8;
-		input.AttackAgainBool = true;
+		input.AttackAgainBool = true; // as the round's start leaves it (ResetInputScript)
 		input.HeadPunch = new AudioClip { name = "HeadPunch" };
 		input.LegKick = new AudioClip { name = "LegKick" };
 		input.BlockSound = new AudioClip { name = "Block" };

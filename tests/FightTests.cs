@@ -66,7 +66,7 @@ public class FightTests : EngineTest
 		Assert.Equal(0, Anim(f.P1).GetInteger("Attack"));
 		Swipe(700, 250, 900, 250);
 		Assert.Equal(8, Anim(f.P1).GetInteger("Attack"));
-		Assert.Equal("Hook Left Body", GameObject.Find("InputTouchText").GetComponent<Text>().text);
+		Assert.Equal("Hook Left Body", f.Logic.GetComponent<TouchScript>().InputTouchText.text);
 		Assert.Empty(Debug.exceptions);
 	}
 
