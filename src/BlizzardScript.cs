@@ -113,7 +113,7 @@ public class BlizzardScript : MonoBehaviour {
             yield return new WaitForSeconds(0.05f);
             BoltGO.GetComponent<Renderer>().materials[0].mainTexture = BoltTexture[0];
 
-            BoltGO.SetActive(true);
+            BoltGO.SetActive(false);
         }
 
         this.gameObject.SetActive(false);

@@ -202,7 +202,7 @@ public class PlayerMovement : MonoBehaviour
 	/// </summary>
 	public void PlayerMovementInPosForward()
 	{
-		if (!Player1MovementBool && !Player1MovementBool)
+		if (!Player1MovementBool && !Player2MovementBool)
 		{
 			Player2Anim.SetBool("StepBackward", false);
 			Player1Anim.SetBool("StepBackward", false);
@@ -222,7 +222,7 @@ public class PlayerMovement : MonoBehaviour
 	/// </summary>
 	public void PlayerMovementInPosBackward()
 	{
-		if (!Player1MovementBool && !Player1MovementBool)
+		if (!Player1MovementBool && !Player2MovementBool)
 		{
 			Player2Anim.SetBool("StepForward", false);
 			Player1Anim.SetBool("StepForward", false);

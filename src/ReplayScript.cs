@@ -181,10 +181,9 @@ public class ReplayScript : MonoBehaviour {
 										{
 												Player2.GetComponent<InputScript>().HardKick3Counter();
 										}
-										// Value 36 calls the same counter as 34.
 										if(ReplayHit == 36)
 										{
-												Player2.GetComponent<InputScript>().HardKick2Counter();
+												Player2.GetComponent<InputScript>().SuperMidKickCounter();
 										}
 										if(ReplayHit == 37)
 										{

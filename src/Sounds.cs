@@ -38,8 +38,7 @@ public class Sounds : MonoBehaviour {
 
 	public void EndRoundBoxingBell ()
 	{
-		// Plays BoxingBellSound; EndRoundBoxingBellSound is not used here.
-		gameObject.GetComponent<AudioSource> ().clip = BoxingBellSound;
+		gameObject.GetComponent<AudioSource> ().clip = EndRoundBoxingBellSound;
 		gameObject.GetComponent<AudioSource> ().Play ();
 	} //EndRoundBoxingBell
 

@@ -122,15 +122,15 @@ public class StartScript : MonoBehaviour {
         if (CurrentLastScene == 2) {            /// TOURNAMENT
             int TournamentStage = PlayerPrefs.GetInt("TournamentStage");
 
-            // Stages 0 and 1 both use the small arena, and any stage above 3 turns on no intro
-            // camera.
-            if (TournamentStage <= 1) {
+            // The camera matches the ring ArenaScript builds: stage 0 or below small, 1 medium,
+            // 2 or above big.
+            if (TournamentStage <= 0) {
                 FirstStartCamSmallArena.SetActive(true);
             }
-            if (TournamentStage == 2) {
+            if (TournamentStage == 1) {
                 FirstStartCamMediumArena.SetActive(true);
             }
-            if (TournamentStage == 3) {
+            if (TournamentStage >= 2) {
                 FirstStartCamBigArena.SetActive(true);
             }
         }
@@ -143,8 +143,8 @@ public class StartScript : MonoBehaviour {
         StartCoroutine(StartRedCornerOn(5));
     }
     /// <summary>
-    /// Repeats the Start setup for a following bout, with three differences: the starting sound
-    /// always plays, LastScene 16 and 50 get no special handling, and both boxers play "WarmingUp".
+    /// Repeats the Start setup for a following bout, with two differences: the starting sound
+    /// always plays, and LastScene 16 and 50 get no special handling.
     /// </summary>
     public void NextFight () {
         curPowerUps = PlayerPrefs.GetInt("PowerUps");
@@ -152,7 +152,7 @@ public class StartScript : MonoBehaviour {
         PlayerPrefs.SetInt("PowerUps", curPowerUps);
 
         Player1.GetComponent<Animator>().Play("WarmingUp");
-        Player2.GetComponent<Animator>().Play("WarmingUp");
+        Player2.GetComponent<Animator>().Play("WarmingUpP2");
 
         SoundsGO.GetComponent<Sounds>().StartingSoundFunc();
 
@@ -185,13 +185,13 @@ public class StartScript : MonoBehaviour {
         if (CurrentLastScene == 2) {            /// TOURNAMENT
             int TournamentStage = PlayerPrefs.GetInt("TournamentStage");
 
-            if (TournamentStage <= 1) {
+            if (TournamentStage <= 0) {
                 FirstStartCamSmallArena.SetActive(true);
             }
-            if (TournamentStage == 2) {
+            if (TournamentStage == 1) {
                 FirstStartCamMediumArena.SetActive(true);
             }
-            if (TournamentStage == 3) {
+            if (TournamentStage >= 2) {
                 FirstStartCamBigArena.SetActive(true);
             }
         }
@@ -391,21 +391,16 @@ public class StartScript : MonoBehaviour {
 
         Player1.GetComponent<Animator>().SetBool("StopFightBool", true);
         Player2.GetComponent<Animator>().SetBool("StopFightBool", true);
-        // Ties go to Player1. RoundHits is cleared in both branches, so NextRound1's later
-        // comparison always sees 0 >= 0 and treats Player1 as the round winner.
+        // Ties go to Player1. RoundHits stays until NextRound1 has compared it for the recovery.
         if (Player1.GetComponent<InputScript>().RoundHits >= Player2.GetComponent<InputScript>().RoundHits) {
             Player1.GetComponent<Animator>().SetBool("PlayerAhead", true);
             Player2.GetComponent<Animator>().SetBool("PlayerAhead", false);
             gameObject.GetComponent<RoundPoints>().CalcRoundText(true, KOPlayer1ThisRound, KOPlayer2ThisRound);
-            Player1.GetComponent<InputScript>().RoundHits = 0;
-            Player2.GetComponent<InputScript>().RoundHits = 0;
         }
         else {
             Player1.GetComponent<Animator>().SetBool("PlayerAhead", false);
             Player2.GetComponent<Animator>().SetBool("PlayerAhead", true);
             gameObject.GetComponent<RoundPoints>().CalcRoundText(false, KOPlayer1ThisRound, KOPlayer2ThisRound);
-            Player1.GetComponent<InputScript>().RoundHits = 0;
-            Player2.GetComponent<InputScript>().RoundHits = 0;
         }
 
 
@@ -496,6 +491,8 @@ public class StartScript : MonoBehaviour {
             addlife1 = ((Player1.GetComponent<HealthScript>().life * 0.02f) + (Player1.GetComponent<HealthScript>().StartLife * 0.02f))*0.65f;
             addlife2 = ((Player2.GetComponent<HealthScript>().life * 0.02f) + (Player2.GetComponent<HealthScript>().StartLife * 0.02f));
         }
+        Player1.GetComponent<InputScript>().RoundHits = 0;
+        Player2.GetComponent<InputScript>().RoundHits = 0;
         Debug.Log("New life : " + Player1.GetComponent<HealthScript>().life);
 
         Player1.GetComponent<HealthScript>().GetLife(addlife1, 0);

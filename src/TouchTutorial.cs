@@ -267,10 +267,10 @@ public class TouchTutorial : MonoBehaviour {
                     InputTouchText.text = "Step Backward";
                     Player1.GetComponent<InputScript>().StartBigStepBackward();
             }
-            // The start x is compared with half the camera's pixel height. Starting beyond that
+            // The start x is compared with half the camera's pixel width. Starting beyond that
             // gives uppercuts, starting below it gives turns, and starting exactly on it gives
             // neither.
-            if (startPos.x>Camera.main.pixelHeight*0.5f)
+            if (startPos.x>Camera.main.pixelWidth*0.5f)
             {
                 if (direction.y < -0.9f && direction.x < 0.45f && direction.x > -0.45f)
                 {
@@ -306,7 +306,7 @@ public class TouchTutorial : MonoBehaviour {
                         }
                 }
             }
-            if (startPos.x < Camera.main.pixelHeight * 0.5f)
+            if (startPos.x < Camera.main.pixelWidth * 0.5f)
             {
                 if (direction.y < -0.9f && direction.x < 0.45f && direction.x > -0.45f)
                 {

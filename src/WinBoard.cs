@@ -457,9 +457,8 @@ public class WinBoard : MonoBehaviour
 		// LEFT POINTS
 
 		if (PlayerPrefs.GetInt ("LastScene") == 1) {
-			// In scene 1 the shown total scales the life share by 50, while the saved total used
-			// 500. Other scenes use 250 in both places.
-			TotalPointsF += Player1.GetComponent<HealthScript> ().life / Player1.GetComponent<HealthScript> ().StartLife * 50f;
+			// In scene 1 the shown total scales the life share by 500, as the saved total does.
+			TotalPointsF += Player1.GetComponent<HealthScript> ().life / Player1.GetComponent<HealthScript> ().StartLife * 500f;
 		} else {
 			TotalPointsF += Player1.GetComponent<HealthScript> ().life / Player1.GetComponent<HealthScript> ().StartLife * 250f;
 		}

@@ -62,8 +62,6 @@ public class WinBoardChallange : MonoBehaviour
             }
             else
             {
-                ChallangeStageInt++;
-
                 // This is the non-hardcore table, in the same order as the hardcore one. For
                 // example, stage 4 adds 25 gold, so a saved Gold of 100 becomes 125.
                 if (ChallangeStageInt == 2) { GoldText.text = ("5"); int GoldPlyr = PlayerPrefs.GetInt("Gold"); GoldPlyr = GoldPlyr + 5; PlayerPrefs.SetInt("Gold", GoldPlyr); CashSoundFunc(); WinLooseText.text = ("CONGRATULATION!"); }

@@ -119,7 +119,7 @@ public class WinningByPoints : MonoBehaviour
         if (Player1Points >= Player2Points)
             CelebrationWinCamera.SetActive(true);
         else
-            CelebrationWinCamera.SetActive(true);
+            CelebrationLoseCamera.SetActive(true);
 
 
 
@@ -183,7 +183,7 @@ public class WinningByPoints : MonoBehaviour
         // Setting StartWinBoardBool starts WinScript.Update's timed ad and camera sequence.
         gameObject.GetComponent<WinScript>().StartWinBoardBool = true;
         CelebrationWinCamera.SetActive(false);
-        CelebrationWinCamera.SetActive(false);
+        CelebrationLoseCamera.SetActive(false);
         }
 
 
