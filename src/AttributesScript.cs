@@ -242,9 +242,9 @@ public class AttributesScript : MonoBehaviour
             }
             PlayerPrefs.SetInt("HealthPoints", HealthPoints);
 
-            // Unlike the other attributes, this does not clamp to 145. The curve stays below 170
-            // anyway, and the 150 check above limits how far it can get.
             float x1 = HealthPoints / (400f + HealthPoints) * 170;
+            if(x1 > 145)
+                x1 = 145;
             ViewPlayer1Life.text = (5 + x1).ToString("0.00");
             PlayerPrefs.SetFloat("PlayerHealth", (5 + x1));
             HealthImage.GetComponent<RectTransform>().sizeDelta = new Vector2((5 + x1) * HealthMultiP, HealthImage.GetComponent<RectTransform>().sizeDelta.y);
@@ -280,8 +280,9 @@ public class AttributesScript : MonoBehaviour
             }
             PlayerPrefs.SetInt("PowerPoints", PowerPoints);
 
-            // Power refunds do not clamp to 145 either; values below the clamp are unaffected.
             float x = PowerPoints / (400f + PowerPoints) * 170;
+            if(x > 145)
+                x = 145;
             ViewPlayer1Power.text = (5 + x).ToString("0.00");
             PlayerPrefs.SetFloat("PlayerPower", (5 + x));
             PowerImage.GetComponent<RectTransform>().sizeDelta = new Vector2((5 + x) * PowerMultiP, PowerImage.GetComponent<RectTransform>().sizeDelta.y);

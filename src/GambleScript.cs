@@ -133,7 +133,7 @@ public class GambleScript : MonoBehaviour {
 
 			// The lower bound of 1 over a scale of 1000 means the smallest roll is 0.001 before
 			// truncation.
-			float RandomFloat = Random.Range (1, (PerkBoostPercentage + AbillityBoostPercentage + HealthBoostPercentage) * 1000);
+			float RandomFloat = Random.Range (1, (PerkBoostPercentage + AbillityBoostPercentage + HealthBoostPercentage + BoostPercentage) * 1000);
 			RandomFloat /= 1000;
 			int RandomBoost = (int)RandomFloat;
 			// The sub-bands are perk, training, health and then boost. Each comparison is strict

@@ -33,12 +33,7 @@ public class GenerateYourPlayer : MonoBehaviour {
 				PLayer1Meshs[i].SetActive(false);
 			}
 		}
-		// A missing key gives 0, which maps to 1 so a Tattoo1 texture is always requested.
 		int LoadTattoo = PlayerPrefs.GetInt("Tattoos");
-		if(LoadTattoo == 0)
-		{
-			LoadTattoo = 1;
-		}
 		Texture texture1 = Resources.Load ("Tattoos/Tattoo" + LoadTattoo.ToString()) as Texture;
 		Player1Body.SetTexture ("_Overlay2", texture1);
 		// The default cloth name is also saved back, so later reads see it.

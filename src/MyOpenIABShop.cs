@@ -96,7 +96,7 @@ public class MyOpenIABShop : MonoBehaviour
 		}
 		else
 		{
-			options.storeKeys.Add(OpenIAB_Android.STORE_GOOGLE, googleKey);
+			options.storeKeys.Add(OpenIAB_Android.STORE_GOOGLE, gKeyPro);
 		}
 
 		OpenIAB.init(options);

@@ -48,7 +48,7 @@ public class PlayerInfoScript : MonoBehaviour
 		{
 			// Only a stored name that matches a Flags entry moves SwapCountryInt; an unmatched
 			// name leaves it unchanged while its sprite is still loaded.
-			for (int i = 0; i < 85; i++)
+			for (int i = 0; i < 86; i++)
 			{
 				if (name == GetComponent<FalgScript>().Flags[i])
 				{
@@ -177,6 +177,7 @@ public class PlayerInfoScript : MonoBehaviour
 		GetComponent<BodySkinCustom>().DefinitionSwapRight();
 		// Random.Range with ints excludes the upper bound, so this picks from 0 to Length - 2.
 		GetComponent<HairBeardCustom>().HairCounter = Random.Range(0, GetComponent<HairBeardCustom>().HairsList.Length - 1);
+		GetComponent<HairBeardCustom>().HairSwapRight();
 		GetComponent<HairBeardCustom>().ColorSwitchInt = Random.Range(0, 9);
 		// Beard color is forced to match hair color.
 		GetComponent<HairBeardCustom>().ColorBeardSwitchInt = GetComponent<HairBeardCustom>().ColorSwitchInt;

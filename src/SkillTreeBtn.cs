@@ -23,8 +23,8 @@ public class SkillTreeBtn : MonoBehaviour {
         SkillStage = PlayerPrefs.GetInt(SkillName);
         Debug.Log(SkillName + PlayerPrefs.GetInt(SkillName));
         SkillTreeTxt.text = (SkillStage.ToString()) + "/" + ((MaxSkillPoints).ToString());
-        // Passing zero only reloads and redisplays the saved total.
-        TotalSkillPointsGO.GetComponent<SkilltreeScript>().UpdateSkillPoints(0);
+        // The saved level is taken out of the pool that SkilltreeScript.Awake has just rebuilt.
+        TotalSkillPointsGO.GetComponent<SkilltreeScript>().UpdateSkillPoints(-SkillStage);
         // The loaded level is added during Awake so that StageScript.Start sees the full tier
         // count when it decides on unlocking.
         ThisSkillTreeSTAGEGO.GetComponent<StageScript>().StagePoinCount = ThisSkillTreeSTAGEGO.GetComponent<StageScript>().StagePoinCount + SkillStage;

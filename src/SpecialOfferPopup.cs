@@ -84,7 +84,7 @@ public class SpecialOfferPopup : MonoBehaviour {
 		
 	}
 
-	void OnApplicationExit ()
+	void OnApplicationQuit ()
 	{
 		PlayerPrefs.SetInt("SpecialOfferBorder", 0);
 	}
