@@ -36,7 +36,7 @@ public class DamagePercentage : MonoBehaviour
         {
             // The bonus saved is 2.5 times the press count, so the third press stores 7.5.
             PlayerPrefs.SetFloat("SkillTreeDamage", 2.5f * GetPressed);
-            StageCounterTxt.text = ((StageCounterTxt.GetComponent<SkillTreeStage>().StageCount + GetPressed).ToString()) + "/4";
+            StageCounterTxt.text = ((StageCounterTxt.GetComponent<SkillTreeStage>().StageCount + 1).ToString()) + "/4";
             StageCounterTxt.GetComponent<SkillTreeStage>().StageCount++;
             
             gameObject.GetComponent<Image>().color = Color.red;

@@ -156,6 +156,7 @@ public class EconomyTests : EngineTest
 		damage.DamagePercentageSkill();
 		damage.DamagePercentageSkill();
 		Assert.Equal(5f, PlayerPrefs.GetFloat("SkillTreeDamage"));
+		Assert.Equal("2/4", damage.StageCounterTxt.text);
 		Assert.Equal(Color.red, damage.GetComponent<Image>().color);
 		Assert.True(damage.InfoBorder.activeSelf);
 		Assert.Equal("FURY", damage.HeadLineText.text);
