@@ -26,9 +26,8 @@ public class CareerCountryScript : MonoBehaviour
 
 	/// <summary>
 	/// Each bracket covers 7 stages, from 7-13 up to 133-139, and stage 140 or higher is treated
-	/// like the last bracket. Bracket k unhides AllBlackImages 0 through k+1, starting at index 1
-	/// for the first bracket. The list therefore needs at least 20 entries, or the higher brackets
-	/// throw an out-of-range error.
+	/// like the last bracket. Bracket k (from 0) hides AllBlackImages 0 through k+1. The list
+	/// therefore needs at least 20 entries, or the higher brackets throw an out-of-range error.
 	/// </summary>
 	public void CalcCareer()
 	{
@@ -43,12 +42,11 @@ public class CareerCountryScript : MonoBehaviour
 		{
 			this.Qualyfi.SetActive(false);
 		}
-		// Only entry 1 is hidden for this bracket; entry 0 stays as it is.
 		if (@int > 6 && @int <= 13)
 		{
 			this.Amature1.SetActive(true);
-			int index = 1;
-			this.AllBlackImages[index].SetActive(false);
+			this.AllBlackImages[0].SetActive(false);
+			this.AllBlackImages[1].SetActive(false);
 		}
 		if (@int > 13 && @int <= 20)
 		{

@@ -40,9 +40,9 @@ public class CareerSwipe : MonoBehaviour {
 		// different split from the tiers above.
 		StageInt /= 7; //0 Qualify - 1 Amature - 2 Standard - 3 Pro  -4 Title Shot  5. Grand Prix
 		CurrentPos = StageInt;
-		// Above 6, a left-then-right swipe refreshes the panel: only one stage is active, and the
-		// index is clamped to the list end. At exactly 6, CurrentPos is left unchecked.
-		if (StageInt > 6) {
+		// Past the qualifying stages (0-6), a left-then-right swipe shows the stage's panel: only
+		// one stage is active, and the index is clamped to the list end.
+		if (StageInt > 0) {
 			SwipeLeft ();
 			SwipeRight ();
 		}

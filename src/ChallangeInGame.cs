@@ -44,9 +44,9 @@ public class ChallangeInGame : MonoBehaviour {
 		Debug.Log ("Next Fight: " + ChallangeStageInt.ToString());
 		ChallangeStageInt++;
 		// A fighter index is stored in advance for each stage. It is used to pick from the tier's
-		// list, and that entry is then removed, so the same fighter can't appear twice. The stored
-		// index must be smaller than the list's size at that point.
-		int RandomFighterInt = PlayerPrefs.GetInt ("StandUpChallangeStage" + ChallangeStageInt.ToString ());
+		// list, and that entry is then removed, so the same fighter can't appear twice. The next
+		// fight is stage ChallangeStageInt + 1.
+		int RandomFighterInt = PlayerPrefs.GetInt ("StandUpChallangeStage" + (ChallangeStageInt + 1).ToString ());
 		Player2GO.GetComponent<HealthScript> ().enabled = false;
 		Player2GO.GetComponent<HealthScript> ().SendKoOnce = false;
 		Player2GO.GetComponent<HealthScript> ().StartLife = 6500;

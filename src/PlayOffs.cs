@@ -301,13 +301,13 @@ public class PlayOffs : MonoBehaviour {
 
 				//GoTO Player, get the CareerFighter script and Activate StartCareer();
 
-				if (i <= 6) {
+				if (i % 2 == 0) {
 					Debug.Log ("YEAHR : " + i);
 					PlayoffPosPlayer [i + 1].GetComponent<CareerFighter> ().StartCareerFight (false, true);
 				
 				} else {
 					Debug.Log ("YEAHR 111 : " + i);
-					PlayoffPosPlayer [0].GetComponent<CareerFighter> ().StartCareerFight (false, true);
+					PlayoffPosPlayer [i - 1].GetComponent<CareerFighter> ().StartCareerFight (false, true);
 				}
 
 

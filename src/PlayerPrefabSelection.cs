@@ -504,10 +504,9 @@ public class PlayerPrefabSelection : MonoBehaviour {
 			}
 		}
 
-		// Bracket slots 1 and 2 are compared by the values stored in
-		// TotalStrengthPositionTournament1, and the higher one goes on to WinnerText[1]. If the
-		// values are equal, slot 2 goes through.
-		if (TotalStrengthPositionTournament1[1] > TotalStrengthPositionTournament1[2]) {
+		// The winners in bracket slots 1 and 2 are compared by total strength, and the stronger
+		// goes on to WinnerText[1]. If the values are equal, slot 2 goes through.
+		if (int.Parse (TotalStrengthPlayer [TotalStrengthPositionTournament1[1]]) > int.Parse (TotalStrengthPlayer [TotalStrengthPositionTournament1[2]])) {
 			WinnerText [1].text = PlayerNames [TotalStrengthPositionTournament1 [1]];
 
 		} else {
@@ -639,6 +638,7 @@ public class PlayerPrefabSelection : MonoBehaviour {
 			}
 
 			// The format "0." prints the stat rounded to a whole number with no decimals.
+			TotalStrengthPlayer1TxT.text = (HealthPlayer1 + PowerPlayer1 + DefensePlayer1 + StaminaPlayer1 + SpeedPlayer1 ).ToString ("0.");
 			ViewPlayer1Life.text = (HealthPlayer1).ToString ("0.");
 			ViewPlayer1Power.text = (PowerPlayer1).ToString ("0.");
 			ViewPlayer1Defense.text = (DefensePlayer1).ToString ("0.");
@@ -735,11 +735,11 @@ public class PlayerPrefabSelection : MonoBehaviour {
 			int GoldPerSec4 = PlayerPrefs.GetInt (PlayerPrefs.GetString ("Player1Surname") + "PermanentBoost");
 			if (GoldPerSec4 != 0) {
 
-				HealthPlayer1 = PlayerPrefs.GetFloat ("PlayerHealth");
-				PowerPlayer1 = PlayerPrefs.GetFloat ("PlayerPower");
-				DefensePlayer1 = PlayerPrefs.GetFloat ("PlayerDefense");
-				StaminaPlayer1 = PlayerPrefs.GetFloat ("PlayerStamina");
-				SpeedPlayer1 = PlayerPrefs.GetFloat ("PlayerSpeed");
+				HealthPlayer1 = PlayerPrefs.GetFloat ("Player1Health");
+				PowerPlayer1 = PlayerPrefs.GetFloat ("Player1Power");
+				DefensePlayer1 = PlayerPrefs.GetFloat ("Player1Defense");
+				StaminaPlayer1 = PlayerPrefs.GetFloat ("Player1Stamina");
+				SpeedPlayer1 = PlayerPrefs.GetFloat ("Player1Speed");
 
 				HealthPlayer1 = HealthPlayer1 * (100 + GoldPerSec4) / 100;
 				PowerPlayer1 = PowerPlayer1 * (100 + GoldPerSec4) / 100;

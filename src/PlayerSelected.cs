@@ -126,9 +126,8 @@ public class PlayerSelected : MonoBehaviour
 			}else{
 				PowerFunc (101, true);
 			}
-			// The stage number doubles as an index into EasyFighters, so it must be below that
-			// list's count.
-			int CC_Temp = PlayerPrefs.GetInt ("StandUpChallangeStage0");
+			// The first fight's opponent is the index drawn into EasyFighters for stage 1.
+			int CC_Temp = PlayerPrefs.GetInt ("StandUpChallangeStage1");
 			if (PlayerPrefs.GetInt("HardCore") == 1){
 				ChallangeGO = HardCoreChallangeGO;
 			}else{

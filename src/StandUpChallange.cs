@@ -237,10 +237,9 @@ public class StandUpChallange : MonoBehaviour
 
 		ChallangeAvaibleCharacters();
 
-		// Random.Range with int arguments excludes the upper bound, so passing Count-1 means the
-		// last fighter in each pool is never drawn; each pool needs at least two entries or the
-		// range collapses to 0 and a single-entry pool still works only by index 0.
-		int random1 = Random.Range(0, EasyFighters.Count-1);
+		// Random.Range with int arguments excludes the upper bound, so Count lets every fighter of
+		// the pool be drawn.
+		int random1 = Random.Range(0, EasyFighters.Count);
 		PlayerPrefs.SetInt("StandUpChallangeStage1", random1);
 		YOUFIGHTVS[0].text = EasyFighters[random1].GetComponent<CareerFighter>().Surname;
 		// Removing the drawn fighter keeps the next stage in the same tier from repeating it; the
@@ -248,47 +247,47 @@ public class StandUpChallange : MonoBehaviour
 		// same removals in the same order to resolve it.
 		EasyFighters.RemoveAt(random1);
 
-		int random2 = Random.Range(0, EasyFighters.Count-1);
+		int random2 = Random.Range(0, EasyFighters.Count);
 		PlayerPrefs.SetInt("StandUpChallangeStage2", random2);
 		YOUFIGHTVS[1].text = EasyFighters[random2].GetComponent<CareerFighter>().Surname;
 		EasyFighters.RemoveAt(random2);
 
-		int random3 = Random.Range(0, MediumFighters.Count-1);
+		int random3 = Random.Range(0, MediumFighters.Count);
 		PlayerPrefs.SetInt("StandUpChallangeStage3", random3);
 		YOUFIGHTVS[2].text = MediumFighters[random3].GetComponent<CareerFighter>().Surname;
 		MediumFighters.RemoveAt(random3);
 		
-		int random4 = Random.Range(0, MediumFighters.Count-1);
+		int random4 = Random.Range(0, MediumFighters.Count);
 		PlayerPrefs.SetInt("StandUpChallangeStage4", random4);
 		YOUFIGHTVS[3].text = MediumFighters[random4].GetComponent<CareerFighter>().Surname;
 		MediumFighters.RemoveAt(random4);
 
-		int random5 = Random.Range(0, MediumFighters.Count-1);
+		int random5 = Random.Range(0, MediumFighters.Count);
 		PlayerPrefs.SetInt("StandUpChallangeStage5", random5);
 		YOUFIGHTVS[4].text = MediumFighters[random5].GetComponent<CareerFighter>().Surname;
 		MediumFighters.RemoveAt(random5);
 
-		int random6 = Random.Range(0, HardFighters.Count-1);
+		int random6 = Random.Range(0, HardFighters.Count);
 		PlayerPrefs.SetInt("StandUpChallangeStage6", random6);
 		YOUFIGHTVS[5].text = HardFighters[random6].GetComponent<CareerFighter>().Surname;
 		HardFighters.RemoveAt(random6);
 		
-		int random7 = Random.Range(0, HardFighters.Count-1);
+		int random7 = Random.Range(0, HardFighters.Count);
 		PlayerPrefs.SetInt("StandUpChallangeStage7", random7);
 		YOUFIGHTVS[6].text = HardFighters[random7].GetComponent<CareerFighter>().Surname;
 		HardFighters.RemoveAt(random7);
 
-		int random8 = Random.Range(0, HardFighters.Count-1);
+		int random8 = Random.Range(0, HardFighters.Count);
 		PlayerPrefs.SetInt("StandUpChallangeStage8", random8);
 		YOUFIGHTVS[7].text = HardFighters[random8].GetComponent<CareerFighter>().Surname;
 		HardFighters.RemoveAt(random8);
 		
-		int random9 = Random.Range(0, LegendaryFighters.Count-1);
+		int random9 = Random.Range(0, LegendaryFighters.Count);
 		PlayerPrefs.SetInt("StandUpChallangeStage9", random9);
 		YOUFIGHTVS[8].text = LegendaryFighters[random9].GetComponent<CareerFighter>().Surname;
 		LegendaryFighters.RemoveAt(random9);
 		
-		int random10 = Random.Range(0, LegendaryFighters.Count-1);
+		int random10 = Random.Range(0, LegendaryFighters.Count);
 		PlayerPrefs.SetInt("StandUpChallangeStage10", random10);
 		YOUFIGHTVS[9].text = LegendaryFighters[random10].GetComponent<CareerFighter>().Surname;
 		LegendaryFighters.RemoveAt(random10);

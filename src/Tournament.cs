@@ -703,10 +703,10 @@ public void RandomizeFunc()
 
 
 			
-		// The integer Random.Range excludes its upper bound, so with Count - 1 as the bound the
-		// last element of EasyEnemys is never drawn. EasyEnemys needs more than seven other
-		// entries that can be picked, or the loop can keep redrawing without end.
-		int TempInt = UnityEngine.Random.Range(0, EasyEnemys.Count - 1);
+		// The integer Random.Range excludes its upper bound, so with Count as the bound every
+		// element of EasyEnemys can be drawn. EasyEnemys needs at least seven entries that can be
+		// picked, or the loop can keep redrawing without end.
+		int TempInt = UnityEngine.Random.Range(0, EasyEnemys.Count);
 			
 			//MyCharacter
 			for (int B = 0; B < EasyEnemysRemoved.Count; B++)

@@ -1,0 +1,179 @@
+// Scene builders for the game modes' tests: the mode screens' fighter cards and model viewer,
+// and the fight scene as PlayerSelected and the result boards use it.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class ModeScene
+{
+	/// <summary>Sets every unset public Text, Image, GameObject and Material field, as the scene wires them (objects start hidden).</summary>
+	public static T Wire<T>(T c) where T : Component
+	{
+		foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+		{
+			if (f.GetValue(c) != null)
+				continue;
+			if (f.FieldType == typeof(Text))
+				f.SetValue(c, Scene.Text(f.Name));
+			else if (f.FieldType == typeof(Image))
+				f.SetValue(c, new GameObject(f.Name).AddComponent<Image>());
+			else if (f.FieldType == typeof(GameObject))
+				f.SetValue(c, Panel(f.Name));
+			else if (f.FieldType == typeof(Material))
+				f.SetValue(c, new Material());
+		}
+		return c;
+	}
+
+	public static GameObject Panel(string name, bool active = false)
+	{
+		GameObject go = Scene.Object(name, active);
+		go.AddComponent<RectTransform>();
+		return go;
+	}
+
+	public static List<GameObject> Panels(int n, bool active = false)
+	{
+		return Enumerable.Range(0, n).Select(i => Panel("Panel" + i, active)).ToList();
+	}
+
+	public static List<Text> Texts(int n)
+	{
+		return Enumerable.Range(0, n).Select(i => Scene.Text("Text" + i)).ToList();
+	}
+
+	public static List<Image> Images(int n)
+	{
+		return Enumerable.Range(0, n).Select(i => new GameObject("Image" + i).AddComponent<Image>()).ToList();
+	}
+
+	public static void MainCamera()
+	{
+		Scene.Object("Camera", true, "MainCamera").AddComponent<Camera>();
+	}
+
+	/// <summary>A fighter card: a hidden roster entry, or with a button a stage card of a menu.</summary>
+	public static CareerFighter Fighter(string surname, float strength = 50f, int stage = 0, bool button = false)
+	{
+		GameObject go = Scene.Object(surname, button);
+		if (button)
+		{
+			go.AddComponent<Image>();
+			go.AddComponent<Button>();
+		}
+		CareerFighter f = go.AddComponent<CareerFighter>();
+		f.Name = "N" + surname;
+		f.Surname = surname;
+		f.CountryName = "C" + surname;
+		f.Health = f.Power = f.Defense = f.Stamina = f.Speed = strength;
+		f.Height = 1f;
+		f.ClothName = "Cloth1";
+		f.SkinName = "Skin1";
+		f.StageInt = stage;
+		f.SpecialAttacks = new int[0];
+		return f;
+	}
+
+	public static List<GameObject> Roster(string prefix, int n, float strength = 50f)
+	{
+		return Enumerable.Range(0, n).Select(i => Fighter(prefix + i, strength + i).gameObject).ToList();
+	}
+
+	static GameObject Mesh(string name)
+	{
+		GameObject go = Scene.Object(name, false);
+		go.AddComponent<SkinnedMeshRenderer>();
+		return go;
+	}
+
+	/// <summary>The menu's fighter models, shown by CreatePrefabPlayer.</summary>
+	public static CreatePrefabPlayer Models(GameObject host)
+	{
+		CreatePrefabPlayer m = host.AddComponent<CreatePrefabPlayer>();
+		m.PLayer1Meshs = new[] { Mesh("Model1") };
+		m.PLayer2Meshs = new[] { Mesh("Model2") };
+		m.Player1Hair = m.Player2Hair = m.Player1Beard = m.Player2Beard = new GameObject[0];
+		return Wire(m);
+	}
+
+	/// <summary>Leaves the current scene: its objects go, PlayerPrefs stay.</summary>
+	public static void Leave()
+	{
+		foreach (GameObject go in PlayerLoop.sceneObjects.ToArray())
+			UnityEngine.Object.Destroy(go);
+	}
+
+	public class Fight
+	{
+		public GameObject Logic, Player1, Player2;
+		public PlayerSelected Selected;
+		public WinBoard Board;
+
+		/// <summary>The fight ends (the fight's own scripts are not run here): the win board comes up.</summary>
+		public void End(bool player1Wins)
+		{
+			Logic.GetComponent<WinScript>().Player1KOs = !player1Wins;
+			Board.gameObject.SetActive(true);
+			PlayerLoop.Run(1);
+		}
+	}
+
+	static GameObject Boxer(string name, float life)
+	{
+		GameObject go = Scene.Object(name);
+		go.AddComponent<Animator>();
+		foreach (Type t in new[] { typeof(InputScript), typeof(HealthScript), typeof(MotionPlayer), typeof(AI) })
+			((Behaviour)Wire((Component)go.AddComponent(t))).enabled = false;
+		go.GetComponent<HealthScript>().life = life;
+		go.GetComponent<HealthScript>().StartLife = 80f;
+		go.GetComponent<InputScript>().AttackDamageList = new List<float> { 1f, 1f, 1f };
+		return go;
+	}
+
+	/// <summary>The fighters' textures, as the engine's asset database holds them.</summary>
+	static void Art()
+	{
+		foreach (string path in new[] { "Cuts/MidCut0", "Cloth/Cloth1", "Normals/BodyNormal1", "Skins/Skin1", "Skins/Skin0", "Tattoos/Tattoo0" })
+			Resources.Register(path, new Texture2D(1, 1, TextureFormat.RGBA32, false));
+	}
+
+	/// <summary>
+	/// Loads the fight scene as PlayerSelected meets it: both boxers (their fight scripts idle),
+	/// the game logic with the round and result scripts, and the hidden win board.
+	/// </summary>
+	public static Fight FightScene(Action<Fight> more = null)
+	{
+		Leave();
+		Art();
+		var fight = new Fight();
+		PlayerLoop.LoadScene(() =>
+		{
+			fight.Player1 = Boxer("Player1", 40f);
+			fight.Player2 = Boxer("Player2", 0f);
+			fight.Logic = Scene.Object("GameLogic");
+			foreach (Type t in new[] { typeof(StartScript), typeof(RoundPoints), typeof(WinScript), typeof(RoundTimer) })
+				((Behaviour)Wire((Component)fight.Logic.AddComponent(t))).enabled = false;
+			fight.Player2.GetComponent<HealthScript>().Player1GO = fight.Player1;
+			GameObject board = Scene.Object("WinBoard", false);
+			board.AddComponent<AudioSource>();
+			fight.Board = board.AddComponent<WinBoard>();
+			fight.Board.Player1 = fight.Player1;
+			fight.Board.Player2 = fight.Player2;
+			fight.Board.GameLogicGO = fight.Logic;
+			PlayerSelected s = fight.Selected = fight.Logic.AddComponent<PlayerSelected>();
+			s.Player1 = fight.Player1;
+			s.Player2 = fight.Player2;
+			s.WinBoard = board;
+			s.PLayer1Meshs = new[] { Mesh("Mesh1") };
+			s.PLayer2Meshs = new[] { Mesh("Mesh2"), Mesh("Mesh2b") };
+			s.Player1Hair = s.Player2Hair = new GameObject[0];
+			more?.Invoke(fight);
+			Wire(fight.Board);
+			Wire(s);
+		});
+		return fight;
+	}
+}
