@@ -99,6 +99,95 @@ public static class ModeScene
 		return Wire(m);
 	}
 
+	/// <summary>The owned fighters: one, "Own0".</summary>
+	public static StorePlayers Store()
+	{
+		PlayerPrefs.SetInt("Own0Store", 1);
+		StorePlayers store = Scene.Object("Store").AddComponent<StorePlayers>();
+		store.StoreCharacters.Add("Own0");
+		store.AllStoreCharacters.Add(Fighter("Own0").gameObject);
+		return store;
+	}
+
+	/// <summary>The challenge's four pools (2, 3, 3 and 2 fighters, plus extra each), as both the menu and the fight scene hold them.</summary>
+	public static StandUpChallange Pools(StandUpChallange c, int extra = 0)
+	{
+		c.EasyFighters = Roster("E", 2 + extra);
+		c.MediumFighters = Roster("M", 3 + extra);
+		c.HardFighters = Roster("H", 3 + extra);
+		c.LegendaryFighters = Roster("L", 2 + extra);
+		return c;
+	}
+
+	public static StandUpChallange ChallengeMenu(bool hardCore, int extra = 0)
+	{
+		StandUpChallange menu = null;
+		PlayerLoop.LoadScene(() =>
+		{
+			MainCamera();
+			menu = Pools(Scene.Object("Challenge").AddComponent<StandUpChallange>(), extra);
+			menu.HardCoreBool = hardCore;
+			menu.StorePlayersGO = Store().gameObject;
+			menu.YOUFIGHTVS = Texts(10);
+			menu.CreatePlayerGO = Models(Scene.Object("Models")).gameObject;
+			Wire(menu);
+		});
+		PlayerLoop.Run(1);
+		return menu;
+	}
+
+	/// <summary>The tournament screen: the chooser, the Easy tournament (EasyEnemys T0..T7, strength rising with the number) and the loader.</summary>
+	public static Tournament TournamentScreen(out ChooseTournament choose)
+	{
+		Leave();
+		ChooseTournament chooser = null;
+		Tournament easy = null;
+		PlayerLoop.LoadScene(() =>
+		{
+			MainCamera();
+			StorePlayers store = Store();
+			GameObject[] tiers = new[] { "Easy", "Medium", "Hard", "Legendary" }.Select(n => Scene.Object(n)).ToArray();
+			foreach (GameObject tier in tiers)
+				tier.AddComponent<Tournament>().enabled = false;
+			easy = tiers[0].GetComponent<Tournament>();
+			easy.EasyBool = true;
+			easy.StorePlayersGO = store.gameObject;
+			easy.EasyEnemys = Roster("T", 8);
+			easy.TournamentNames = Texts(7);
+			easy.TournamentImages = Images(7);
+			easy.TournamentNamesStage2 = Texts(4);
+			easy.TournamentImagesStage2 = Images(4);
+			easy.TournamentNamesStage3 = Texts(2);
+			easy.TournamentImagesStage3 = Images(2);
+			easy.TotalStrengthTournament = new List<float>(new float[7]);
+			easy.PrefabGO = Models(Scene.Object("Models")).gameObject;
+			GameObject board = Scene.Object("TournamentWinbord", false);
+			board.AddComponent<AudioSource>();
+			WinTournament pay = board.AddComponent<WinTournament>();
+			pay.TotalPointsText = Scene.Text("TotalPoints").gameObject;
+			pay.GloabalGold = Scene.Text("Gold").gameObject;
+			pay.GloabalGold.AddComponent<GoldEarnedScript>();
+			easy.TournamentWinbord = board;
+			Wire(easy);
+			chooser = Scene.Object("Choose").AddComponent<ChooseTournament>();
+			chooser.StorePlayersGO = store.gameObject;
+			chooser.EasyGO = tiers[0];
+			chooser.MediumGO = tiers[1];
+			chooser.HardGO = tiers[2];
+			chooser.LegendaryGO = tiers[3];
+			Wire(chooser);
+			WhichTournementChoose which = chooser.gameObject.AddComponent<WhichTournementChoose>();
+			which.EasyTournament = tiers[0];
+			which.MediumTournament = tiers[1];
+			which.HardTournament = tiers[2];
+			which.LegendaryTournament = tiers[3];
+			Wire(Scene.Object("Loader").AddComponent<StartTournament>());
+		});
+		PlayerLoop.Run(2);
+		choose = chooser;
+		return easy;
+	}
+
 	/// <summary>Leaves the current scene: its objects go, PlayerPrefs stay.</summary>
 	public static void Leave()
 	{

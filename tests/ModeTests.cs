@@ -113,4 +113,99 @@ public class ModeTests : EngineTest
 		Assert.Equal(750f, PlayerPrefs.GetFloat("PlayerPoints"));
 		Assert.Empty(Debug.exceptions);
 	}
+
+	[Fact]
+	public void Challenge_TheShownOpponentsAreFoughtInTurnAndTheStageIsPaid()
+	{
+		PlayerPrefs.SetString("PlayerSurName", "Mine");
+		StandUpChallange menu = ChallengeMenu(hardCore: true);
+		string[] shown = menu.YOUFIGHTVS.Select(t => t.text).ToArray();
+		Assert.Equal(1000, PlayerPrefs.GetInt("StandUpPlayer"));
+		menu.LoadLevelFunc("GameScene");
+		Assert.Equal(50, PlayerPrefs.GetInt("LastScene"));
+
+		ChallangeInGame chain = null;
+		WinBoardChallange board = null;
+		Fight fight = FightScene(f =>
+		{
+			GameObject pools = Pools(Scene.Object("HardCoreChallange", false).AddComponent<StandUpChallange>()).gameObject;
+			f.Selected.HardCoreChallangeGO = pools;
+			chain = f.Logic.AddComponent<ChallangeInGame>();
+			chain.Player1GO = f.Player1;
+			chain.Player2GO = f.Player2;
+			chain.HardCoreChallangeGO = pools;
+			Wire(chain);
+			board = Scene.Object("ChallengeBoard", false).AddComponent<WinBoardChallange>();
+			board.gameObject.AddComponent<AudioSource>();
+			board.GameLogicGO = f.Logic;
+			board.Player1GO = f.Player1;
+			board.Player2GO = f.Player2;
+			Wire(board);
+		});
+		PlayerLoop.Run(1);
+		Assert.Equal("Mine", fight.Selected.Player1Name.text);
+		Assert.Equal(shown[0], fight.Selected.Player2Name.text);
+		chain.NextFight();
+		Assert.Equal(shown[1], fight.Selected.Player2Name.text);
+		chain.NextFight();
+		Assert.Equal(shown[2], fight.Selected.Player2Name.text);
+		Assert.Equal("3", chain.StageText.text);
+
+		// The third fight itself is not run here: it ends with the opponent knocked out
+		fight.Player2.GetComponent<HealthScript>().enabled = false;
+		fight.Player2.GetComponent<HealthScript>().life = 0f;
+		board.gameObject.SetActive(true);
+		PlayerLoop.Run(1);
+		Assert.Equal("3", board.StageText.text);
+		Assert.Equal(100, PlayerPrefs.GetInt("Gold"));
+		Assert.Equal("CONGRATULATION!", board.WinLooseText.text);
+		Assert.Empty(Debug.exceptions);
+	}
+
+	[Fact]
+	public void Challenge_TheDrawReachesTheLastFighterOfAPool()
+	{
+		StandUpChallange menu = ChallengeMenu(hardCore: false, extra: 1);
+		string[] shown = menu.YOUFIGHTVS.Select(t => t.text).ToArray();
+		Assert.Contains(shown, n => n == "E2" || n == "M3" || n == "H3" || n == "L2");
+	}
+
+	[Fact]
+	public void Tournament_TheDrawnBracketIsFoughtAndTheWinPays()
+	{
+		Tournament easy = TournamentScreen(out ChooseTournament choose);
+		choose.EasyTournament();
+		PlayerLoop.Run(1);
+		Assert.False(choose.gameObject.activeSelf);
+		string[] drawn = easy.TournamentNames.Select(t => t.text).ToArray();
+		Assert.Equal(7, drawn.Distinct().Count());
+		Assert.Equal(drawn[0], PlayerPrefs.GetString("EnemySurname"));
+		GameObject.Find("Loader").GetComponent<StartTournament>().LoadLevelFunc("GameScene");
+		Assert.Equal(2, PlayerPrefs.GetInt("LastScene"));
+
+		Fight fight = FightScene();
+		Assert.Equal("Own0", fight.Selected.Player1Name.text);
+		Assert.Equal(drawn[0], fight.Selected.Player2Name.text);
+		fight.End(player1Wins: true);
+		Assert.Equal(1, PlayerPrefs.GetInt("TournamentStage"));
+		Assert.Equal(1, PlayerPrefs.GetInt("WinTournament"));
+
+		// Back on the screen the tournament resumes: the next opponent is the stronger of slots 1 and 2
+		easy = TournamentScreen(out choose);
+		Assert.False(choose.gameObject.activeSelf);
+		Assert.Equal(drawn.Take(7), easy.TournamentNames.Select(t => t.text));
+		string semi = string.CompareOrdinal(drawn[1], drawn[2]) > 0 ? drawn[1] : drawn[2];
+		Assert.Equal(semi, PlayerPrefs.GetString("EnemySurname"));
+		Assert.Equal(2, PlayerPrefs.GetInt("Arena"));
+
+		// After the won final the board pays the Easy tournament's 20 gold and the tournament resets
+		PlayerPrefs.SetInt("TournamentStage", 3);
+		easy = TournamentScreen(out choose);
+		Assert.True(easy.TournamentWinbord.activeSelf);
+		PlayerLoop.Run(90);
+		Assert.Equal(20, PlayerPrefs.GetInt("Gold"));
+		Assert.Equal(0, PlayerPrefs.GetInt("TournamentStage"));
+		Assert.Equal(1000, PlayerPrefs.GetInt("TOURNAMENTPLAYER"));
+		Assert.Empty(Debug.exceptions);
+	}
 }
