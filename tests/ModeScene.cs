@@ -95,7 +95,10 @@ public static class ModeScene
 		CreatePrefabPlayer m = host.AddComponent<CreatePrefabPlayer>();
 		m.PLayer1Meshs = new[] { Mesh("Model1") };
 		m.PLayer2Meshs = new[] { Mesh("Model2") };
-		m.Player1Hair = m.Player2Hair = m.Player1Beard = m.Player2Beard = new GameObject[0];
+		m.Player1Hair = m.Player2Hair = m.Player2Beard = new GameObject[0];
+		m.Player1Beard = Enumerable.Range(0, 3).Select(i => Scene.Object("Beard" + i, false)).ToArray();
+		foreach (GameObject beard in m.Player1Beard)
+			beard.AddComponent<MeshRenderer>();
 		return Wire(m);
 	}
 
@@ -186,6 +189,74 @@ public static class ModeScene
 		PlayerLoop.Run(2);
 		choose = chooser;
 		return easy;
+	}
+
+	static GameObject PayBoard(string name)
+	{
+		GameObject board = Scene.Object(name, false);
+		board.AddComponent<AudioSource>();
+		WinPlayOffs pay = board.AddComponent<WinPlayOffs>();
+		pay.TotalPointsText = Scene.Text("TotalPoints").gameObject;
+		pay.GloabalGold = Scene.Text("Gold").gameObject;
+		pay.GloabalGold.AddComponent<GoldEarnedScript>();
+		return board;
+	}
+
+	/// <summary>
+	/// Loads the league screen: the owned fighter Own0, the sixteen AI fighters A0..A15 (strength
+	/// rising with the number), the table, the loader and the playoffs (off until the league is done).
+	/// </summary>
+	public static LeagueScript LeagueScreen()
+	{
+		Leave();
+		Application.loadedLevelName = "League";
+		PlayerPrefs.SetInt("Own0Store", 1);
+		LeagueScript league = null;
+		PlayerLoop.LoadScene(() =>
+		{
+			GameObject screen = Scene.Object("League");
+			StorePlayers store = screen.AddComponent<StorePlayers>();
+			store.StoreCharacters.Add("Own0");
+			CareerFighter own = Fighter("Own0");
+			own.BeardInt = 2;
+			store.AllStoreCharacters.Add(own.gameObject);
+			screen.AddComponent<LeaguePlayer>().enabled = false;
+			league = screen.AddComponent<LeagueScript>();
+			league.LeaguePlayers = Roster("A", 16);
+			league.YourFighter = Fighter("You").gameObject;
+			league.PlayerNames = Texts(16).ToArray();
+			league.Wins = Texts(16).ToArray();
+			league.Looses = Texts(16).ToArray();
+			league.KOs = Texts(16).ToArray();
+			league.Points = Texts(16).ToArray();
+			league.HideLeagueElementsGO = league.ShowLeagueTournamentGO = new GameObject[0];
+			Wire(league).BGGO.AddComponent<MeshRenderer>();
+			ShowGameObject show = screen.AddComponent<ShowGameObject>();
+			show.ShowGameObjectGO = show.HideGameObjectsGO = new GameObject[0];
+			Models(screen);
+			Wire(screen.GetComponent<LeaguePlayer>());
+			Wire(screen.AddComponent<LoadMenuScene>());
+			PlayOffs playoffs = screen.AddComponent<PlayOffs>();
+			playoffs.enabled = false;
+			playoffs.TournamentNames = Texts(8);
+			playoffs.TournamentImages = Images(8);
+			playoffs.TournamentNamesStage2 = Texts(4);
+			playoffs.TournamentImagesStage2 = Images(4);
+			playoffs.TournamentNamesStage3 = Texts(2);
+			playoffs.TournamentImagesStage3 = Images(2);
+			playoffs.TotalStrengthTournament = new List<float>(new float[8]);
+			playoffs.TournamentWinbord = PayBoard("PlayoffsWinBoard");
+			playoffs.TournamentLoseBord = PayBoard("PlayoffsLoseBoard");
+			Wire(playoffs).BGGO.AddComponent<MeshRenderer>();
+		});
+		PlayerLoop.Run(1);
+		return league;
+	}
+
+	/// <summary>The table row showing the fighter, by its full name.</summary>
+	public static int Row(LeagueScript league, string surname)
+	{
+		return System.Array.FindIndex(league.PlayerNames, t => t.text == "N" + surname + " " + surname);
 	}
 
 	/// <summary>Leaves the current scene: its objects go, PlayerPrefs stay.</summary>

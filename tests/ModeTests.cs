@@ -208,4 +208,103 @@ public class ModeTests : EngineTest
 		Assert.Equal(1000, PlayerPrefs.GetInt("TOURNAMENTPLAYER"));
 		Assert.Empty(Debug.exceptions);
 	}
+
+	[Fact]
+	public void League_TheChosenFighterPlaysTheRoundAndTheWinEntersTheTable()
+	{
+		LeagueScript league = LeagueScreen();
+		LeaguePlayer chooser = league.GetComponent<LeaguePlayer>();
+		Assert.Equal("NOwn0 Own0", chooser.Player1NameTxt.text);
+		Assert.Equal(2, league.YourFighter.GetComponent<CareerFighter>().BeardInt);
+		Assert.True(league.GetComponent<CreatePrefabPlayer>().Player1Beard[2].activeSelf);
+		chooser.LeagueStartedFirstTime();
+		Assert.Equal("League", Application.requestedLevel);
+
+		league = LeagueScreen();
+		Assert.Equal("League Rounds: 1", league.LeagueStageText.text);
+		// The round's seven AI bouts are settled: seven wins among the AI fighters
+		Assert.Equal(7, league.Wins.Sum(t => int.Parse(t.text)));
+		string enemy = league.NextFighter.GetComponent<CareerFighter>().Surname;
+		Assert.Equal("N" + enemy + " " + enemy, league.Player2Text.text);
+		int before = int.Parse(league.Looses[Row(league, enemy)].text);
+		league.StartFight();
+		Assert.Equal(15, PlayerPrefs.GetInt("LastScene"));
+		Assert.Equal(enemy, PlayerPrefs.GetString("LeagueEnemy"));
+		Assert.Equal("LeagueSelection", Application.requestedLevel);
+
+		Resources.Register("Fighters/Legendary/" + enemy, Fighter(enemy).gameObject);
+		Fight fight = FightScene(f => f.Board.MyLeaguePlayerGO = Fighter("Own0").gameObject);
+		Assert.Equal("Own0", fight.Selected.Player1Name.text);
+		Assert.Equal(enemy, fight.Selected.Player2Name.text);
+		fight.End(player1Wins: true);
+
+		league = LeagueScreen();
+		Assert.Equal("League Rounds: 2", league.LeagueStageText.text);
+		int row = Row(league, "Own0");
+		Assert.Equal("1", league.Wins[row].text);
+		Assert.Equal("3", league.Points[row].text);
+		Assert.Equal(Color.yellow, league.Points[row].color);
+		Assert.Equal(before + 1, int.Parse(league.Looses[Row(league, enemy)].text));
+		Assert.Empty(Debug.exceptions);
+	}
+
+	[Fact]
+	public void League_TheLastRoundPaysByPlaceAndOpensThePlayoffs()
+	{
+		PlayerPrefs.SetInt("LeageStarted", 1);
+		PlayerPrefs.SetInt("LeaguePlayer", 1000);
+		PlayerPrefs.SetString("PlayerSurName", "Mine");
+		PlayerPrefs.SetString("PlayerName", "NMine");
+		PlayerPrefs.SetInt("GameDays", 15);
+		PlayerPrefs.SetInt("LeagueGameStarted", 1);
+		PlayerPrefs.SetInt("LeagueMinePoints", 40);
+		PlayerPrefs.SetInt("LeagueA0Points", 45);
+		LeagueScript league = LeagueScreen();
+		Assert.Equal(2, league.YourLeaguePlace);
+		Assert.Equal(800, PlayerPrefs.GetInt("Gold"));
+		Assert.Equal("800 GOLD", league.GoldText.text);
+		Assert.True(league.EndOfLeagueWinBorderGO.activeSelf);
+		Assert.Equal(1, PlayerPrefs.GetInt("LeagueCompleted"));
+		Assert.True(league.GetComponent<PlayOffs>().enabled);
+	}
+
+	[Fact]
+	public void Playoffs_YouMeetYourPairsFightersAndTheWonFinalPays()
+	{
+		PlayerPrefs.SetInt("LeageStarted", 1);
+		PlayerPrefs.SetString("LeaguePlayerName", "Own0NOwn0");
+		PlayerPrefs.SetInt("LeagueCompleted", 1);
+		for (int i = 0; i < 7; i++)
+			PlayerPrefs.SetInt("LeagueA" + i + "Points", 20 - i);
+		PlayerPrefs.SetInt("LeagueOwn0Points", 10);
+		LeagueScript league = LeagueScreen();
+		PlayOffs playoffs = league.GetComponent<PlayOffs>();
+		PlayerLoop.Run(1);
+		// Eighth place is seeded into slot 1 and meets the first, A0
+		Assert.Equal(8, league.YourLeaguePlace);
+		Assert.Equal("Own0", playoffs.TournamentNames[1].text);
+		Assert.Equal("A0", PlayerPrefs.GetString("EnemySurname"));
+		playoffs.StartPlayOffs();
+		Assert.Equal(16, PlayerPrefs.GetInt("LastScene"));
+
+		Fight fight = FightScene();
+		Assert.Equal("A0", fight.Selected.Player2Name.text);
+		Assert.Equal(1, PlayerPrefs.GetInt("PlayOFFStage"));
+		fight.End(player1Wins: true);
+		Assert.Equal(1, PlayerPrefs.GetInt("WinPlayOFFS"));
+
+		// The semifinal is against the stronger of slots 2 and 3 (fourth A3 and fifth A4)
+		league = LeagueScreen();
+		playoffs = league.GetComponent<PlayOffs>();
+		PlayerLoop.Run(1);
+		Assert.Equal("Own0", playoffs.TournamentNamesStage2[0].text);
+		Assert.Equal("A4", PlayerPrefs.GetString("EnemySurname"));
+
+		PlayerPrefs.SetInt("PlayOFFStage", 3);
+		league = LeagueScreen();
+		PlayerLoop.Run(91);
+		Assert.Equal(1000, PlayerPrefs.GetInt("Gold"));
+		Assert.Equal(0, PlayerPrefs.GetInt("PlayOFFStage"));
+		Assert.Empty(Debug.exceptions);
+	}
 }
