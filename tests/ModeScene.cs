@@ -259,6 +259,34 @@ public static class ModeScene
 		return System.Array.FindIndex(league.PlayerNames, t => t.text == "N" + surname + " " + surname);
 	}
 
+	/// <summary>
+	/// A versus picker over n fighters: names P0..Pn-1, total strengths "100".."1nn", every other
+	/// per-fighter text named after its array; set fills in the rest before the scene wakes.
+	/// </summary>
+	public static T Picker<T>(int n, Action<T> set = null) where T : MonoBehaviour
+	{
+		T pick = null;
+		PlayerLoop.LoadScene(() =>
+		{
+			MainCamera();
+			GameObject screen = Scene.Object("Versus");
+			pick = screen.AddComponent<T>();
+			foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
+				if (f.FieldType == typeof(string[]))
+					f.SetValue(pick, Enumerable.Range(0, n).Select(i => f.Name + i).ToArray());
+			typeof(T).GetField("PlayerNames").SetValue(pick, Enumerable.Range(0, n).Select(i => "P" + i).ToArray());
+			typeof(T).GetField("TotalStrengthPlayer").SetValue(pick, Enumerable.Range(0, n).Select(i => (100 + i).ToString()).ToArray());
+			typeof(T).GetField("PlayerPrefabs").SetValue(pick, Enumerable.Range(0, n).Select(i => Scene.Object("Prefab" + i, false)).ToArray());
+			foreach (GameObject prefab in (GameObject[])typeof(T).GetField("PlayerPrefabs").GetValue(pick))
+				prefab.AddComponent<Animator>();
+			set?.Invoke(pick);
+			Models(screen);
+			Wire(pick);
+		});
+		PlayerLoop.Run(1);
+		return pick;
+	}
+
 	/// <summary>Leaves the current scene: its objects go, PlayerPrefs stay.</summary>
 	public static void Leave()
 	{

@@ -307,4 +307,86 @@ public class ModeTests : EngineTest
 		Assert.Equal(0, PlayerPrefs.GetInt("PlayOFFStage"));
 		Assert.Empty(Debug.exceptions);
 	}
+
+	[Fact]
+	public void VersusPickers_ShowAndStoreTheTwoPicks()
+	{
+		TournamentSelection versus = Picker<TournamentSelection>(4, v => v.StartPlayer2ID = 1);
+		Assert.Equal("100", versus.TotalStrengthPlayer1TxT.text);
+		versus.Player1SwapLeft();
+		versus.Player2SwapRight();
+		Assert.Equal(3, PlayerPrefs.GetInt("Player1"));
+		Assert.Equal(2, PlayerPrefs.GetInt("Player2"));
+		Assert.Equal("P3", versus.Player1NameTxt.text);
+		Assert.Equal("102", versus.TotalStrengthPlayer2TxT.text);
+
+		Leave();
+		PlayerPrefabSelection pick = Picker<PlayerPrefabSelection>(4);
+		// Start: player 1 wraps from 13 to fighter 0, player 2 steps to fighter 1
+		Assert.Equal("P0", pick.Player1NameTxt.text);
+		Assert.Equal("P1", pick.Player2NameTxt.text);
+		pick.Player2SwapLeft();
+		Assert.Equal(0, PlayerPrefs.GetInt("Player2"));
+		Assert.Equal("100", pick.TotalStrengthPlayer2TxT.text);
+		Assert.Empty(Debug.exceptions);
+	}
+
+	[Fact]
+	public void VersusPicker_TheOwnFighterSlotShowsTheBoostedTotalFromEitherSide()
+	{
+		PlayerPrefs.SetString("Player1Surname", "Own0");
+		PlayerPrefs.SetFloat("Player1Health", 100f);
+		PlayerPrefs.SetFloat("Player1Power", 50f);
+		PlayerPrefs.SetFloat("PlayerHealth", 10f);
+		PlayerPrefabSelection pick = Picker<PlayerPrefabSelection>(4);
+		pick.Player1SwapLeft();
+		Assert.Equal(4, PlayerPrefs.GetInt("Player1"));
+		Assert.Equal("150", pick.TotalStrengthPlayer1TxT.text);
+
+		PlayerPrefs.SetInt("Own0PermanentBoost", 10);
+		pick.Player1SwapLeft();
+		pick.Player1SwapRight();
+		Assert.Equal("110", pick.ViewPlayer1Life.text);
+		Assert.Equal("165", pick.TotalStrengthPlayer1TxT.text);
+	}
+
+	[Fact]
+	public void VersusPicker_TheTournamentSemifinalGoesToTheStrongerFighter()
+	{
+		PlayerPrefs.SetInt("TournamentStage", 2);
+		PlayerPrefs.SetInt("WinTournament", 1);
+		for (int i = 0; i < 7; i++)
+			PlayerPrefs.SetString("TournamentEnemys" + i, "P" + (i + 1));
+		PlayerPrefabSelection pick = Picker<PlayerPrefabSelection>(8, p =>
+		{
+			p.TournamentSceneBool = true;
+			p.TournamentNames1 = Texts(7).ToArray();
+			p.TournamentNames2 = Texts(3).ToArray();
+			p.WinnerText = Texts(2).ToArray();
+			p.TotalStrengthTournament.AddRange(new int[6]);
+			// First round: P2 beats P3, P5 beats P4, P6 beats P7; then P5 (300) is stronger than P6 (200)
+			p.TotalStrengthPlayer = new[] { "100", "100", "100", "90", "100", "300", "200", "100" };
+		});
+		Assert.Equal("P0", pick.WinnerText[0].text);
+		Assert.Equal("P5", pick.WinnerText[1].text);
+		Assert.Equal("P5", PlayerPrefs.GetString("TournamentVS"));
+		Assert.Equal(3, PlayerPrefs.GetInt("Arena"));
+	}
+
+	[Fact]
+	public void Tournament_TheRedrawReachesTheLastOpponent()
+	{
+		Tournament easy = TournamentScreen(out ChooseTournament choose);
+		choose.EasyTournament();
+		PlayerLoop.Run(1);
+		WhichTournementChoose redraw = choose.GetComponent<WhichTournementChoose>();
+		bool lastDrawn = false;
+		for (int i = 0; i < 3; i++)
+		{
+			redraw.RandomizeTournament();
+			lastDrawn |= easy.TournamentNames.Any(t => t.text == "T7");
+		}
+		Assert.True(lastDrawn);
+		Assert.Equal(7, easy.TournamentNames.Select(t => t.text).Distinct().Count());
+	}
 }
