@@ -389,4 +389,78 @@ public class ModeTests : EngineTest
 		Assert.True(lastDrawn);
 		Assert.Equal(7, easy.TournamentNames.Select(t => t.text).Distinct().Count());
 	}
+
+	[Fact]
+	public void CareerMilestones_PayOnceAndShowTheCoach()
+	{
+		PlayerPrefs.SetInt("CareerStage", 7);
+		CongratulationStepBorder congrats = null;
+		CoachCareer coach = null;
+		void Screen()
+		{
+			Leave();
+			PlayerLoop.LoadScene(() =>
+			{
+				congrats = Wire(Scene.Object("Congrats").AddComponent<CongratulationStepBorder>());
+				coach = Scene.Object("Coach").AddComponent<CoachCareer>();
+				coach.CoachWinImage = new GameObject("CoachImage").AddComponent<Image>().gameObject;
+				coach.GoodCoach = Resources.Load<Sprite>("GoodCoach");
+				Wire(coach);
+			});
+			PlayerLoop.Run(1);
+		}
+		Screen();
+		Assert.Equal(15, PlayerPrefs.GetInt("Gold"));
+		Assert.Equal("15", congrats.GoldText.text);
+		Assert.True(congrats.ConGratsBorder.activeSelf);
+		Assert.Equal("Awesome Fight!", coach.CoachTextTitle.text);
+		Assert.Same(coach.GoodCoach, coach.CoachWinImage.GetComponent<Image>().sprite);
+
+		Screen();
+		Assert.Equal(15, PlayerPrefs.GetInt("Gold"));
+		Assert.False(congrats.ConGratsBorder.activeSelf);
+		Assert.False(coach.CoachBorder.activeSelf);
+	}
+
+	[Fact]
+	public void CareerFinale_TheTitleFightIsAnnouncedAndItsWinEndsTheCareer()
+	{
+		PlayerPrefs.SetInt("CareerStage", 69);
+		NewsPaperScript news = null;
+		PlayerLoop.LoadScene(() =>
+		{
+			news = Scene.Object("News").AddComponent<NewsPaperScript>();
+			news.NewsPaperStage = new[] { 35, 69 };
+			news.BlackscrrenGO = Images(2).ToArray();
+			news.BlackscrrenGO[1].gameObject.AddComponent<Animator>();
+			Wire(news);
+		});
+		PlayerLoop.Run(1);
+		Assert.True(news.PannelGO.activeSelf);
+		Assert.Equal("FinalFightNewsPaperAnimation 0", news.BlackscrrenGO[1].GetComponent<Animator>().state);
+
+		Fighter("Champ", 120f, 69).CareerFight();
+		PlayerPrefs.SetInt("LastScene", 10);
+		Fight fight = FightScene(f => Wire(f.Logic.AddComponent<WinCareerScript>()));
+		Assert.NotNull(fight.Logic.GetComponent<WinCareerScript>().CelebrationCareerCam);
+		fight.End(player1Wins: true);
+		Assert.Equal(1, PlayerPrefs.GetInt("Champion"));
+		Assert.Equal(70, PlayerPrefs.GetInt("CareerStage"));
+
+		CareerEndingEarnings ending = null;
+		Leave();
+		PlayerLoop.LoadScene(() =>
+		{
+			Scene.Object("Check").AddComponent<CheckCareerStage>();
+			ending = Wire(Scene.Object("Ending").AddComponent<CareerEndingEarnings>());
+		});
+		PlayerLoop.Run(30);
+		Assert.Equal(1, PlayerPrefs.GetInt("AWARDCLOTH4"));
+		Assert.Equal(1000, PlayerPrefs.GetInt("Gold"));
+		Assert.Equal(50, PlayerPrefs.GetInt("Perks"));
+		Assert.Equal(110, PlayerPrefs.GetInt("Training"));
+		Assert.Equal(71, PlayerPrefs.GetInt("CareerStage"));
+		Assert.True(ending.ThorsenGO.activeSelf);
+		Assert.Empty(Debug.exceptions);
+	}
 }
