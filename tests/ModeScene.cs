@@ -294,7 +294,7 @@ public static class ModeScene
 			UnityEngine.Object.Destroy(go);
 	}
 
-	public class Fight
+	public class ModeFight
 	{
 		public GameObject Logic, Player1, Player2;
 		public PlayerSelected Selected;
@@ -332,11 +332,11 @@ public static class ModeScene
 	/// Loads the fight scene as PlayerSelected meets it: both boxers (their fight scripts idle),
 	/// the game logic with the round and result scripts, and the hidden win board.
 	/// </summary>
-	public static Fight FightScene(Action<Fight> more = null)
+	public static ModeFight FightScene(Action<ModeFight> more = null)
 	{
 		Leave();
 		Art();
-		var fight = new Fight();
+		var fight = new ModeFight();
 		PlayerLoop.LoadScene(() =>
 		{
 			fight.Player1 = Boxer("Player1", 40f);

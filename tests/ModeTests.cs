@@ -30,7 +30,7 @@ public class ModeTests : EngineTest
 		Assert.Equal(1, PlayerPrefs.GetInt("LastScene"));
 		Assert.Equal(0, PlayerPrefs.GetInt("YourFighter"));
 
-		Fight fight = FightScene();
+		ModeFight fight = FightScene();
 		Assert.Equal("Q2", fight.Selected.Player1Name.text);
 		Assert.Equal("Q1", fight.Selected.Player2Name.text);
 		Assert.Equal("Q1", fight.Board.NamePlayer2.text);
@@ -102,7 +102,7 @@ public class ModeTests : EngineTest
 		Assert.Equal(10, PlayerPrefs.GetInt("LastScene"));
 		Assert.Equal(8, PlayerPrefs.GetInt("CareerStageFighter"));
 
-		Fight fight = FightScene();
+		ModeFight fight = FightScene();
 		Assert.Equal("Mine", fight.Selected.Player1Name.text);
 		Assert.Equal("Dune", fight.Selected.Player2Name.text);
 		fight.End(player1Wins: true);
@@ -126,7 +126,7 @@ public class ModeTests : EngineTest
 
 		ChallangeInGame chain = null;
 		WinBoardChallange board = null;
-		Fight fight = FightScene(f =>
+		ModeFight fight = FightScene(f =>
 		{
 			GameObject pools = Pools(Scene.Object("HardCoreChallange", false).AddComponent<StandUpChallange>()).gameObject;
 			f.Selected.HardCoreChallangeGO = pools;
@@ -183,7 +183,7 @@ public class ModeTests : EngineTest
 		GameObject.Find("Loader").GetComponent<StartTournament>().LoadLevelFunc("GameScene");
 		Assert.Equal(2, PlayerPrefs.GetInt("LastScene"));
 
-		Fight fight = FightScene();
+		ModeFight fight = FightScene();
 		Assert.Equal("Own0", fight.Selected.Player1Name.text);
 		Assert.Equal(drawn[0], fight.Selected.Player2Name.text);
 		fight.End(player1Wins: true);
@@ -233,7 +233,7 @@ public class ModeTests : EngineTest
 		Assert.Equal("LeagueSelection", Application.requestedLevel);
 
 		Resources.Register("Fighters/Legendary/" + enemy, Fighter(enemy).gameObject);
-		Fight fight = FightScene(f => f.Board.MyLeaguePlayerGO = Fighter("Own0").gameObject);
+		ModeFight fight = FightScene(f => f.Board.MyLeaguePlayerGO = Fighter("Own0").gameObject);
 		Assert.Equal("Own0", fight.Selected.Player1Name.text);
 		Assert.Equal(enemy, fight.Selected.Player2Name.text);
 		fight.End(player1Wins: true);
@@ -287,7 +287,7 @@ public class ModeTests : EngineTest
 		playoffs.StartPlayOffs();
 		Assert.Equal(16, PlayerPrefs.GetInt("LastScene"));
 
-		Fight fight = FightScene();
+		ModeFight fight = FightScene();
 		Assert.Equal("A0", fight.Selected.Player2Name.text);
 		Assert.Equal(1, PlayerPrefs.GetInt("PlayOFFStage"));
 		fight.End(player1Wins: true);
@@ -441,7 +441,7 @@ public class ModeTests : EngineTest
 
 		Fighter("Champ", 120f, 69).CareerFight();
 		PlayerPrefs.SetInt("LastScene", 10);
-		Fight fight = FightScene(f => Wire(f.Logic.AddComponent<WinCareerScript>()));
+		ModeFight fight = FightScene(f => Wire(f.Logic.AddComponent<WinCareerScript>()));
 		Assert.NotNull(fight.Logic.GetComponent<WinCareerScript>().CelebrationCareerCam);
 		fight.End(player1Wins: true);
 		Assert.Equal(1, PlayerPrefs.GetInt("Champion"));
