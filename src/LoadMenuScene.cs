@@ -22,6 +22,6 @@ public class LoadMenuScene : MonoBehaviour {
 		LoadingCircle.SetActive(true);
 		Time.timeScale = 1;
 
-		StartCoroutine("StartLoading", LevelName);
+		StartCoroutine(StartLoading(LevelName));
 	}
 }

@@ -456,8 +456,8 @@ public class WinBoard : MonoBehaviour
 		CashSoundFunc ();
 		// LEFT POINTS
 
-		if (PlayerPrefs.GetInt ("LastScene") == 1) {
-			// In scene 1 the shown total scales the life share by 500, as the saved total does.
+		if (PlayerPrefs.GetInt ("LastScene") == 1 || PlayerPrefs.GetInt ("LastScene") == 10 /* CAREER */) {
+			// In scenes 1 and 10 the shown total scales the life share by 500, as the saved total does.
 			TotalPointsF += Player1.GetComponent<HealthScript> ().life / Player1.GetComponent<HealthScript> ().StartLife * 500f;
 		} else {
 			TotalPointsF += Player1.GetComponent<HealthScript> ().life / Player1.GetComponent<HealthScript> ().StartLife * 250f;

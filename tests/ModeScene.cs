@@ -12,7 +12,7 @@ public static class ModeScene
 	/// <summary>Sets every unset public Text, Image, GameObject and Material field, as the scene wires them (objects start hidden).</summary>
 	public static T Wire<T>(T c) where T : Component
 	{
-		foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+		foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 		{
 			if (f.GetValue(c) != null)
 				continue;

@@ -111,6 +111,8 @@ public class ModeTests : EngineTest
 		Assert.Equal(10, PlayerPrefs.GetInt("Training"));
 		Assert.Equal(1, PlayerPrefs.GetInt("CareerGames"));
 		Assert.Equal(750f, PlayerPrefs.GetFloat("PlayerPoints"));
+		PlayerLoop.Run(300);
+		Assert.Equal("750", fight.Board.TotalPointsText.text);
 		Assert.Empty(Debug.exceptions);
 	}
 

@@ -67,6 +67,12 @@ namespace UnityEngine
 	{
 		public static int width { get; set; } = 1280;
 		public static int height { get; set; } = 720;
+
+		internal static void Reset()
+		{
+			width = 1280;
+			height = 720;
+		}
 	}
 
 	public class Camera : Behaviour
@@ -149,6 +155,12 @@ namespace UnityEngine
 	{
 		public static int masterTextureLimit { get; set; }
 		public static float shadowDistance { get; set; } = 150f;
+
+		internal static void Reset()
+		{
+			masterTextureLimit = 0;
+			shadowDistance = 150f;
+		}
 	}
 
 	/// <summary>Saved values, one dictionary per type; a missing key reads as the default. Kept for the run.</summary>
@@ -189,9 +201,10 @@ namespace UnityEngine
 			assets[path] = asset;
 		}
 
+		/// <summary>Untyped, a missing asset is taken for missing art: a blank texture.</summary>
 		public static Object Load(string path)
 		{
-			return Load(path, typeof(Object));
+			return assets.TryGetValue(path, out Object found) ? found : Load(path, typeof(Texture2D));
 		}
 
 		public static T Load<T>(string path) where T : Object

@@ -33,6 +33,8 @@ namespace UnityEngine
 			Resources.Clear();
 			Input.Clear();
 			Application.Reset();
+			Screen.Reset();
+			QualitySettings.Reset();
 			Debug.Clear();
 			Handheld.playedMovie = null;
 		}
