@@ -110,7 +110,7 @@ public class EconomyTests : EngineTest
 		Assert.Equal(1, PlayerPrefs.GetInt("Hook"));
 		Assert.Equal("SKILLPOINTS: 0", pool.TOtalPointsTxt.text);
 
-		FighterScene.Leave();
+		Scene.Leave();
 		(pool, jab, hook) = SkillTree();
 		Assert.Equal("SKILLPOINTS: 0", pool.TOtalPointsTxt.text);
 		Assert.Equal(0, PlayerPrefs.GetInt("SkillPoints"));
@@ -148,7 +148,7 @@ public class EconomyTests : EngineTest
 			d.HeadlineString = "FURY";
 			d.StageCounterTxt = Scene.Text("Stage");
 			d.StageCounterTxt.gameObject.AddComponent<SkillTreeStage>().MaxCount = 4;
-			FighterScene.Fill(d);
+			Scene.Fill(d);
 		});
 		PlayerLoop.Frame();
 		Assert.Equal("0/4", damage.StageCounterTxt.text);
@@ -234,7 +234,7 @@ public class EconomyTests : EngineTest
 		Assert.False(next.GetComponent<Button>().enabled);
 		Assert.False(block.BorderImage.activeSelf);
 
-		FighterScene.Leave();
+		Scene.Leave();
 		(pool, tier, block, next) = Stacked(1);
 		block.ButtonCounterOnClick();
 		block.ButtonCounterOnClick();
@@ -325,9 +325,9 @@ public class EconomyTests : EngineTest
 			boost.OverlayGO = Blizzard("Overlay");
 			// The gym screen's own start is another job; here it only recounts the shown stats.
 			gym = Scene.Object("Gym", false).AddComponent<GymScript>();
-			FighterScene.Fill(gym);
+			Scene.Fill(gym);
 			boost.GymGO = gym.gameObject;
-			FighterScene.Fill(boost);
+			Scene.Fill(boost);
 		});
 		PlayerLoop.Frame();
 		Assert.Equal("1", boost.GetComponent<Text>().text);
@@ -426,7 +426,7 @@ public class EconomyTests : EngineTest
 		Assert.True(gamble.CongratulationGoldBorder.activeSelf);
 		Assert.Equal("5", gamble.GlobalGoldGO.text);
 
-		RollGold roll = Scene.Make<RollGold>(FighterScene.Fill);
+		RollGold roll = Scene.Make<RollGold>(r => Scene.Fill(r));
 		roll.GetGold();
 		Assert.Equal(10, PlayerPrefs.GetInt("Gold"));
 		Assert.Equal("10", roll.GlobalGoldGO.text);
@@ -496,7 +496,7 @@ public class EconomyTests : EngineTest
 			shop = Scene.Object("Shop").AddComponent<MyOpenIABShop>();
 			shop.FullVersionBool = fullVersion;
 			shop.SpecialOfferGO = FighterScene.Offers("PoeStore", "BukawStore", "StarterPack").gameObject;
-			FighterScene.Fill(shop);
+			Scene.Fill(shop);
 		});
 		PlayerLoop.Frame();
 		return shop;
@@ -555,13 +555,13 @@ public class EconomyTests : EngineTest
 		Assert.True(offers.SpecialOfferBorders[2].activeSelf);
 		Assert.False(offers.SpecialOfferBorders[0].activeSelf);
 
-		FighterScene.Leave();
+		Scene.Leave();
 		PlayerLoop.LoadScene(() => offers = FighterScene.Offers("PoeStore", "BukawStore", "StarterPack"));
 		PlayerLoop.Frame();
 		Assert.False(offers.ALlSpecialOfferGOBorder.activeSelf);
 
 		PlayerLoop.Quit();
-		FighterScene.Leave();
+		Scene.Leave();
 		PlayerLoop.LoadScene(() => offers = FighterScene.Offers("PoeStore", "BukawStore", "StarterPack"));
 		PlayerLoop.Frame();
 		Assert.True(offers.ALlSpecialOfferGOBorder.activeSelf);
@@ -574,7 +574,7 @@ public class EconomyTests : EngineTest
 		XMASSpecial xmas = Scene.Make<XMASSpecial>(x =>
 		{
 			x.XMasBool = true;
-			FighterScene.Fill(x);
+			Scene.Fill(x);
 		});
 		PlayerLoop.Frame();
 		Assert.True(xmas.XmasBorder.activeSelf);
@@ -585,11 +585,11 @@ public class EconomyTests : EngineTest
 		xmas.StartAndroid();
 		Assert.False(xmas.XmasBorder.activeSelf);
 
-		FighterScene.Leave();
+		Scene.Leave();
 		xmas = Scene.Make<XMASSpecial>(x =>
 		{
 			x.XMasBool = true;
-			FighterScene.Fill(x);
+			Scene.Fill(x);
 		});
 		PlayerLoop.Frame();
 		Assert.False(xmas.gameObject.activeSelf);

@@ -17,27 +17,6 @@ public static class FighterScene
 		return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
 	}
 
-	/// <summary>Gives every unset public Text field a text and every unset GameObject field a hidden object.</summary>
-	public static void Fill(Component c)
-	{
-		foreach (FieldInfo f in c.GetType().GetFields())
-		{
-			if (f.GetValue(c) != null && !f.GetValue(c).Equals(null))
-				continue;
-			if (f.FieldType == typeof(Text))
-				f.SetValue(c, Scene.Text(f.Name));
-			else if (f.FieldType == typeof(GameObject))
-				f.SetValue(c, Scene.Object(f.Name, false));
-		}
-	}
-
-	/// <summary>Unloads the scene's objects, as leaving the screen does; PlayerPrefs stay.</summary>
-	public static void Leave()
-	{
-		foreach (GameObject go in new System.Collections.Generic.List<GameObject>(PlayerLoop.sceneObjects))
-			Object.Destroy(go);
-	}
-
 	/// <summary>Registers the fighter textures (skins, normal maps, tattoos, cuts, cloth) under their asset paths.</summary>
 	public static void Textures()
 	{
@@ -46,11 +25,6 @@ public static class FighterScene
 			for (int i = 0; i <= 71; i++)
 				Resources.Register(path + i, new Texture { name = path + i });
 		Resources.Register("Cloth/WHITE", new Texture { name = "Cloth/WHITE" });
-	}
-
-	public static void MainCamera()
-	{
-		Scene.Object("Main Camera", true, "MainCamera").AddComponent<Camera>();
 	}
 
 	/// <summary>A fighter body: a skinned mesh with the body material and the cloth material.</summary>
@@ -132,7 +106,7 @@ public static class FighterScene
 		SendButtonState send = null;
 		PlayerLoop.LoadScene(() =>
 		{
-			MainCamera();
+			Scene.MainCamera();
 			GameObject go = Scene.Object("Attributes");
 			CreatePrefabPlayer prefab = go.AddComponent<CreatePrefabPlayer>();
 			prefab.Player1Body = new Material();
@@ -145,7 +119,7 @@ public static class FighterScene
 			attributes.DefenseImage = Picture("DefenseBar").gameObject;
 			attributes.CurrentPlayer1GO = Scene.Object("Fighter");
 			attributes.Player1Pos = Scene.Object("FighterPos");
-			Fill(attributes);
+			Scene.Fill(attributes);
 			GameObject b = Scene.Object("Buttons");
 			b.AddComponent<AudioSource>();
 			send = b.AddComponent<SendButtonState>();
@@ -219,7 +193,7 @@ public static class FighterScene
 			gamble.GlobalExpEarnedGO = Scene.Object("Points");
 			gamble.GlobalExpEarnedGO.AddComponent<Text>();
 			gamble.GlobalExpEarnedGO.AddComponent<CoinsErnedScript>();
-			Fill(gamble);
+			Scene.Fill(gamble);
 		});
 		wheel = spin;
 		return gamble;
@@ -256,7 +230,7 @@ public static class FighterScene
 				store.AllFighters.Add(f);
 				store.FightersSprite.Add(new Sprite { name = f.name + "Image" });
 			}
-			Fill(store);
+			Scene.Fill(store);
 		});
 		return store;
 	}
@@ -271,7 +245,7 @@ public static class FighterScene
 			offers.SpecialOffersPlayerPrefs.Add(key);
 			offers.SpecialOfferBorders.Add(Scene.Object(key + "Offer", false));
 		}
-		Fill(offers);
+		Scene.Fill(offers);
 		return offers;
 	}
 }

@@ -194,9 +194,9 @@ public class FighterTests : EngineTest
 		TurnPlayerCustom turn = null;
 		PlayerLoop.LoadScene(() =>
 		{
-			FighterScene.MainCamera();
+			Scene.MainCamera();
 			pages = Scene.Object("Panels").AddComponent<CustomSwapping>();
-			FighterScene.Fill(pages);
+			Scene.Fill(pages);
 			turn = Scene.Object("Turn").AddComponent<TurnPlayerCustom>();
 			turn.PlayerGO = Scene.Object("Fighter");
 		});

@@ -9,25 +9,6 @@ using UnityEngine.UI;
 
 public static class ModeScene
 {
-	/// <summary>Sets every unset public Text, Image, GameObject and Material field, as the scene wires them (objects start hidden).</summary>
-	public static T Wire<T>(T c) where T : Component
-	{
-		foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
-		{
-			if (f.GetValue(c) != null)
-				continue;
-			if (f.FieldType == typeof(Text))
-				f.SetValue(c, Scene.Text(f.Name));
-			else if (f.FieldType == typeof(Image))
-				f.SetValue(c, new GameObject(f.Name).AddComponent<Image>());
-			else if (f.FieldType == typeof(GameObject))
-				f.SetValue(c, Panel(f.Name));
-			else if (f.FieldType == typeof(Material))
-				f.SetValue(c, new Material());
-		}
-		return c;
-	}
-
 	public static GameObject Panel(string name, bool active = false)
 	{
 		GameObject go = Scene.Object(name, active);
@@ -48,11 +29,6 @@ public static class ModeScene
 	public static List<Image> Images(int n)
 	{
 		return Enumerable.Range(0, n).Select(i => new GameObject("Image" + i).AddComponent<Image>()).ToList();
-	}
-
-	public static void MainCamera()
-	{
-		Scene.Object("Camera", true, "MainCamera").AddComponent<Camera>();
 	}
 
 	/// <summary>A fighter card: a hidden roster entry, or with a button a stage card of a menu.</summary>
@@ -99,7 +75,7 @@ public static class ModeScene
 		m.Player1Beard = Enumerable.Range(0, 3).Select(i => Scene.Object("Beard" + i, false)).ToArray();
 		foreach (GameObject beard in m.Player1Beard)
 			beard.AddComponent<MeshRenderer>();
-		return Wire(m);
+		return Scene.Fill(m);
 	}
 
 	/// <summary>The owned fighters: one, "Own0".</summary>
@@ -127,13 +103,13 @@ public static class ModeScene
 		StandUpChallange menu = null;
 		PlayerLoop.LoadScene(() =>
 		{
-			MainCamera();
+			Scene.MainCamera();
 			menu = Pools(Scene.Object("Challenge").AddComponent<StandUpChallange>(), extra);
 			menu.HardCoreBool = hardCore;
 			menu.StorePlayersGO = Store().gameObject;
 			menu.YOUFIGHTVS = Texts(10);
 			menu.CreatePlayerGO = Models(Scene.Object("Models")).gameObject;
-			Wire(menu);
+			Scene.Fill(menu);
 		});
 		PlayerLoop.Run(1);
 		return menu;
@@ -142,12 +118,12 @@ public static class ModeScene
 	/// <summary>The tournament screen: the chooser, the Easy tournament (EasyEnemys T0..T7, strength rising with the number) and the loader.</summary>
 	public static Tournament TournamentScreen(out ChooseTournament choose)
 	{
-		Leave();
+		Scene.Leave();
 		ChooseTournament chooser = null;
 		Tournament easy = null;
 		PlayerLoop.LoadScene(() =>
 		{
-			MainCamera();
+			Scene.MainCamera();
 			StorePlayers store = Store();
 			GameObject[] tiers = new[] { "Easy", "Medium", "Hard", "Legendary" }.Select(n => Scene.Object(n)).ToArray();
 			foreach (GameObject tier in tiers)
@@ -171,20 +147,20 @@ public static class ModeScene
 			pay.GloabalGold = Scene.Text("Gold").gameObject;
 			pay.GloabalGold.AddComponent<GoldEarnedScript>();
 			easy.TournamentWinbord = board;
-			Wire(easy);
+			Scene.Fill(easy);
 			chooser = Scene.Object("Choose").AddComponent<ChooseTournament>();
 			chooser.StorePlayersGO = store.gameObject;
 			chooser.EasyGO = tiers[0];
 			chooser.MediumGO = tiers[1];
 			chooser.HardGO = tiers[2];
 			chooser.LegendaryGO = tiers[3];
-			Wire(chooser);
+			Scene.Fill(chooser);
 			WhichTournementChoose which = chooser.gameObject.AddComponent<WhichTournementChoose>();
 			which.EasyTournament = tiers[0];
 			which.MediumTournament = tiers[1];
 			which.HardTournament = tiers[2];
 			which.LegendaryTournament = tiers[3];
-			Wire(Scene.Object("Loader").AddComponent<StartTournament>());
+			Scene.Fill(Scene.Object("Loader").AddComponent<StartTournament>());
 		});
 		PlayerLoop.Run(2);
 		choose = chooser;
@@ -208,7 +184,7 @@ public static class ModeScene
 	/// </summary>
 	public static LeagueScript LeagueScreen()
 	{
-		Leave();
+		Scene.Leave();
 		Application.loadedLevelName = "League";
 		PlayerPrefs.SetInt("Own0Store", 1);
 		LeagueScript league = null;
@@ -230,12 +206,12 @@ public static class ModeScene
 			league.KOs = Texts(16).ToArray();
 			league.Points = Texts(16).ToArray();
 			league.HideLeagueElementsGO = league.ShowLeagueTournamentGO = new GameObject[0];
-			Wire(league).BGGO.AddComponent<MeshRenderer>();
+			Scene.Fill(league).BGGO.AddComponent<MeshRenderer>();
 			ShowGameObject show = screen.AddComponent<ShowGameObject>();
 			show.ShowGameObjectGO = show.HideGameObjectsGO = new GameObject[0];
 			Models(screen);
-			Wire(screen.GetComponent<LeaguePlayer>());
-			Wire(screen.AddComponent<LoadMenuScene>());
+			Scene.Fill(screen.GetComponent<LeaguePlayer>());
+			Scene.Fill(screen.AddComponent<LoadMenuScene>());
 			PlayOffs playoffs = screen.AddComponent<PlayOffs>();
 			playoffs.enabled = false;
 			playoffs.TournamentNames = Texts(8);
@@ -247,7 +223,7 @@ public static class ModeScene
 			playoffs.TotalStrengthTournament = new List<float>(new float[8]);
 			playoffs.TournamentWinbord = PayBoard("PlayoffsWinBoard");
 			playoffs.TournamentLoseBord = PayBoard("PlayoffsLoseBoard");
-			Wire(playoffs).BGGO.AddComponent<MeshRenderer>();
+			Scene.Fill(playoffs).BGGO.AddComponent<MeshRenderer>();
 		});
 		PlayerLoop.Run(1);
 		return league;
@@ -268,7 +244,7 @@ public static class ModeScene
 		T pick = null;
 		PlayerLoop.LoadScene(() =>
 		{
-			MainCamera();
+			Scene.MainCamera();
 			GameObject screen = Scene.Object("Versus");
 			pick = screen.AddComponent<T>();
 			foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
@@ -281,17 +257,10 @@ public static class ModeScene
 				prefab.AddComponent<Animator>();
 			set?.Invoke(pick);
 			Models(screen);
-			Wire(pick);
+			Scene.Fill(pick);
 		});
 		PlayerLoop.Run(1);
 		return pick;
-	}
-
-	/// <summary>Leaves the current scene: its objects go, PlayerPrefs stay.</summary>
-	public static void Leave()
-	{
-		foreach (GameObject go in PlayerLoop.sceneObjects.ToArray())
-			UnityEngine.Object.Destroy(go);
 	}
 
 	public class ModeFight
@@ -314,7 +283,7 @@ public static class ModeScene
 		GameObject go = Scene.Object(name);
 		go.AddComponent<Animator>();
 		foreach (Type t in new[] { typeof(InputScript), typeof(HealthScript), typeof(MotionPlayer), typeof(AI) })
-			((Behaviour)Wire((Component)go.AddComponent(t))).enabled = false;
+			((Behaviour)Scene.Fill((Component)go.AddComponent(t))).enabled = false;
 		go.GetComponent<HealthScript>().life = life;
 		go.GetComponent<HealthScript>().StartLife = 80f;
 		go.GetComponent<InputScript>().AttackDamageList = new List<float> { 1f, 1f, 1f };
@@ -334,7 +303,7 @@ public static class ModeScene
 	/// </summary>
 	public static ModeFight FightScene(Action<ModeFight> more = null)
 	{
-		Leave();
+		Scene.Leave();
 		Art();
 		var fight = new ModeFight();
 		PlayerLoop.LoadScene(() =>
@@ -343,7 +312,7 @@ public static class ModeScene
 			fight.Player2 = Boxer("Player2", 0f);
 			fight.Logic = Scene.Object("GameLogic");
 			foreach (Type t in new[] { typeof(StartScript), typeof(RoundPoints), typeof(WinScript), typeof(RoundTimer) })
-				((Behaviour)Wire((Component)fight.Logic.AddComponent(t))).enabled = false;
+				((Behaviour)Scene.Fill((Component)fight.Logic.AddComponent(t))).enabled = false;
 			fight.Player2.GetComponent<HealthScript>().Player1GO = fight.Player1;
 			GameObject board = Scene.Object("WinBoard", false);
 			board.AddComponent<AudioSource>();
@@ -359,8 +328,8 @@ public static class ModeScene
 			s.PLayer2Meshs = new[] { Mesh("Mesh2"), Mesh("Mesh2b") };
 			s.Player1Hair = s.Player2Hair = new GameObject[0];
 			more?.Invoke(fight);
-			Wire(fight.Board);
-			Wire(s);
+			Scene.Fill(fight.Board);
+			Scene.Fill(s);
 		});
 		return fight;
 	}

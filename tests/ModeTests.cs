@@ -13,11 +13,11 @@ public class ModeTests : EngineTest
 		CareerSelection compare = null;
 		PlayerLoop.LoadScene(() =>
 		{
-			MainCamera();
+			Scene.MainCamera();
 			GameObject screen = Scene.Object("Selection");
-			pick = Wire(screen.AddComponent<SelectionALLPlayers>());
+			pick = Scene.Fill(screen.AddComponent<SelectionALLPlayers>());
 			pick.ALLPlayers = Roster("Q", 3).ToArray();
-			compare = Wire(screen.AddComponent<CareerSelection>());
+			compare = Scene.Fill(screen.AddComponent<CareerSelection>());
 			Models(screen);
 		});
 		PlayerLoop.Run(1);
@@ -49,9 +49,9 @@ public class ModeTests : EngineTest
 		PlayerLoop.LoadScene(() =>
 		{
 			GameObject screen = Scene.Object("Selection");
-			pick = Wire(screen.AddComponent<SelectionALLPlayers>());
+			pick = Scene.Fill(screen.AddComponent<SelectionALLPlayers>());
 			pick.ALLPlayers = Roster("Q", 3).ToArray();
-			Wire(screen.AddComponent<CareerSelection>());
+			Scene.Fill(screen.AddComponent<CareerSelection>());
 			Models(screen);
 		});
 		pick.SwapLeftPlayer1();
@@ -71,11 +71,11 @@ public class ModeTests : EngineTest
 		CareerChampion champion = null;
 		PlayerLoop.LoadScene(() =>
 		{
-			map = Wire(Scene.Object("Map").AddComponent<CareerCountryScript>());
+			map = Scene.Fill(Scene.Object("Map").AddComponent<CareerCountryScript>());
 			map.AllBlackImages = Panels(20, true);
-			swipe = Wire(Scene.Object("Swipe").AddComponent<CareerSwipe>());
+			swipe = Scene.Fill(Scene.Object("Swipe").AddComponent<CareerSwipe>());
 			swipe.AllStages = Panels(6);
-			LoadLevel loader = Wire(Scene.Object("Loader").AddComponent<LoadLevel>());
+			LoadLevel loader = Scene.Fill(Scene.Object("Loader").AddComponent<LoadLevel>());
 			card = Fighter("Dune", 60f, 8, true);
 			card.LoadLevelGo = loader.gameObject;
 			GameObject top = Scene.Object("Champion");
@@ -136,13 +136,13 @@ public class ModeTests : EngineTest
 			chain.Player1GO = f.Player1;
 			chain.Player2GO = f.Player2;
 			chain.HardCoreChallangeGO = pools;
-			Wire(chain);
+			Scene.Fill(chain);
 			board = Scene.Object("ChallengeBoard", false).AddComponent<WinBoardChallange>();
 			board.gameObject.AddComponent<AudioSource>();
 			board.GameLogicGO = f.Logic;
 			board.Player1GO = f.Player1;
 			board.Player2GO = f.Player2;
-			Wire(board);
+			Scene.Fill(board);
 		});
 		PlayerLoop.Run(1);
 		Assert.Equal("Mine", fight.Selected.Player1Name.text);
@@ -322,7 +322,7 @@ public class ModeTests : EngineTest
 		Assert.Equal("P3", versus.Player1NameTxt.text);
 		Assert.Equal("102", versus.TotalStrengthPlayer2TxT.text);
 
-		Leave();
+		Scene.Leave();
 		PlayerPrefabSelection pick = Picker<PlayerPrefabSelection>(4);
 		// Start: player 1 wraps from 13 to fighter 0, player 2 steps to fighter 1
 		Assert.Equal("P0", pick.Player1NameTxt.text);
@@ -400,14 +400,14 @@ public class ModeTests : EngineTest
 		CoachCareer coach = null;
 		void Screen()
 		{
-			Leave();
+			Scene.Leave();
 			PlayerLoop.LoadScene(() =>
 			{
-				congrats = Wire(Scene.Object("Congrats").AddComponent<CongratulationStepBorder>());
+				congrats = Scene.Fill(Scene.Object("Congrats").AddComponent<CongratulationStepBorder>());
 				coach = Scene.Object("Coach").AddComponent<CoachCareer>();
 				coach.CoachWinImage = new GameObject("CoachImage").AddComponent<Image>().gameObject;
 				coach.GoodCoach = Resources.Load<Sprite>("GoodCoach");
-				Wire(coach);
+				Scene.Fill(coach);
 			});
 			PlayerLoop.Run(1);
 		}
@@ -435,7 +435,7 @@ public class ModeTests : EngineTest
 			news.NewsPaperStage = new[] { 35, 69 };
 			news.BlackscrrenGO = Images(2).ToArray();
 			news.BlackscrrenGO[1].gameObject.AddComponent<Animator>();
-			Wire(news);
+			Scene.Fill(news);
 		});
 		PlayerLoop.Run(1);
 		Assert.True(news.PannelGO.activeSelf);
@@ -443,18 +443,18 @@ public class ModeTests : EngineTest
 
 		Fighter("Champ", 120f, 69).CareerFight();
 		PlayerPrefs.SetInt("LastScene", 10);
-		ModeFight fight = FightScene(f => Wire(f.Logic.AddComponent<WinCareerScript>()));
+		ModeFight fight = FightScene(f => Scene.Fill(f.Logic.AddComponent<WinCareerScript>()));
 		Assert.NotNull(fight.Logic.GetComponent<WinCareerScript>().CelebrationCareerCam);
 		fight.End(player1Wins: true);
 		Assert.Equal(1, PlayerPrefs.GetInt("Champion"));
 		Assert.Equal(70, PlayerPrefs.GetInt("CareerStage"));
 
 		CareerEndingEarnings ending = null;
-		Leave();
+		Scene.Leave();
 		PlayerLoop.LoadScene(() =>
 		{
 			Scene.Object("Check").AddComponent<CheckCareerStage>();
-			ending = Wire(Scene.Object("Ending").AddComponent<CareerEndingEarnings>());
+			ending = Scene.Fill(Scene.Object("Ending").AddComponent<CareerEndingEarnings>());
 		});
 		PlayerLoop.Run(30);
 		Assert.Equal(1, PlayerPrefs.GetInt("AWARDCLOTH4"));
