@@ -11,7 +11,7 @@ namespace UnityEngine
 	{
 		public Vector3 position { get; set; }
 		public Vector3 localScale { get; set; } = Vector3.one;
-		public Quaternion rotation { get; set; } = Quaternion.identity;
+		internal Quaternion rotation { get; set; } = Quaternion.identity;
 
 		public Vector3 eulerAngles
 		{

@@ -11,7 +11,7 @@ namespace UnityEngine
 
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 
-		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
+		internal float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
 
 		public Vector2 normalized
 		{
@@ -49,12 +49,12 @@ namespace UnityEngine
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
 		public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
-		public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
+		internal static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
 		public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
 		public static Vector3 down { get { return new Vector3(0f, -1f, 0f); } }
 		public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
 
-		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
+		internal float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
 
 		public Vector3 normalized
 		{
@@ -65,9 +65,9 @@ namespace UnityEngine
 			}
 		}
 
-		public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
+		internal static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 
-		public static Vector3 Cross(Vector3 a, Vector3 b)
+		internal static Vector3 Cross(Vector3 a, Vector3 b)
 		{
 			return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 		}
@@ -124,9 +124,9 @@ namespace UnityEngine
 
 		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 
-		public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
+		internal static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
 
-		public static Quaternion AngleAxis(float angle, Vector3 axis)
+		internal static Quaternion AngleAxis(float angle, Vector3 axis)
 		{
 			Vector3 n = axis.normalized;
 			double half = angle * Math.PI / 360.0;
@@ -140,12 +140,12 @@ namespace UnityEngine
 			return AngleAxis(y, Vector3.up) * AngleAxis(x, new Vector3(1f, 0f, 0f)) * AngleAxis(z, Vector3.forward);
 		}
 
-		public static Quaternion Euler(Vector3 euler) { return Euler(euler.x, euler.y, euler.z); }
+		internal static Quaternion Euler(Vector3 euler) { return Euler(euler.x, euler.y, euler.z); }
 
-		public Quaternion inverse { get { return new Quaternion(-x, -y, -z, w); } }
+		internal Quaternion inverse { get { return new Quaternion(-x, -y, -z, w); } }
 
 		/// <summary>The angles in degrees (x, y, z) that Euler turns back into this rotation.</summary>
-		public Vector3 eulerAngles
+		internal Vector3 eulerAngles
 		{
 			get
 			{
@@ -240,7 +240,7 @@ namespace UnityEngine
 		public const float Rad2Deg = 57.29578f;
 
 		public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
-		public static float Clamp01(float v) { return v < 0f ? 0f : v > 1f ? 1f : v; }
+		internal static float Clamp01(float v) { return v < 0f ? 0f : v > 1f ? 1f : v; }
 	}
 
 	public static class Random

@@ -81,7 +81,6 @@ namespace UnityEngine
 						f.SetValue(p.Value, Copy(f.GetValue(p.Key), map));
 					}
 			}
-			result.isAsset = false;
 			PlayerLoop.scene.Add(result);
 			result.SetActive(go.activeSelf);
 			return (T)(Object)result;

@@ -17,7 +17,7 @@ namespace UnityEngine
 		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
 	}
 
-	public class WWW : IDisposable
+	public class WWW
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		readonly Task task;
@@ -63,7 +63,5 @@ namespace UnityEngine
 		public string error { get { Wait(); return failure; } }
 		public byte[] bytes { get { Wait(); return body; } }
 		public string text { get { Wait(); return System.Text.Encoding.UTF8.GetString(body); } }
-
-		public void Dispose() { }
 	}
 }
