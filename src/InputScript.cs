@@ -4293,6 +4293,7 @@ public class InputScript : MonoBehaviour
         // 0.35. Damage is then applied per reaction flag.
         if (BodyBool == true && BodyPunchBool == true && OtherPlayer.GetComponent<InputScript>().BlockDownBool == false)
         {
+            OnceBool = false;
             HitStrike = HitStrike + 1;
             RoundHits = RoundHits + 1;
             ComboBarFunc();

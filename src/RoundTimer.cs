@@ -75,7 +75,7 @@ public class RoundTimer : MonoBehaviour {
 			RoundsInt1++;
 			Debug.Log("NEXT ROUND");
 
-			// Rounds run 1 to 3. After the third, the fight is decided on points instead.
+			// Rounds run 1 to 3. After the third is scored, the fight is decided on points.
 			if (RoundsInt1 < 4)
 			{				
 				RoundsText.text = "Round: " + RoundsInt1.ToString();
@@ -93,6 +93,7 @@ public class RoundTimer : MonoBehaviour {
 			}
 			else
 			{
+				GameLogicGO.GetComponent<RoundPoints>().CalcRoundText(GameLogicGO.GetComponent<StartScript>().Player1.GetComponent<InputScript>().RoundHits >= GameLogicGO.GetComponent<StartScript>().Player2.GetComponent<InputScript>().RoundHits, GameLogicGO.GetComponent<StartScript>().KOPlayer1ThisRound, GameLogicGO.GetComponent<StartScript>().KOPlayer2ThisRound);
 				gameObject.GetComponent<WinningByPoints>().WinPoints();
 
 			}

@@ -62,6 +62,7 @@ public class TouchScript : MonoBehaviour {
 			case TouchPhase.Began:
 				startPos = touch.position;
 				directionChosen = false;
+				EndBool=false;
 				break;
 				
 			case TouchPhase.Moved:

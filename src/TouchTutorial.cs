@@ -143,6 +143,7 @@ public class TouchTutorial : MonoBehaviour {
                     // A new touch starts out as a tap. Only a Moved phase turns it into a swipe,
                     // and that decides which branch handles the Ended phase.
                     directionChosen = false;
+                    EndBool = false;
                     break;
 
                 // Determine direction by comparing the current touch position with the initial one.

@@ -50,6 +50,7 @@ public class WinningByPoints : MonoBehaviour
         
         Player1.GetComponent<InputScript>().ResetInputScript();
         Player2.GetComponent<InputScript>().ResetInputScript();
+        WinBoardGO.GetComponent<WinBoard>().WinningByPointsBool = true;
 
 
         gameObject.GetComponent<StartScript>().DisableAI();

@@ -99,6 +99,7 @@ public class FightScene
 		With<PlayerMovement>(Logic, Movement);
 		With<RoundTimer>(Logic, t => { t.SpeedTime = 60; t.TimeInt = 3; t.enabled = false; });
 		With<RoundPoints>(Logic);
+		With<WinBoard>(Share("WinBoard", "WinBoardGO")).gameObject.AddComponent<AudioSource>();
 		With<WinningByPoints>(Logic);
 		With<WinScript>(Logic);
 		With<ReplayScript>(Logic);
@@ -109,7 +110,6 @@ public class FightScene
 		With<StartFightScript>(Logic);
 		With<WinCareerScript>(Logic);
 		With<ChallangeInGame>(Logic);
-		With<WinBoard>(Share("WinBoard")).gameObject.AddComponent<AudioSource>();
 		With<WinBoardChallange>(Share("WinBoardChallange")).gameObject.AddComponent<AudioSource>();
 		this["WinBoard"].SetActive(false);
 		this["WinBoardChallange"].SetActive(false);

@@ -326,17 +326,26 @@ public class FightFlowTests : EngineTest
 	}
 
 	[Fact]
-	public void PointsLoss_AfterTheThirdRoundShowsTheLosersCameraAndALoserBoard()
+	public void PointsLoss_TheThirdRoundIsScoredAndTheLeagueCreditsTheWinnerNoKO()
 	{
-		PlayerPrefs.SetInt("LastScene", 1);
+		PlayerPrefs.SetInt("LastScene", 15);
+		PlayerPrefs.SetString("LeagueEnemy", "Ali");
+		Resources.Register("Fighters/Legendary/Ali", ModeScene.Fighter("Ali").gameObject);
 		var f = new FightScene();
 		f.SkipToBell();
+		// Even after two rounds; the third goes 0-2 in hits with one knock-down of Player 1.
 		var points = f.Get<WinningByPoints>();
-		points.Player1Points = 18;
-		points.Player2Points = 20;
+		points.Player1Points = points.Player2Points = 19;
+		f.Get<RoundPoints>().RoundCounter = 2;
 		f.Get<RoundTimer>().RoundsInt1 = 3;
+		f.In2.RoundHits = 2;
+		f.Get<StartScript>().KOPlayer1ThisRound = 1;
 
 		Assert.True(PlayerLoop.RunUntil(() => f["CelebrationLoseCamera"].activeSelf, 600));
+		Assert.Equal("8", f.Get<RoundPoints>().RoundsTextPlayer1[2].text);
+		Assert.Equal("10", f.Get<RoundPoints>().RoundsTextPlayer2[2].text);
+		Assert.Equal(27, points.Player1Points);
+		Assert.Equal(29, points.Player2Points);
 		Assert.False(f["CelebrationWinCamera"].activeSelf);
 		Assert.Same(Bells(f).WinSound, f.Sounds.lastPlayed);
 		Assert.Equal("WinningGold", f.A2.state);
@@ -346,9 +355,14 @@ public class FightFlowTests : EngineTest
 		Assert.False(f["CelebrationLoseCamera"].activeSelf);
 		Assert.True(f.P2.activeSelf && f.Get<WinScript>().Player1KOs);
 		var board = f["WinBoard"].GetComponent<WinBoard>();
+		board.MyLeaguePlayerGO = ModeScene.Fighter("Own").gameObject;
 		board.gameObject.SetActive(true);
 		PlayerLoop.Frame();
 		Assert.Equal("LOSER", board.VictoryLooseText.text);
+		// A win on points: 2 league points and no KO.
+		Assert.Equal(1, PlayerPrefs.GetInt("LeagueAliWins"));
+		Assert.Equal(0, PlayerPrefs.GetInt("LeagueAliKOs"));
+		Assert.Equal(2, PlayerPrefs.GetInt("LeagueAliPoints"));
 		NoErrors();
 	}
 
@@ -481,6 +495,8 @@ public class FightFlowTests : EngineTest
 
 		tutorial.TutorialStart();
 		Assert.True(f["FirstStepGO"].activeSelf && touch.enabled);
+		// A press on a corner's button is no tap, and the next tap is one jab.
+		Swipe(new Vector2(100, 100), new Vector2(100, 100));
 		Swipe(new Vector2(640, 500), new Vector2(640, 500));
 		Assert.Equal("Jab Left", touch.InputTouchText.text);
 		Assert.True(PlayerLoop.RunUntil(() => f["Step2"].activeSelf, 40));

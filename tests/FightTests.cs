@@ -55,8 +55,11 @@ public class FightTests : EngineTest
 	{
 		Fight f = Fight.Build();
 
+		// A press on a corner's button is no tap, and the next tap throws one jab.
+		Tap(100, 100);
 		Tap(1000, 600);
 		Assert.Equal(1, Anim(f.P1).GetInteger("Attack"));
+		Assert.Equal("Jab Left", f.Logic.GetComponent<TouchScript>().InputTouchText.text);
 		f.In1.CancleAttack();
 		Swipe(700, 600, 900, 600);
 		Assert.Equal(5, Anim(f.P1).GetInteger("Attack"));
@@ -203,6 +206,15 @@ public class FightTests : EngineTest
 		Assert.Equal("GetLegKick", Anim(f.P2).state);
 		Assert.Equal(1, f.In1.TotalKicks);
 		Assert.Equal("LegKick", f.P1.GetComponent<AudioSource>().lastPlayed.name);
+
+		// A hard body kick after a landed head blow counts as a kick.
+		f.Jab();
+		Input.keysDown.Add("2");
+		PlayerLoop.Frame();
+		f.Land(f.In1, false, () => { f.In1.HardKick2Func(); f.In1.BodyLegFunc(0); });
+		Assert.Equal("RightBody", Anim(f.P2).state);
+		Assert.Equal(2, f.In1.TotalKicks);
+		Assert.Equal(3, f.In1.TotalPunches);
 	}
 
 	[Fact]
