@@ -11,8 +11,11 @@ public class BodySkinCustom : MonoBehaviour {
 	public int DefinitionCounter;
 
 	void Start () {
-		SkinsCounter = PlayerPrefs.GetInt ("Skins");
-		DefinitionCounter = PlayerPrefs.GetInt ("Normals");
+		// One below the saved values, so the swaps step onto them and show them on the mesh.
+		SkinsCounter = PlayerPrefs.GetInt ("Skins") - 1;
+		DefinitionCounter = PlayerPrefs.GetInt ("Normals") - 1;
+		SkinSwapRight ();
+		DefinitionSwapRight ();
 	}
 
 	public void SkinSwapRight () {

@@ -56,9 +56,9 @@ Color HairColorSetup;
 
     /// <summary>
     /// CreatePlayerInt picks the source. 101 restores player one from the Player1 keys, 100
-    /// restores the opponent from the Enemy keys, and 99 restores the player's own look from the
-    /// unprefixed keys. 101 and 99 act only when Player1Bool is true, and 100 only when it is
-    /// false. Any other pairing or value changes nothing.
+    /// restores the opponent from the Enemy keys, and 99 or 14 restores the player's own look from
+    /// the unprefixed keys. 101, 99 and 14 act only when Player1Bool is true, and 100 only when it
+    /// is false. Any other pairing or value changes nothing.
     /// </summary>
     public void CreatePlayerFunc(int CreatePlayerInt, bool Player1Bool, string PlayerName)
     {
@@ -248,6 +248,7 @@ Color HairColorSetup;
                 }
                 break;
             }
+            case 14:
             case 99:
             {
                 if(Player1Bool == true)

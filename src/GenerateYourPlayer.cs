@@ -50,7 +50,7 @@ public class GenerateYourPlayer : MonoBehaviour {
 		Texture texture1n = Resources.Load ("Normals/BodyNormal" + LoadNormals.ToString()) as Texture;
 		Player1Body.SetTexture ("_NormalMap", texture1n);
 
-		// Unlike tattoo and normals, 0 is not remapped, so an unset value loads "Skins/Skin0".
+		// Unlike normals, 0 is not remapped, so an unset value loads "Skins/Skin0".
 		Texture texture1Skin = Resources.Load ("Skins/Skin" + PlayerPrefs.GetInt("Skins").ToString()) as Texture;
 		Player1Body.SetTexture ("_DiffuseBase", texture1Skin);
 		// Hide every hair and beard first so only the saved style ends up visible; null slots are

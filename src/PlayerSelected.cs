@@ -697,9 +697,8 @@ public class PlayerSelected : MonoBehaviour
 			
 			Player1.GetComponent<HealthScript>().DefenseF = Defense * (1 + NO_Debuff / 100);
 		}
-			// Reduces Player2's damage by 0.2% per point of the player's Defense. For example,
-			// Defense 100 gives a factor of 0.8.
-			Player2.GetComponent<InputScript>().DamagePercentage = Player2.GetComponent<InputScript>().DamagePercentage * (1 - Defense/500);
+			// Kept for AIPlayerStats, which cuts Player2's damage by it once that is set.
+			DefensePlayer1 = Defense;
 	
 		
 		PlayerPrefs.SetInt ("BoostUsable", 0);
@@ -792,6 +791,9 @@ public class PlayerSelected : MonoBehaviour
 		// The enemy's Defense reduces the player's final damage by 0.2% per point. This is why the
 		// player must be set up first.
 		Player1.GetComponent<InputScript>().DamagePercentage = Player1.GetComponent<InputScript>().DamagePercentage * (1 - Defense/500);
+		// Reduces Player2's damage by 0.2% per point of the player's Defense. For example,
+		// Defense 100 gives a factor of 0.8.
+		Player2.GetComponent<InputScript>().DamagePercentage = Player2.GetComponent<InputScript>().DamagePercentage * (1 - DefensePlayer1/500);
 		
 	}
 	

@@ -709,26 +709,18 @@ public void RandomizeFunc()
 		int TempInt = UnityEngine.Random.Range(0, EasyEnemys.Count);
 			
 			//MyCharacter
+			// With a roster pick (anything but 1000), a draw whose Surname matches the chosen
+			// fighter is also rejected, so the player never meets themselves.
+			if(PlayerPrefs.GetInt("TOURNAMENTPLAYER") != 1000 && AvaibleCharacters [SwipeInt].GetComponent<CareerFighter> ().Surname == EasyEnemys [TempInt].GetComponent<CareerFighter> ().Surname)
+			{
+				SameBool = true;
+			}
 			for (int B = 0; B < EasyEnemysRemoved.Count; B++)
 			{
-				// With a roster pick (anything but 1000), a draw whose Surname matches the chosen
-				// fighter is also rejected, so the player never meets themselves. The check sits
-				// inside the loop over EasyEnemysRemoved, so it only runs once at least one
-				// opponent is already stored.
-				if(PlayerPrefs.GetInt("TOURNAMENTPLAYER") != 1000) { 
-				if (EasyEnemys [TempInt] == EasyEnemysRemoved [B] || AvaibleCharacters [SwipeInt].GetComponent<CareerFighter> ().Surname == EasyEnemys [TempInt].GetComponent<CareerFighter> ().Surname)
+				if (EasyEnemys[TempInt] == EasyEnemysRemoved[B] )
 				{
 					SameBool = true;
-				
-				}
-				}
-				else
-				{
-					if (EasyEnemys[TempInt] == EasyEnemysRemoved[B] )
-					{
-						SameBool = true;
 
-					}
 				}
 			}
 			if (SameBool == false){

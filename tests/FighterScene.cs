@@ -99,7 +99,7 @@ public static class FighterScene
 		cloth = new Material();
 	}
 
-	/// <summary>The attributes screen with its five bars and the button object with its click sound.</summary>
+	/// <summary>The attributes screen with its fighter, its five bars and the button object with its click sound.</summary>
 	public static AttributesScript Attributes(out SendButtonState buttons)
 	{
 		AttributesScript attributes = null;
@@ -109,8 +109,7 @@ public static class FighterScene
 			Scene.MainCamera();
 			GameObject go = Scene.Object("Attributes");
 			CreatePrefabPlayer prefab = go.AddComponent<CreatePrefabPlayer>();
-			prefab.Player1Body = new Material();
-			prefab.Player1Cloth = new Material();
+			Look(out prefab.PLayer1Meshs, out prefab.Player1Hair, out prefab.Player1Beard, out prefab.Player1Body, out prefab.Player1Cloth);
 			attributes = go.AddComponent<AttributesScript>();
 			attributes.HealthImage = Picture("HealthBar").gameObject;
 			attributes.StaminaImage = Picture("StaminaBar").gameObject;

@@ -115,7 +115,7 @@ public static class ModeScene
 		return menu;
 	}
 
-	/// <summary>The tournament screen: the chooser, the Easy tournament (EasyEnemys T0..T7, strength rising with the number) and the loader.</summary>
+	/// <summary>The tournament screen: the chooser, the Easy tournament (EasyEnemys T0..T7, strength rising with the number, then the owned Own0) and the loader.</summary>
 	public static Tournament TournamentScreen(out ChooseTournament choose)
 	{
 		Scene.Leave();
@@ -132,6 +132,7 @@ public static class ModeScene
 			easy.EasyBool = true;
 			easy.StorePlayersGO = store.gameObject;
 			easy.EasyEnemys = Roster("T", 8);
+			easy.EasyEnemys.Add(Fighter("Own0").gameObject);
 			easy.TournamentNames = Texts(7);
 			easy.TournamentImages = Images(7);
 			easy.TournamentNamesStage2 = Texts(4);

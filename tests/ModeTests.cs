@@ -34,6 +34,8 @@ public class ModeTests : EngineTest
 		Assert.Equal("Q2", fight.Selected.Player1Name.text);
 		Assert.Equal("Q1", fight.Selected.Player2Name.text);
 		Assert.Equal("Q1", fight.Board.NamePlayer2.text);
+		// Q1's damage (15 + 51) * (0.5 + 51 / 225) * 0.5, cut 0.2 % a point of Q2's Defense 52
+		Assert.Equal(66f * (0.5f + 51f / 225) * 0.5f * (1 - 52f / 500), fight.Player2.GetComponent<InputScript>().DamagePercentage, 3);
 		fight.End(player1Wins: true);
 		Assert.Equal("WINNER", fight.Board.VictoryLooseText.text);
 		// 100 for the win, plus life 40 of 80 as half of 500
@@ -179,6 +181,12 @@ public class ModeTests : EngineTest
 		choose.EasyTournament();
 		PlayerLoop.Run(1);
 		Assert.False(choose.gameObject.activeSelf);
+		// Own0, the chosen owned fighter, is in the pool too but never drawn, not even first
+		for (int i = 0; i < 40; i++)
+		{
+			easy.RandomizeFunc();
+			Assert.DoesNotContain("Own0", easy.TournamentNames.Select(t => t.text));
+		}
 		string[] drawn = easy.TournamentNames.Select(t => t.text).ToArray();
 		Assert.Equal(7, drawn.Distinct().Count());
 		Assert.Equal(drawn[0], PlayerPrefs.GetString("EnemySurname"));

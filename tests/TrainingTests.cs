@@ -110,7 +110,8 @@ public class TrainingTests : EngineTest
 			game.TrainerSounds = new AudioClip();
 			game.TrainerSoundsPerfect = new AudioClip();
 			GameObject trainer = Scene.Object("Training");
-			trainer.AddComponent<CreatePrefabPlayer>().Player1Body = new Material();
+			CreatePrefabPlayer look = trainer.AddComponent<CreatePrefabPlayer>();
+			FighterScene.Look(out look.PLayer1Meshs, out look.Player1Hair, out look.Player1Beard, out look.Player1Body, out look.Player1Cloth);
 			trainer.AddComponent<StartTraining>();
 		});
 		PlayerLoop.Frame();
