@@ -136,27 +136,25 @@ public class GambleScript : MonoBehaviour {
 			float RandomFloat = Random.Range (1, (PerkBoostPercentage + AbillityBoostPercentage + HealthBoostPercentage + BoostPercentage) * 1000);
 			RandomFloat /= 1000;
 			int RandomBoost = (int)RandomFloat;
-			// The sub-bands are perk, training, health and then boost. Each comparison is strict
-			// at both ends, so a roll exactly on a band edge starts no spin.
 			if (RandomBoost < PerkBoostPercentage) {
 				SpinningGO.GetComponent<SpinningGamble> ().StartSpinning ();
 				SpinningGO.GetComponent<SpinningGamble> ().WinPerksBool = true;
 			}
-			if (RandomBoost > PerkBoostPercentage && RandomBoost < AbillityBoostPercentage + PerkBoostPercentage) {
+			if (RandomBoost >= PerkBoostPercentage && RandomBoost < AbillityBoostPercentage + PerkBoostPercentage) {
 				SpinningGO.GetComponent<SpinningGamble> ().StartSpinning ();
 				SpinningGO.GetComponent<SpinningGamble> ().WinTrainingPointsBool = true;
 			}
 
-			if (RandomBoost > AbillityBoostPercentage + PerkBoostPercentage && RandomBoost < AbillityBoostPercentage + PerkBoostPercentage + HealthBoostPercentage) {
+			if (RandomBoost >= AbillityBoostPercentage + PerkBoostPercentage && RandomBoost < AbillityBoostPercentage + PerkBoostPercentage + HealthBoostPercentage) {
 				SpinningGO.GetComponent<SpinningGamble> ().StartSpinning ();
 				SpinningGO.GetComponent<SpinningGamble> ().WinHealthBool = true;
 			}
-			if (RandomBoost > AbillityBoostPercentage + PerkBoostPercentage + HealthBoostPercentage && RandomBoost < AbillityBoostPercentage + PerkBoostPercentage + HealthBoostPercentage + BoostPercentage) {
+			if (RandomBoost >= AbillityBoostPercentage + PerkBoostPercentage + HealthBoostPercentage && RandomBoost < AbillityBoostPercentage + PerkBoostPercentage + HealthBoostPercentage + BoostPercentage) {
 				SpinningGO.GetComponent<SpinningGamble> ().StartSpinning ();
 				SpinningGO.GetComponent<SpinningGamble> ().WinBoostBool = true;
 			}
 		}
-		if (RandomCheck > (PercentageOfCloth + PercentageOfBoost) && RandomCheck < (PercentageOfCloth + PercentageOfBoost + PercentageOfGold)) {
+		if (RandomCheck > (PercentageOfCloth + PercentageOfBoost) && RandomCheck <= (PercentageOfCloth + PercentageOfBoost + PercentageOfGold)) {
 			CongratulationGoldBorder.SetActive (true);
 			HeadLineGoldText.text = "CONGRATULATION!";
 			// The payout is fixed at 5 gold. Keep the text and the increment in step.

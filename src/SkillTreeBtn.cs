@@ -23,11 +23,15 @@ public class SkillTreeBtn : MonoBehaviour {
         SkillStage = PlayerPrefs.GetInt(SkillName);
         Debug.Log(SkillName + PlayerPrefs.GetInt(SkillName));
         SkillTreeTxt.text = (SkillStage.ToString()) + "/" + ((MaxSkillPoints).ToString());
-        // The saved level is taken out of the pool that SkilltreeScript.Awake has just rebuilt.
-        TotalSkillPointsGO.GetComponent<SkilltreeScript>().UpdateSkillPoints(-SkillStage);
         // The loaded level is added during Awake so that StageScript.Start sees the full tier
         // count when it decides on unlocking.
         ThisSkillTreeSTAGEGO.GetComponent<StageScript>().StagePoinCount = ThisSkillTreeSTAGEGO.GetComponent<StageScript>().StagePoinCount + SkillStage;
+    }
+
+    void Start () {
+        // Start runs after every Awake, so the saved level is taken out of the pool that
+        // SkilltreeScript.Awake has rebuilt.
+        TotalSkillPointsGO.GetComponent<SkilltreeScript>().UpdateSkillPoints(-SkillStage);
     }
 	
     public void ResetSkillTreeBtn2()

@@ -9,7 +9,7 @@ public class SkilltreeScript : MonoBehaviour {
     {
         int careerstage = PlayerPrefs.GetInt("CareerStage");
         // Integer division gives one point per ten career stages, so 37 becomes 3. The saved pool
-        // is rebuilt from this value on every load; each SkillTreeBtn then takes out its saved level.
+        // is rebuilt from this value on every load; each SkillTreeBtn.Start then takes out its saved level.
         float fCareerStage = careerstage / 10;
         Debug.Log(careerstage);
         careerstage = (int)fCareerStage;

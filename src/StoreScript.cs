@@ -90,8 +90,8 @@ public class StoreScript : MonoBehaviour {
 				AvaibleSpritesFighters.Add(FightersSprite[i]);
 			}
 		}
-		// Left then right lands back on the starting fighter while filling the display; an empty
-		// unbought list would throw here.
+		// Left then right lands back on the starting fighter while filling the display; with no
+		// unbought fighter both show nothing.
 		SwapLeft();
 		SwapRight();
 		// SwapIntCloth starts at 0, so two right steps show index 1 (or wrap to 0 if AllClothes
@@ -135,6 +135,10 @@ public class StoreScript : MonoBehaviour {
 	}
 	public void SwapLeftCloth()
 	{
+		if(AllClothes.Count==0)
+		{
+			return;
+		}
 		SwapIntCloth--;
 		if(SwapIntCloth<0)
 		{
@@ -156,8 +160,12 @@ public class StoreScript : MonoBehaviour {
 	}
 	public void SwapRightCloth()
 	{
+		if(AllClothes.Count==0)
+		{
+			return;
+		}
 		SwapIntCloth++;
-		// Wraps to 0 past the end; an empty AllClothes still throws on the load below.
+		// Wraps to 0 past the end.
 		if(SwapIntCloth>AllClothes.Count-1)
 		{
 			SwapIntCloth=0;
@@ -197,7 +205,7 @@ public class StoreScript : MonoBehaviour {
 			//Remove from List AvaibleFighters AvaibleSpritesFighters
 			AvaibleFighters.RemoveAt(SwapInt);
 			AvaibleSpritesFighters.RemoveAt(SwapInt);
-			// Buying the last unbought fighter empties the lists, and this call then throws.
+			// Buying the last unbought fighter empties the lists, and this call then shows nothing.
 			SwapRight();
 			HideAskFighterBuyIt();
 		}
@@ -208,6 +216,10 @@ public class StoreScript : MonoBehaviour {
 	}
 	public void SwapLeft()
 	{
+		if(AvaibleFighters.Count==0)
+		{
+			return;
+		}
 		SwapInt--;
 		if(SwapInt<0)
 		{
@@ -231,6 +243,10 @@ public class StoreScript : MonoBehaviour {
 	}
 	public void SwapRight()
 	{
+		if(AvaibleFighters.Count==0)
+		{
+			return;
+		}
 		SwapInt++;
 		if(SwapInt>AvaibleSpritesFighters.Count-1)
 		{

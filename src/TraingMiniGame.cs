@@ -126,13 +126,13 @@ public class TraingMiniGame : MonoBehaviour
 
         RectTransform rt = ProgressBar.GetComponent(typeof(RectTransform)) as RectTransform;
         rt.sizeDelta = new Vector2(ProgressBarMultiplicator * HitCounter, rt.sizeDelta.y);
+        ProgressText.text = HitCounter.ToString() + "/35";
         // Clamps the width at full size after a run that ended on an overshooting perfect hit.
         if (rt.sizeDelta.x >= StartSizeProgressBar)
         {
             EndPunshingTraining();
             rt.sizeDelta = new Vector2(StartSizeProgressBar, rt.sizeDelta.y);
         }
-        ProgressText.text = HitCounter.ToString() + "/35";
     }
     public void JabLeftPressed()
     {

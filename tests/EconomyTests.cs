@@ -81,12 +81,14 @@ public class EconomyTests : EngineTest
 		SkillTreeBtn jab = null, hook = null;
 		PlayerLoop.LoadScene(() =>
 		{
+			StageScript tier1 = FighterScene.Tier("Tier1", 2), tier2 = FighterScene.Tier("Tier2", 1);
+			jab = FighterScene.Skill("Jab", 2, null, tier1);
+			hook = FighterScene.Skill("Hook", 1, null, tier2);
+			tier1.NextStageGOS = new[] { hook.gameObject };
+			// The buttons wake before the pool: the engine does not order Awake between objects.
 			pool = Scene.Object("SkillPoints").AddComponent<SkilltreeScript>();
 			pool.TOtalPointsTxt = Scene.Text("SkillPointsText");
-			StageScript tier1 = FighterScene.Tier("Tier1", 2), tier2 = FighterScene.Tier("Tier2", 1);
-			jab = FighterScene.Skill("Jab", 2, pool.gameObject, tier1);
-			hook = FighterScene.Skill("Hook", 1, pool.gameObject, tier2);
-			tier1.NextStageGOS = new[] { hook.gameObject };
+			jab.SkillTreeGO = jab.TotalSkillPointsGO = hook.SkillTreeGO = hook.TotalSkillPointsGO = pool.gameObject;
 		});
 		PlayerLoop.Frame();
 		return (pool, jab, hook);
@@ -223,7 +225,7 @@ public class EconomyTests : EngineTest
 	}
 
 	[Fact]
-	public void StackedSkill_PressingAFullStackOrPressingWithNoPointsGivesTheButtonsPointsBack()
+	public void StackedSkill_PressingAFullStackOrPressingWithNoPointsGivesTheButtonsPointsBackAndLocksTheNextTier()
 	{
 		var (pool, tier, block, next) = Stacked(3);
 		for (int i = 0; i < 3; i++)
@@ -235,13 +237,14 @@ public class EconomyTests : EngineTest
 		Assert.False(block.BorderImage.activeSelf);
 
 		Scene.Leave();
-		(pool, tier, block, next) = Stacked(1);
-		block.ButtonCounterOnClick();
-		block.ButtonCounterOnClick();
+		(pool, tier, block, next) = Stacked(2);
+		for (int i = 0; i < 3; i++)
+			block.ButtonCounterOnClick();
 		Assert.Equal(0, block.ButtonCount);
-		Assert.Equal(1, pool.Skillpoints);
+		Assert.Equal(2, pool.Skillpoints);
 		Assert.Equal(2, tier.StagePoinCount);
 		Assert.Equal("0/2", block.ButtonTextCounter.text);
+		Assert.False(next.GetComponent<Button>().enabled);
 	}
 
 	// 28 Perks and boosts
@@ -417,6 +420,22 @@ public class EconomyTests : EngineTest
 	}
 
 	[Fact]
+	public void GambleRoll_ARollOnABandEdgeStillPays()
+	{
+		GambleScript gamble = FighterScene.Gamble(out SpinningGamble wheel);
+		gamble.PercentageOfCloth = gamble.PercentageOfBoost = gamble.PercentageOfGold = gamble.PercentageOfLegendary = 1;
+		gamble.PerkBoostPercentage = gamble.AbillityBoostPercentage = gamble.HealthBoostPercentage = gamble.BoostPercentage = 1;
+		PlayerLoop.Frame();
+		for (int i = 0; i < 40; i++)
+		{
+			gamble.GetItems();
+			Assert.True(wheel.WinClothBool || wheel.WinPerksBool || wheel.WinTrainingPointsBool || wheel.WinHealthBool || wheel.WinBoostBool || gamble.CongratulationGoldBorder.activeSelf);
+			wheel.ResetSpinning();
+			gamble.CongratulationGoldBorder.SetActive(false);
+		}
+	}
+
+	[Fact]
 	public void GoldRoll_TheGoldBandAndRollGoldEachPayFiveGold()
 	{
 		GambleScript gamble = FighterScene.Gamble(out SpinningGamble wheel);
@@ -460,6 +479,18 @@ public class EconomyTests : EngineTest
 		Assert.Equal("Tong Buakaw", store.FighterNameTxt.text);
 		Assert.True(store.LegendaryGO.activeSelf);
 		Assert.Equal("Cloth/MT6", store.ClothMesh1.GetComponent<Renderer>().material.GetTexture("_MainTex").name);
+
+		PlayerPrefs.SetInt("Gold", 1050);
+		store.ShowAskFighterBuyIt();
+		store.BuyFighter();
+		Assert.Equal(1, PlayerPrefs.GetInt("BuakawStore"));
+		Assert.False(store.BuyedFighterItemInfoBorderGO.activeSelf);
+		Scene.Leave();
+		store = FighterScene.Store(FighterScene.StoreFighter("Poe", 500, 100), FighterScene.StoreFighter("Buakaw", 1000, 101));
+		PlayerLoop.Frame();
+		Assert.Equal("50", store.ClothPriceText.text);
+		store.BuyClothItem();
+		Assert.Equal(0, PlayerPrefs.GetInt("Gold"));
 		Assert.Empty(Debug.exceptions);
 	}
 

@@ -146,6 +146,7 @@ public class TrainingTests : EngineTest
 		Assert.True(game.ShowCoach.activeSelf);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.Equal(350f, game.ProgressBar.rectTransform.sizeDelta.x);
+		Assert.Equal("36/35", game.ProgressText.text);
 		Assert.Equal(3, PlayerPrefs.GetInt("Training"));
 		Assert.Equal("X3 Training Points", game.GesTrainingPointsGO.GetComponent<NewTrainingPoints>().TrainingPtxt.text);
 		Assert.Empty(Debug.exceptions);
