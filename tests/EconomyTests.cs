@@ -13,9 +13,12 @@ public class EconomyTests : EngineTest
 		PlayerPrefs.SetInt("Training", 100);
 		PlayerPrefs.SetString("PlayerName", "Somchai");
 		PlayerPrefs.SetString("PlayerSurName", "Dee");
+		PlayerPrefs.SetInt("Skins", 4);
 		AttributesScript attributes = FighterScene.Attributes(out SendButtonState buttons);
 		PlayerLoop.Frame();
 		Assert.Equal("X 100", attributes.TotalPointsTxt.text);
+		// The screen shows your own boxer.
+		Assert.Equal("Skins/Skin4", attributes.GetComponent<CreatePrefabPlayer>().Player1Body.GetTexture("_DiffuseBase").name);
 		Assert.Equal("Somchai Dee", attributes.Player1NameTxt.text);
 
 		for (int i = 0; i < 3; i++)

@@ -298,25 +298,6 @@ public class FighterTests : EngineTest
 		Assert.Equal(0.78039217f, create.Player2Hair[2].GetComponent<Renderer>().material.GetColor("_Color").r);
 	}
 
-	[Fact]
-	public void SavedLook_TheTrainingRoomAndTheAttributesScreenShowYourBoxer()
-	{
-		PlayerPrefs.SetInt("Skins", 4);
-		CreatePrefabPlayer training = Scene.Make<CreatePrefabPlayer>(c =>
-		{
-			c.TrainingBool = true;
-			FighterScene.Look(out c.PLayer1Meshs, out c.Player1Hair, out c.Player1Beard, out c.Player1Body, out c.Player1Cloth);
-			c.gameObject.AddComponent<StartTraining>();
-		});
-		PlayerLoop.Frame();
-		Assert.Equal("Skins/Skin4", training.Player1Body.GetTexture("_DiffuseBase").name);
-
-		AttributesScript attributes = FighterScene.Attributes(out _);
-		PlayerLoop.Frame();
-		Assert.Equal("Skins/Skin4", attributes.GetComponent<CreatePrefabPlayer>().Player1Body.GetTexture("_DiffuseBase").name);
-		Assert.Empty(Debug.exceptions);
-	}
-
 	// 24 Owned fighters
 
 	[Fact]

@@ -129,8 +129,11 @@ public class TrainingTests : EngineTest
 	[Fact]
 	public void PunchingBag_PerfectHitsFillTheBarAt35AndPayTrainingPoints()
 	{
+		PlayerPrefs.SetInt("Skins", 4);
 		TraingMiniGame game = PunchingBag();
 		Assert.Contains(game.TextInfo.text, game.AttackStrings);
+		// The training room shows your own boxer.
+		Assert.Equal("Skins/Skin4", GameObject.Find("Training").GetComponent<CreatePrefabPlayer>().Player1Body.GetTexture("_DiffuseBase").name);
 
 		for (int i = 0; i < 11; i++)
 		{
