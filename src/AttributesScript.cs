@@ -184,15 +184,15 @@ public class AttributesScript : MonoBehaviour
         HealthPoints = PlayerPrefs.GetInt("HealthPoints");
 
         // Refunds follow the same steps as spending, but those steps depend on the current pool.
-        // Past the 70 or 500 limits the refund can be larger than the points held, so the
-        // attribute can go negative.
+        // A step larger than the points held falls back to the next smaller one, so the
+        // attribute never goes below zero.
         if(HealthPoints > 0) {
             // Step size grows with the unspent pool: 25 above 500, 10 above 70, otherwise 1.
-            if(PointsToPut > 500) {
+            if(PointsToPut > 500 && HealthPoints >= 25) {
                 PointsToPut += 25;
                 HealthPoints -= 25;
             }
-            else if(PointsToPut > 70) {
+            else if(PointsToPut > 70 && HealthPoints >= 10) {
                 PointsToPut += 10;
                 HealthPoints -= 10;
             }
@@ -266,11 +266,11 @@ public class AttributesScript : MonoBehaviour
         PowerPoints = PlayerPrefs.GetInt("PowerPoints");
 
         if(PowerPoints > 0) {
-            if(PointsToPut > 500) {
+            if(PointsToPut > 500 && PowerPoints >= 25) {
                 PointsToPut += 25;
                 PowerPoints -= 25;
             }
-            else if(PointsToPut > 70) {
+            else if(PointsToPut > 70 && PowerPoints >= 10) {
                 PointsToPut += 10;
                 PowerPoints -= 10;
             }
@@ -336,11 +336,11 @@ public class AttributesScript : MonoBehaviour
         StaminaPoints = PlayerPrefs.GetInt("StaminaPoints");
 
         if(StaminaPoints > 0) {
-            if(PointsToPut > 500) {
+            if(PointsToPut > 500 && StaminaPoints >= 25) {
                 PointsToPut += 25;
                 StaminaPoints -= 25;
             }
-            else if(PointsToPut > 70) {
+            else if(PointsToPut > 70 && StaminaPoints >= 10) {
                 PointsToPut += 10;
                 StaminaPoints -= 10;
             }
@@ -404,11 +404,11 @@ public class AttributesScript : MonoBehaviour
         SpeedPoints = PlayerPrefs.GetInt("SpeedPoints");
 
         if(SpeedPoints > 0) {
-            if(PointsToPut > 500) {
+            if(PointsToPut > 500 && SpeedPoints >= 25) {
                 PointsToPut += 25;
                 SpeedPoints -= 25;
             }
-            else if(PointsToPut > 70) {
+            else if(PointsToPut > 70 && SpeedPoints >= 10) {
                 PointsToPut += 10;
                 SpeedPoints -= 10;
             }
@@ -471,11 +471,11 @@ public class AttributesScript : MonoBehaviour
         DefencePoints = PlayerPrefs.GetInt("DefencePoints");
 
         if(DefencePoints > 0) {
-            if(PointsToPut > 500) {
+            if(PointsToPut > 500 && DefencePoints >= 25) {
                 PointsToPut += 25;
                 DefencePoints -= 25;
             }
-            else if(PointsToPut > 70) {
+            else if(PointsToPut > 70 && DefencePoints >= 10) {
                 PointsToPut += 10;
                 DefencePoints -= 10;
             }

@@ -28,7 +28,7 @@ public class PerkSaveScript : MonoBehaviour {
 	}
 
 	public void PerkActivate () {
-		if (PlayerPrefs.GetInt ("Perks") > 0) {
+		if (PlayerPrefs.GetInt ("Perks") > 0 || PerkEnabledBool) {
 			if (!OtherPerkGO1.GetComponent<PerkSaveScript>().PerkEnabledBool && !OtherPerkGO2.GetComponent<PerkSaveScript>().PerkEnabledBool) {
 				if (!PerkEnabledBool) {
 						this.gameObject.GetComponent<Image> ().sprite = PerkEnabled;

@@ -34,6 +34,8 @@ public class PlayerInfoScript : MonoBehaviour
 		PlayerAge = PlayerPrefs.GetString("PlayerAge");
 		_PlayerAge.text = PlayerPrefs.GetString("PlayerAge");
 
+		CountryName = PlayerPrefs.GetString("CountryName");
+
 		string name = PlayerPrefs.GetString("CountryName");
 		if (name == string.Empty)
 		{
@@ -117,6 +119,7 @@ public class PlayerInfoScript : MonoBehaviour
 		if (SwapCountryInt < 0)
 			SwapCountryInt = 85;
 		string name = gameObject.GetComponent<FalgScript>().Flags[SwapCountryInt];
+		CountryName = name;
 		// The arrows persist the country immediately, with no separate save step.
 		PlayerPrefs.SetString("CountryName", name);
 		CountryFlagImg.sprite = Resources.Load<Sprite>("Flags/" + name);
@@ -128,6 +131,7 @@ public class PlayerInfoScript : MonoBehaviour
 		if (SwapCountryInt > 85)
 			SwapCountryInt = 0;
 		string name = gameObject.GetComponent<FalgScript>().Flags[SwapCountryInt];
+		CountryName = name;
 		PlayerPrefs.SetString("CountryName", name);
 		CountryFlagImg.sprite = Resources.Load<Sprite>("Flags/" + name);
 		CountryText.text = name;

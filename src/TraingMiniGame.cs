@@ -79,8 +79,8 @@ public class TraingMiniGame : MonoBehaviour
         StartSizeProgressBar = ProgressBarMultiplicator;
         ProgressBarMultiplicator = ProgressBarMultiplicator / 35;
         rt.sizeDelta = new Vector2(0, rt.sizeDelta.y);
-        ProgressText.text = HitCounter.ToString() + "/35";
         HitCounter = 0;
+        ProgressText.text = HitCounter.ToString() + "/35";
     }
     public void EndAnimation()
     {

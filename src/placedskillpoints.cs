@@ -287,6 +287,7 @@ public class placedskillpoints : MonoBehaviour {
             // ButtonCount of 2 returns 2 to the pool and 2 to the tier counter.
             GesSkillPoints.GetComponent<skillpoints>().Skillpoints = GesSkillPoints.GetComponent<skillpoints>().Skillpoints + ButtonCount;
             StageCounter.GetComponent<StageScript>().StagePoinCount = StageCounter.GetComponent<StageScript>().StagePoinCount + ButtonCount;
+            StageCounter.GetComponent<Text>().text = (StageCounter.GetComponent<StageScript>().StagePoinCount.ToString());
             ActivateOrDiactivateLine();
             GetComponent<Image>().color = Color.gray;
             CombinedHide();

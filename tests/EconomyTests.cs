@@ -44,6 +44,35 @@ public class EconomyTests : EngineTest
 	}
 
 	[Fact]
+	public void Attributes_AMinusStepOfALargePoolTakesNoMoreThanTheStatHolds()
+	{
+		PlayerPrefs.SetInt("Training", 600);
+		PlayerPrefs.SetInt("HealthPoints", 3);
+		PlayerPrefs.SetInt("PowerPoints", 20);
+		PlayerPrefs.SetInt("StaminaPoints", 3);
+		PlayerPrefs.SetInt("SpeedPoints", 3);
+		PlayerPrefs.SetInt("DefencePoints", 3);
+		AttributesScript attributes = FighterScene.Attributes(out SendButtonState buttons);
+		PlayerLoop.Frame();
+		Assert.Equal("X 568", attributes.TotalPointsTxt.text);
+
+		buttons.SendHealthDisabled();
+		buttons.SendPowerDisabled();
+		buttons.SendStaminaDisabled();
+		buttons.SendSpeedDisabled();
+		buttons.SendDefenseDisabled();
+
+		Assert.Equal(2, PlayerPrefs.GetInt("HealthPoints"));
+		Assert.Equal(10, PlayerPrefs.GetInt("PowerPoints"));
+		Assert.Equal(2, PlayerPrefs.GetInt("StaminaPoints"));
+		Assert.Equal(2, PlayerPrefs.GetInt("SpeedPoints"));
+		Assert.Equal(2, PlayerPrefs.GetInt("DefencePoints"));
+		Assert.Equal("X 582", attributes.TotalPointsTxt.text);
+		Assert.Equal(5 + 2 / 402f * 170, PlayerPrefs.GetFloat("PlayerHealth"), 3);
+		Assert.Equal(5 + 2 / 402f * 170, PlayerPrefs.GetFloat("PlayerDefense"), 3);
+	}
+
+	[Fact]
 	public void Attributes_EveryStatStopsAt150AlsoOnHealthPlusAndPowerMinus()
 	{
 		PlayerPrefs.SetInt("Training", 10000);
@@ -246,6 +275,7 @@ public class EconomyTests : EngineTest
 		Assert.Equal(0, block.ButtonCount);
 		Assert.Equal(2, pool.Skillpoints);
 		Assert.Equal(2, tier.StagePoinCount);
+		Assert.Equal("2", tier.GetComponent<Text>().text);
 		Assert.Equal("0/2", block.ButtonTextCounter.text);
 		Assert.False(next.GetComponent<Button>().enabled);
 	}
@@ -304,6 +334,15 @@ public class EconomyTests : EngineTest
 		PlayerPrefs.SetInt("Perks", 0);
 		perks[2].PerkActivate();
 		Assert.Equal(0f, PlayerPrefs.GetFloat("HardKickPerk"));
+
+		// The last perk placed can be taken off again.
+		PlayerPrefs.SetInt("Perks", 1);
+		perks[2].PerkActivate();
+		Assert.Equal(0, PlayerPrefs.GetInt("Perks"));
+		perks[2].PerkActivate();
+		Assert.Equal(1, PlayerPrefs.GetInt("Perks"));
+		Assert.Equal(1f, PlayerPrefs.GetFloat("HardKickPerk"));
+		Assert.Equal("Off", perks[2].GetComponent<Image>().sprite.name);
 	}
 
 	static GameObject Blizzard(string name)

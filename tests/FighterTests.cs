@@ -70,7 +70,12 @@ public class FighterTests : EngineTest
 		PlayerInfoScript info = FighterScene.Customise(FighterScene.Mesh());
 		PlayerLoop.Frame();
 
+		// Saving without typing in the country field keeps the country shown.
+		info.SaveCountryNamerInfo();
+		Assert.Equal("WALES", PlayerPrefs.GetString("CountryName"));
+
 		info.RightSwap();
+		info.SaveCountryNamerInfo();
 
 		Assert.Equal("ARGENTINA", PlayerPrefs.GetString("CountryName"));
 	}
