@@ -44,6 +44,9 @@ public class BlizzardScript : MonoBehaviour {
         this.gameObject.GetComponent<Renderer>().materials[0].mainTexture = BlizzardTexture[5];
 
         yield return new WaitForSeconds(0.05f);
+        this.gameObject.GetComponent<Renderer>().materials[0].mainTexture = BlizzardTexture[6];
+
+        yield return new WaitForSeconds(0.05f);
         this.gameObject.GetComponent<Renderer>().materials[0].mainTexture = BlizzardTexture[7];
 
         yield return new WaitForSeconds(0.05f);
@@ -105,13 +108,13 @@ public class BlizzardScript : MonoBehaviour {
             BoltGO.GetComponent<Renderer>().materials[0].mainTexture = BoltTexture[0];
 
             yield return new WaitForSeconds(0.05f);
-            BoltGO.GetComponent<Renderer>().materials[0].mainTexture = BoltTexture[0];
+            BoltGO.GetComponent<Renderer>().materials[0].mainTexture = BoltTexture[1];
 
             yield return new WaitForSeconds(0.05f);
-            BoltGO.GetComponent<Renderer>().materials[0].mainTexture = BoltTexture[0];
+            BoltGO.GetComponent<Renderer>().materials[0].mainTexture = BoltTexture[2];
 
             yield return new WaitForSeconds(0.05f);
-            BoltGO.GetComponent<Renderer>().materials[0].mainTexture = BoltTexture[0];
+            BoltGO.GetComponent<Renderer>().materials[0].mainTexture = BoltTexture[3];
 
             BoltGO.SetActive(false);
         }

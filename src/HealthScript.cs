@@ -150,9 +150,6 @@ public class HealthScript : MonoBehaviour {
 		RectTransform rt = LifeBar.GetComponent(typeof(RectTransform)) as RectTransform;
 		rt.sizeDelta = new Vector2(LifeBarStartSize, rt.sizeDelta.y);
 		RectTransform rt2 = EnergyBar.GetComponent(typeof(RectTransform)) as RectTransform;
-		// This reads the current energy bar width, not the first one. If the bar was short when
-		// Restart ran, the energy scale shrinks by that much.
-		EnergyBarStartSize = rt2.sizeDelta.x;
 		if (!PracticeBool) {
 			RectTransform rt7 = KoBar.GetComponent(typeof(RectTransform)) as RectTransform;
 			rt7.sizeDelta = new Vector2(KoBarSizeStart, rt7.sizeDelta.y);
@@ -394,8 +391,8 @@ public class HealthScript : MonoBehaviour {
 						}
 					}
 				}
-				// Healing is capped at StartLife. This clamp and the life bar refresh run only
-				// outside practice and before a KO has been sent.
+				// Healing is capped at StartLife. Outside practice this clamp and the life bar
+				// refresh run only before a KO has been sent.
 				if (life > StartLife) {
 					life = StartLife;
 				}
@@ -405,6 +402,13 @@ public class HealthScript : MonoBehaviour {
 				looseLifeCounter += 1;
 			
 			}
+		} else {
+			if (life > StartLife) {
+				life = StartLife;
+			}
+			RectTransform rt = LifeBar.GetComponent (typeof(RectTransform)) as RectTransform;
+			rt.sizeDelta = new Vector2 (life * LifePointMultiplicator, rt.sizeDelta.y);
+			LifeText.text = life.ToString ("0.");
 		}
 	}
 

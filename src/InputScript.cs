@@ -751,7 +751,8 @@ public class InputScript : MonoBehaviour
 
 
     /// <summary>
-    /// An even PainSoundCounter plays the first pain clip and an odd one the second.
+    /// An even PainSoundCounter plays the first pain clip and an odd one the second; each call
+    /// counts, so the clips take turns.
     /// </summary>
     public void HardPunchSoundSoundFunc()
     {
@@ -763,6 +764,7 @@ public class InputScript : MonoBehaviour
         {
             gameObject.GetComponent<AudioSource>().clip = HardPainSound2;
         }
+        PainSoundCounter++;
         gameObject.GetComponent<AudioSource>().Play();
     }
 
@@ -1275,8 +1277,8 @@ public class InputScript : MonoBehaviour
         LastSpecialInt = 0;
     }
     /// <summary>
-    /// Presses 1, 2 and 3 use SpecialKicks slots 0, 3 and 7, then the cycle restarts. When the list
-    /// has 3 or fewer entries every press uses slot 0.
+    /// Presses 1, 2 and 3 use SpecialKicks slots 0, 3 and 7, each falling back to slot 0 when the
+    /// list is short, then the cycle restarts.
     /// </summary>
     public void SuperKick1()
     {
@@ -1301,7 +1303,7 @@ public class InputScript : MonoBehaviour
         }
         if (SuperPunchCounter1 == 3)
         {
-            if (SpecialKicks.Count > 3)
+            if (SpecialKicks.Count > 7)
             {
                 SpecialKicksFunc(7);
             }

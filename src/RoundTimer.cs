@@ -46,7 +46,7 @@ public class RoundTimer : MonoBehaviour {
 		{
 			TimeInt--;
 
-			timer = 60;
+			timer = 59.49f;
 		}
 
 		// Runs once in the last ten seconds of the final minute, dropping to real-time speed while

@@ -194,11 +194,12 @@ public class TouchTutorial : MonoBehaviour {
             {
                 BlockTimer += Time.deltaTime;
                 // After the block has been held for more than 1.25 s, the tutorial moves on toward
-                // step 9. The coroutine starts again every frame until the fingers are lifted.
+                // step 9. The hold is then timed afresh, so the coroutine starts once per 1.25 s.
                 if(BlockTimer>1.25f)
                 {
                     Player2.GetComponent<InputScript>().AutoBlockingOff();
                     StartCoroutine(TutorialStepSend9());
+                    BlockTimer = 0;
                 }
             }
             // Lifting every finger ends the block. It also throws away the Ended flag, so the

@@ -117,14 +117,13 @@ public class WinBoard : MonoBehaviour
 				TotalPointsF1 = 50f;
 
 				int CareerStage = PlayerPrefs.GetInt ("CareerStage");
-				// Progress is granted only when the fight played is the one at the current stage.
-				// On a loss at that stage, the stage is not saved, but WinCareer is set to 1 and
-				// 10 training points are added. Any other career fight gives 2 training points.
+				// A loss saves no stage. At the current stage it clears WinCareer; every lost
+				// career fight gives 2 training points.
 				if (CareerStage == PlayerPrefs.GetInt ("CareerStageFighter")) {
 					CareerStage++;
-					PlayerPrefs.SetInt ("WinCareer", 1);
+					PlayerPrefs.SetInt ("WinCareer", 0);
 					int CurTrainingPoints = PlayerPrefs.GetInt ("Training");
-					CurTrainingPoints += 10;
+					CurTrainingPoints += 2;
 					PlayerPrefs.SetInt ("Training", CurTrainingPoints);
 				} else {
 					int CurTrainingPoints = PlayerPrefs.GetInt ("Training");
@@ -381,10 +380,10 @@ public class WinBoard : MonoBehaviour
 
 		// The "0." format rounds to a whole number. For example, 7 hits from 9 attempts shows "78
 		// %".
-		float percentagesPlayer1 = ((float)Player1TotalPunches / (float)Player1TotalPunchesStarted * 100);
+		float percentagesPlayer1 = Player1TotalPunchesStarted == 0 ? 0f : ((float)Player1TotalPunches / (float)Player1TotalPunchesStarted * 100);
 		PunchPercentagePlayer1.text = percentagesPlayer1.ToString ("0.") + " %";
 		
-		float percentagesPlayer2 = ((float)Player2TotalPunches / (float)Player2TotalPunchesStarted * 100);
+		float percentagesPlayer2 = Player2TotalPunchesStarted == 0 ? 0f : ((float)Player2TotalPunches / (float)Player2TotalPunchesStarted * 100);
 		PunchPercentagePlayer2.text = percentagesPlayer2.ToString ("0.") + " %";
 
 
@@ -430,10 +429,10 @@ public class WinBoard : MonoBehaviour
 		TotalKicksPlayer2.text = Player2TotalKicks.ToString (string.Empty);
 		TotalKicksStartedPlayer1.text = Player1TotalKicksStarted.ToString (string.Empty);
 		TotalKicksStartedPlayer2.text = Player2TotalKicksStarted.ToString (string.Empty);
-		float percentagesPlayer11 = ((float)Player1TotalKicks / (float)Player1TotalKicksStarted * 100);
+		float percentagesPlayer11 = Player1TotalKicksStarted == 0 ? 0f : ((float)Player1TotalKicks / (float)Player1TotalKicksStarted * 100);
 		KicksPercentagePlayer1.text = percentagesPlayer11.ToString ("0.") + " %";
 
-		float percentagesPlayer22 = ((float)Player2TotalKicks / (float)Player2TotalKicksStarted * 100);
+		float percentagesPlayer22 = Player2TotalKicksStarted == 0 ? 0f : ((float)Player2TotalKicks / (float)Player2TotalKicksStarted * 100);
 		KicksPercentagePlayer2.text = percentagesPlayer22.ToString ("0.") + " %";
 		
 		yield return new WaitForSeconds (0.65f);
@@ -447,8 +446,8 @@ public class WinBoard : MonoBehaviour
 		TotalStrikesStartedPlayer1.text = (Player1TotalKicksStarted + Player1TotalPunchesStarted).ToString ("0.");
 		TotalStrikesStartedPlayer2.text = (Player2TotalKicksStarted + Player2TotalPunchesStarted).ToString ("0.");
 
-		float percentagesPlayer111 = ((float)Player1TotalKicks + (float)Player1TotalPunches) / ((float)Player1TotalKicksStarted + (float)Player1TotalPunchesStarted) * 100f;
-		float percentagesPlayer222 = ((float)Player2TotalKicks + (float)Player2TotalPunches) / ((float)Player2TotalKicksStarted + (float)Player2TotalPunchesStarted) * 100f;
+		float percentagesPlayer111 = Player1TotalKicksStarted + Player1TotalPunchesStarted == 0 ? 0f : ((float)Player1TotalKicks + (float)Player1TotalPunches) / ((float)Player1TotalKicksStarted + (float)Player1TotalPunchesStarted) * 100f;
+		float percentagesPlayer222 = Player2TotalKicksStarted + Player2TotalPunchesStarted == 0 ? 0f : ((float)Player2TotalKicks + (float)Player2TotalPunches) / ((float)Player2TotalKicksStarted + (float)Player2TotalPunchesStarted) * 100f;
 
 		TotalStrikesPercentagePlayer1.text = percentagesPlayer111.ToString ("0.") + " %";
 

@@ -167,13 +167,15 @@ public class WinScript : MonoBehaviour
                 {
                     WinCameraGym.SetActive(true);
                     Destroy(WinCamera1LightGO);
+                    timer = 0;
                 }
                 else
                 {
                     WinCamera1.SetActive(true);
                     StartCoroutine(StartWinCam2(2.5f));
-                    // Resetting the timer here does not restart the sequence, because
-                    // StartWinBoardBool is cleared just below.
+                    // Resetting the timer in both branches does not restart the sequence,
+                    // because StartWinBoardBool is cleared just below; the next win board
+                    // starts from zero.
                     timer = 0;
                 }
                 HidePlayerBorder.SetActive(false);

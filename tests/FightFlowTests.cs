@@ -117,6 +117,13 @@ public class FightFlowTests : EngineTest
 		Assert.Equal(1.44f, Gap(p1, p2), 4);
 		Assert.True(p1.transform.position.x > 0.75f);
 		Assert.True(pm.Player1Anim.GetBool("StepBackward") && pm.Player2Anim.GetBool("StepForward"));
+
+		// Just inside the distance the step moves the pair without widening the gap.
+		p1.transform.position = new Vector3(0.68f, 0, 0);
+		p2.transform.position = new Vector3(-0.68f, 0, 0);
+		pm.PlayerBackward();
+		PlayerLoop.Frame();
+		Assert.Equal(1.36f, Gap(p1, p2), 4);
 	}
 
 	[Fact]
@@ -547,6 +554,32 @@ public class FightFlowTests : EngineTest
 	}
 
 	[Fact]
+	public void TouchTutorial_ABlockHeldPastItsTimeAsksForStep9OnceNotEveryFrame()
+	{
+		var f = new FightScene(practice: true);
+		PlayerLoop.Frame();
+		var tutorial = f.Get<TutorialScript>();
+		tutorial.TutorialStart();
+		for (int n = 2; n <= 8; n++)
+			PlayerLoop.Send(tutorial, "TutorialStep" + n);
+		Assert.Equal(9, f.Get<TouchTutorial>().StepCounter);
+		// The engine's running coroutines.
+		var running = (System.Collections.IList)typeof(PlayerLoop).GetField("coroutines", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+		int before = running.Count;
+
+		// Two fingers held for 1.5 s.
+		for (int i = 0; i < 45; i++)
+		{
+			Input.touches.Add(new Touch { position = new Vector2(640, 500), phase = TouchPhase.Began });
+			Input.touches.Add(new Touch { position = new Vector2(700, 500), phase = TouchPhase.Began });
+			PlayerLoop.Frame();
+		}
+		Assert.Equal(before + 1, running.Count);
+		Assert.True(PlayerLoop.RunUntil(() => f["Step9"].activeSelf, 40));
+		NoErrors();
+	}
+
+	[Fact]
 	public void PracticeTimer_StartsWithAttackAndBlockOffTheButtonsTurnThemOnAndTheClockCountsUp()
 	{
 		var f = new FightScene(practice: true);
@@ -568,6 +601,23 @@ public class FightFlowTests : EngineTest
 		Assert.Equal(50f, f.In1.EnemyBlockChanceBody);
 
 		Assert.True(PlayerLoop.RunUntil(() => timer.RoundTimerText.text.StartsWith("1:"), 60));
+		NoErrors();
+	}
+
+	[Fact]
+	public void Practice_TheOpponentsLifeComesBackUpToItsStartAndTheBarShowsIt()
+	{
+		var f = new FightScene(practice: true);
+		PlayerLoop.Frame();
+		RectTransform bar = f.H2.LifeBar.GetComponent<RectTransform>();
+		float full = bar.sizeDelta.x;
+
+		f.H2.GetLife(-50, 1);
+		Assert.Equal("150", f.H2.LifeText.text);
+		PlayerLoop.Run(150);
+		Assert.Equal(200f, f.H2.life);
+		Assert.Equal("200", f.H2.LifeText.text);
+		Assert.Equal(full, bar.sizeDelta.x, 3);
 		NoErrors();
 	}
 
@@ -604,8 +654,16 @@ public class FightFlowTests : EngineTest
 		});
 
 		blizzard.BlizzardFunc();
-		Assert.True(PlayerLoop.RunUntil(() => !blizzard.gameObject.activeSelf, 60));
-		Assert.Same(blizzard.BoltTexture[0], blizzard.BoltGO.GetComponent<Renderer>().material.mainTexture);
+		var bolt = new List<Texture>();
+		Assert.True(PlayerLoop.RunUntil(() =>
+		{
+			Texture t = blizzard.BoltGO.GetComponent<Renderer>().material.mainTexture;
+			if (t != null && !bolt.Contains(t))
+				bolt.Add(t);
+			return !blizzard.gameObject.activeSelf;
+		}, 60));
+		// The bolt runs through its four frames.
+		Assert.Equal(blizzard.BoltTexture[..4], bolt);
 		Assert.False(blizzard.BoltGO.activeSelf);
 		NoErrors();
 	}

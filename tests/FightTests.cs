@@ -253,6 +253,21 @@ public class FightTests : EngineTest
 	}
 
 	[Fact]
+	public void Super_Kick1ThirdPress_WithFourSpecialsUsesSlot0()
+	{
+		Fight f = Fight.Build(s => s.In2.SpecialKicks.RemoveRange(4, 4));
+
+		for (int i = 0; i < 3; i++)
+		{
+			f.In2.CancleAttack();
+			f.In2.SuperKick1();
+		}
+
+		Assert.Equal(30, Anim(f.P2).GetInteger("Attack"));
+		Assert.Empty(Debug.exceptions);
+	}
+
+	[Fact]
 	public void PowerUp_Button_HealsATwentiethOfTheLifeOnce()
 	{
 		Fight f = Fight.Build();
@@ -420,6 +435,20 @@ public class FightTests : EngineTest
 		PlayerLoop.Frame();
 		Assert.Equal(1f, Anim(f.P1).GetLayerWeight(1));
 		Assert.True(Anim(f.P1).GetBool("NoStaminaBool"));
+	}
+
+	[Fact]
+	public void Energy_RestartWithADrainedBar_FillsTheWholeBarAgain()
+	{
+		Fight f = Fight.Build();
+		RectTransform bar = f.H2.EnergyBar.GetComponent<RectTransform>();
+		float full = bar.sizeDelta.x;
+
+		f.H2.GetEnergy(-60f);
+		f.H2.Restart();
+
+		Assert.Equal(full, bar.sizeDelta.x, 3);
+		Assert.Equal("100", f.H2.EnergyText.text);
 	}
 
 	[Fact]

@@ -119,6 +119,21 @@ public class ModeTests : EngineTest
 	}
 
 	[Fact]
+	public void Career_ALossAtTheStageSavesNoWinAndPaysTwoTraining()
+	{
+		PlayerPrefs.SetInt("CareerStage", 8);
+		Fighter("Dune", 60f, 8).CareerFight();
+		PlayerPrefs.SetInt("LastScene", 10);
+		ModeFight fight = FightScene();
+		fight.End(player1Wins: false);
+		Assert.Equal("LOSER", fight.Board.VictoryLooseText.text);
+		Assert.Equal(8, PlayerPrefs.GetInt("CareerStage"));
+		Assert.Equal(0, PlayerPrefs.GetInt("WinCareer"));
+		Assert.Equal(2, PlayerPrefs.GetInt("Training"));
+		Assert.Empty(Debug.exceptions);
+	}
+
+	[Fact]
 	public void Challenge_TheShownOpponentsAreFoughtInTurnAndTheStageIsPaid()
 	{
 		PlayerPrefs.SetString("PlayerSurName", "Mine");
