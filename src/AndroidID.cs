@@ -35,7 +35,6 @@ public class AndroidID : MonoBehaviour
         if (PlayerPrefs.GetInt("FirstTimeUpload") == 0)
         {
             FirstTime();
-            PlayerPrefs.SetInt("FirstTimeUpload", 1);
 
         }
         else
@@ -105,6 +104,7 @@ public class AndroidID : MonoBehaviour
             Debug.Log(vergleich);
             if (w.isDone)
             {
+                PlayerPrefs.SetInt("FirstTimeUpload", 1);
                 WWWForm form2 = new WWWForm();
 
 
@@ -116,6 +116,10 @@ public class AndroidID : MonoBehaviour
                 Debug.Log("Downloading");
 
             }
+        }
+        else
+        {
+            DownloadingGO.SetActive(false);
         }
     }
   

@@ -246,15 +246,15 @@ public class My_Reward_Server_System : MonoBehaviour {
 		Debug.Log ("PIC LINK "+PictureLink);
 		WWW www3 = new WWW (PictureLink);
 		yield return www3;
-		if (www3.isDone) {
+		if (www3.error == null) {
 		    Debug.Log("DL IMAGE");
 			string DL_FileName="Reward"+Version.ToString()+".png";
 			string docPath = Application.persistentDataPath + "/" + DL_FileName;
 			Debug.Log (docPath);
 			System.IO.File.WriteAllBytes(docPath, www3.bytes);
+			Debug.Log("DOWNLOADED PICUTRE");
+			PlayerPrefs.SetInt ("Picture_Created_With_Version", Version);
 		}
-		Debug.Log("DOWNLOADED PICUTRE");
-		PlayerPrefs.SetInt ("Picture_Created_With_Version", Version);
 	}
 
 

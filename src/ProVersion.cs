@@ -16,7 +16,7 @@ public class ProVersion : MonoBehaviour {
 		/// </summary>
 		IEnumerator ShowAfterSomeSec()
 		{
-				yield return new WaitForSeconds(0.5f);	
+				yield return new WaitForSecondsRealtime(0.5f);	
 				GetComponent<Button>().enabled = true;
 		}
 		

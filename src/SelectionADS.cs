@@ -15,6 +15,8 @@ public class SelectionADS : MonoBehaviour {
 		if (NoCommercial == 0) {
 			RequestBanner ();
 			bannerView.Show ();
+			interstitial = new InterstitialAd ("YOUR_INTERSTITIAL_AD_UNIT_ID");
+			interstitial.LoadAd (new AdRequest.Builder ().Build ());
 		}
 
 	}

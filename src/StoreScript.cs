@@ -109,6 +109,10 @@ public class StoreScript : MonoBehaviour {
 	}
 	public void BuyClothItem()
 	{
+		if(AllClothes.Count==0)
+		{
+			return;
+		}
 		int HowManyGold=PlayerPrefs.GetInt("Gold");
 		if(HowManyGold>=ClothPriceInt)
 		{
@@ -192,6 +196,10 @@ public class StoreScript : MonoBehaviour {
 	}
 	public void BuyFighter()
 	{
+		if(AvaibleFighters.Count==0)
+		{
+			return;
+		}
 		int HowManyGold=PlayerPrefs.GetInt("Gold");
 		// Price comes from the CareerFighter on the shown fighter.
 		if(HowManyGold>=AvaibleFighters[SwapInt].GetComponent<CareerFighter>().Price)

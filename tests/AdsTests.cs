@@ -149,6 +149,8 @@ public class AdsTests : EngineTest, IDisposable
 		game.TestFullScreen();
 		Assert.True(GameSceneADS.interstitial.shown);
 		Assert.True(selection.bannerView.shown);
+		selection.TestFullScreen();
+		Assert.True(selection.interstitial.shown);
 		Assert.False(practice.bannerView.shown);
 		Assert.True(custom.bannerViewCustomization.shown);
 

@@ -520,6 +520,21 @@ public class EconomyTests : EngineTest
 		Assert.Equal(0, PlayerPrefs.GetInt("BuakawStore"));
 	}
 
+	[Fact]
+	public void GoldStore_BuyingTheLastOutfitLeavesNothingToPayFor()
+	{
+		FighterScene.Textures();
+		for (int i = 1; i < 62; i++)
+			PlayerPrefs.SetInt("MT" + i, 1);
+		PlayerPrefs.SetInt("Gold", 400);
+		StoreScript store = FighterScene.Store(FighterScene.StoreFighter("Buakaw", 1000, 101));
+		PlayerLoop.Frame();
+		store.BuyClothItem();
+		Assert.Equal(1, PlayerPrefs.GetInt("MT62"));
+		store.BuyClothItem();
+		Assert.Equal(250, PlayerPrefs.GetInt("Gold"));
+	}
+
 	// 31 Real-money shop
 
 	static MyOpenIABShop Shop(bool fullVersion)

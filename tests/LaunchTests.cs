@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;
@@ -113,6 +114,22 @@ public class LaunchTests : EngineTest
 	}
 
 	[Fact]
+	public void ProgressSync_FirstStartWithoutAServer_HidesTheOverlayAndRegistersOnTheNextStart()
+	{
+		NoServer();
+		AndroidID sync = ProgressSync();
+		Assert.True(PlayerLoop.RunUntil(() => !sync.DownloadingGO.activeSelf, 60));
+		Assert.Equal(0, PlayerPrefs.GetInt("FirstTimeUpload"));
+
+		Scene.Leave();
+		using GameServer server = Serve();
+		sync = ProgressSync();
+		Assert.True(PlayerLoop.RunUntil(() => !sync.DownloadingGO.activeSelf, 60));
+		Assert.Equal(1, PlayerPrefs.GetInt("FirstTimeUpload"));
+		Assert.Contains("/DownloadThai.php DeviceID=" + Device, server.Requests);
+	}
+
+	[Fact]
 	public void ProgressSync_LaterStart_UploadsTheProgress()
 	{
 		using GameServer server = Serve();
@@ -204,6 +221,20 @@ public class LaunchTests : EngineTest
 	}
 
 	[Fact]
+	public void Reward_PictureDownloadFails_IsTriedAgainOnTheNextStart()
+	{
+		string offer = System.IO.Path.GetTempFileName();
+		System.IO.File.WriteAllText(offer, "{\"PictureLink\": \"http://rewards.example/Missing.png\", \"Version\": 3, \"GameLink\": \"\", \"Video\": \"false\", \"RewardGold\": 500, \"RewardRepeat\": 3, \"StartRewardShowUp\": 1}");
+		using var server = new GameServer(0, offer);
+		System.IO.File.Delete(offer);
+		Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
+		RewardCheck(1);
+		Assert.True(PlayerLoop.RunUntil(() => server.Requests.Contains("/Missing.png"), 30));
+		PlayerLoop.Run(3);
+		Assert.Equal(0, PlayerPrefs.GetInt("Picture_Created_With_Version"));
+	}
+
+	[Fact]
 	public void FirstStart_WritesTheStarterFighterAndShowsOnlyTheFirstRunButtons()
 	{
 		Scene.Make<FirstTimeStartGame>();
@@ -247,7 +278,7 @@ public class LaunchTests : EngineTest
 			p.FirstTimeGO = first.gameObject;
 			p.gameObject.AddComponent<Button>().enabled = false;
 		});
-		Time.timeScale = 0.5f;
+		Time.timeScale = 0f;
 		PlayerLoop.Run(40);
 		Assert.True(pro.GetComponent<Button>().enabled);
 

@@ -198,6 +198,19 @@ namespace UnityEngine
 		public void Reset() { }
 	}
 
+	/// <summary>Waits the given seconds of unscaled time, whatever Time.timeScale is.</summary>
+	public class WaitForSecondsRealtime : CustomYieldInstruction
+	{
+		readonly float until;
+
+		public WaitForSecondsRealtime(float time)
+		{
+			until = Time.realtimeSinceStartup + time;
+		}
+
+		public override bool keepWaiting { get { return Time.realtimeSinceStartup < until; } }
+	}
+
 	/// <summary>A running coroutine: a stack of iterators, the top one waiting on what it yielded.</summary>
 	public sealed class Coroutine : YieldInstruction
 	{
@@ -279,6 +292,7 @@ namespace UnityEngine
 
 		public static float deltaTime { get; private set; }
 		public static float time { get; private set; }
+		internal static float realtimeSinceStartup { get; private set; }
 
 		public static float timeScale
 		{
@@ -290,6 +304,7 @@ namespace UnityEngine
 		{
 			deltaTime = dt * scale;
 			time += deltaTime;
+			realtimeSinceStartup += dt;
 		}
 
 		internal static void Reset()
@@ -297,6 +312,7 @@ namespace UnityEngine
 			scale = 1f;
 			deltaTime = 0f;
 			time = 0f;
+			realtimeSinceStartup = 0f;
 		}
 	}
 }
