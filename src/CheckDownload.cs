@@ -58,6 +58,10 @@ public class CheckDownload : MonoBehaviour
     {
 
         yield return new WaitForSeconds(1.25f);
+        if (PlayerPrefs.GetInt("GetReward5") != 1)
+        {
+            yield break;
+        }
         ShowRewardBannerGO.SetActive(true);
         int getGold = PlayerPrefs.GetInt("Gold");
         getGold += 1000;
@@ -67,13 +71,19 @@ public class CheckDownload : MonoBehaviour
     }
     public void ClickOnDownloadPopup()
     {
-        PlayerPrefs.SetInt("GetReward5", 1);
+        if (PlayerPrefs.GetInt("GetReward5") != 2)
+        {
+            PlayerPrefs.SetInt("GetReward5", 1);
+        }
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.crosspromo");
         StartCoroutine(GetRewardDelay());
     }
     public void ClickOnDownloadBanner()
     {
-        PlayerPrefs.SetInt("GetReward5", 1);
+        if (PlayerPrefs.GetInt("GetReward5") != 2)
+        {
+            PlayerPrefs.SetInt("GetReward5", 1);
+        }
 
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.crosspromo");
     }

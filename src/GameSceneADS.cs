@@ -77,6 +77,9 @@ public class GameSceneADS : MonoBehaviour {
 			#else
 			string DeviceBaseStatsVideo = "unexpected_platform";
 			#endif
+			if (FullScreenVideointerstitial != null) {
+				FullScreenVideointerstitial.Destroy ();
+			}
 			FullScreenVideointerstitial = new InterstitialAd (DeviceBaseStatsVideo);
 			AdRequest requestInterstitial = new AdRequest.Builder ().Build ();
 			FullScreenVideointerstitial.LoadAd (requestInterstitial);
@@ -96,6 +99,9 @@ public class GameSceneADS : MonoBehaviour {
 			string DeviceBase = "unexpected_platform";
 			#endif
 
+			if (bannerView != null) {
+				bannerView.Destroy ();
+			}
 			bannerView = new BannerView(DeviceBase, AdSize.SmartBanner, AdPosition.Bottom);
 			AdRequest request = new AdRequest.Builder ()
 				.Build ();
@@ -112,6 +118,9 @@ public class GameSceneADS : MonoBehaviour {
 			#else
 			string DeviceInterstial = "unexpected_platform";
 			#endif
+			if (interstitial != null) {
+				interstitial.Destroy ();
+			}
 			interstitial = new InterstitialAd(DeviceInterstial);
 			// Create an empty ad request.
 			AdRequest requestInterstitial = new AdRequest.Builder().Build();

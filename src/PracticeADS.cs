@@ -123,6 +123,9 @@ public class PracticeADS : MonoBehaviour {
 		#else
 		string DeviceBaseStatsVideo = "unexpected_platform";
 		#endif
+		if (FullScreenVideointerstitial != null) {
+			FullScreenVideointerstitial.Destroy ();
+		}
 		FullScreenVideointerstitial = new InterstitialAd (DeviceBaseStatsVideo);
 		AdRequest requestInterstitial = new AdRequest.Builder ().Build ();
 		FullScreenVideointerstitial.LoadAd (requestInterstitial);

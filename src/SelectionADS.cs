@@ -64,6 +64,9 @@ public class SelectionADS : MonoBehaviour {
 			#endif
 
 
+			if (bannerView != null) {
+				bannerView.Destroy ();
+			}
 			bannerView = new BannerView(DeviceBase, AdSize.SmartBanner, AdPosition.Bottom);
 			AdRequest request = new AdRequest.Builder ()
 				.Build ();

@@ -35,10 +35,12 @@ namespace GoogleMobileAds.Api
 	{
 		public bool loaded;
 		public bool shown;
+		public bool destroyed;
 
 		public InterstitialAd(string adUnitId) { }
 		public void LoadAd(AdRequest request) { loaded = true; }
 		public bool IsLoaded() { return loaded; }
 		public void Show() { shown = true; }
+		public void Destroy() { destroyed = true; }
 	}
 }
