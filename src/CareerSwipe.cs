@@ -58,6 +58,9 @@ public class CareerSwipe : MonoBehaviour {
 		if (CurrentPos <= 0) {
 			CurrentPos = 0;
 		} 
+		if (CurrentPos > AllStages.Count-1) {
+			CurrentPos = AllStages.Count-1;
+		} 
 		AllStages [CurrentPos].SetActive (true);
 	}
 	public void SwipeRight() {

@@ -108,8 +108,8 @@ public class LeagueScript : MonoBehaviour
 		SortFunction();
 
 		// Payout runs only once, on the final day, because every branch that pays either sets
-		// LeagueCompleted to 1 or leaves the loss screen shown.
-		if(Gamedays2 == 15 && PlayerPrefs.GetInt("LeagueGameStarted") == 1 && PlayerPrefs.GetInt("LeagueCompleted") == 0)
+		// LeagueCompleted to 1 or leaves the loss screen shown, paid, on later loads.
+		if(Gamedays2 == 15 && PlayerPrefs.GetInt("LeagueGameStarted") >= 1 && PlayerPrefs.GetInt("LeagueCompleted") == 0)
 		{
 			if(YourLeaguePlace == 1)
 			{
@@ -225,9 +225,14 @@ public class LeagueScript : MonoBehaviour
 			{
 				GoldText.text = "20 GOLD";
 
-				int auxilary = PlayerPrefs.GetInt("Gold");
-				auxilary += 20;
-				PlayerPrefs.SetInt("Gold",auxilary);
+				// The 20 gold is paid on the first showing only; LeagueGameStarted 2 marks it paid.
+				if(PlayerPrefs.GetInt("LeagueGameStarted") == 1)
+				{
+					int auxilary = PlayerPrefs.GetInt("Gold");
+					auxilary += 20;
+					PlayerPrefs.SetInt("Gold",auxilary);
+				}
+				PlayerPrefs.SetInt("LeagueGameStarted", 2);
 
 				// A finish outside the top eight keeps LeagueCompleted at 0, so the playoffs stay
 				// locked.

@@ -525,6 +525,8 @@ public class PlayOffs : MonoBehaviour {
 	public void SecondStageClac()
 	{
 		Debug.Log ("SecondStageClac");
+		// Read before a loss resets the stage: a loss at stage 1 is a first-round loss.
+		bool LostFirstRound = !PlayerWinsBool && PlayerPrefs.GetInt ("PlayOFFStage") == 1;
 
 		// A loss ends the run here. The winners are still worked out below so the board can show
 		// the rest of the bracket.
@@ -614,7 +616,7 @@ public class PlayOffs : MonoBehaviour {
 
 
 
-		// The player's own result overrides the strength pick: their name goes into their
+		// The player's own result overrides the strength pick: on a win their name goes into their
 		// semifinal slot, and the saved winner is replaced by their bracket slot.
 		YourPlayoffsPositionStage2 (TournamentPosition);
 
@@ -662,6 +664,12 @@ public class PlayOffs : MonoBehaviour {
 
 
 			}
+		} else if (LostFirstRound) {
+			// A first-round loss sends the slot partner on, whatever the strengths.
+			int Partner = TournamentPosition % 2 == 0 ? TournamentPosition + 1 : TournamentPosition - 1;
+			TournamentNamesStage2 [TournamentStage2Position].text = TournamentNames [Partner].text;
+			TournamentImagesStage2 [TournamentStage2Position].sprite = TournamentImages [Partner].sprite;
+			PlayerPrefs.SetInt ("PlayOffsWinner" + (TournamentStage2Position + 1).ToString (), Partner);
 		}
 
 

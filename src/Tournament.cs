@@ -332,6 +332,8 @@ public class Tournament : MonoBehaviour {
 		
 		if (TournamentPlayerInt == 1000)
 		{
+			// The own character's slot is just past the roster, as the swipes count it.
+			SwipeInt = AvaibleCharacters.Count;
 			MyCharacterFunc();
 		}
 		else

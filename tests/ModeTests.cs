@@ -119,6 +119,22 @@ public class ModeTests : EngineTest
 	}
 
 	[Fact]
+	public void Career_ALateStageShowsTheLastSwipePanel()
+	{
+		// Stage 49 gives panel 7 of six: the swipes on start stop at the last panel
+		PlayerPrefs.SetInt("CareerStage", 49);
+		CareerSwipe swipe = null;
+		PlayerLoop.LoadScene(() =>
+		{
+			swipe = Scene.Fill(Scene.Object("Swipe").AddComponent<CareerSwipe>());
+			swipe.AllStages = Panels(6);
+		});
+		PlayerLoop.Run(1);
+		Assert.True(swipe.AllStages[5].activeSelf);
+		Assert.Empty(Debug.exceptions);
+	}
+
+	[Fact]
 	public void Challenge_TheShownOpponentsAreFoughtInTurnAndTheStageIsPaid()
 	{
 		PlayerPrefs.SetString("PlayerSurName", "Mine");
@@ -220,6 +236,19 @@ public class ModeTests : EngineTest
 	}
 
 	[Fact]
+	public void Tournament_TheSavedOwnCharacterStaysPicked()
+	{
+		PlayerPrefs.SetInt("TOURNAMENTPLAYER", 1000);
+		PlayerPrefs.SetString("PlayerSurName", "Mine");
+		Tournament easy = TournamentScreen(out ChooseTournament choose);
+		choose.EasyTournament();
+		PlayerLoop.Run(1);
+		Assert.Equal(1000, PlayerPrefs.GetInt("TOURNAMENTPLAYER"));
+		Assert.Equal("Mine", easy.Player1TournamentNameTxt.text);
+		Assert.Empty(Debug.exceptions);
+	}
+
+	[Fact]
 	public void League_TheChosenFighterPlaysTheRoundAndTheWinEntersTheTable()
 	{
 		LeagueScript league = LeagueScreen();
@@ -279,6 +308,30 @@ public class ModeTests : EngineTest
 	}
 
 	[Fact]
+	public void League_ALastRoundOutsideTheTopEightPaysOnce()
+	{
+		PlayerPrefs.SetInt("LeageStarted", 1);
+		PlayerPrefs.SetInt("LeaguePlayer", 1000);
+		PlayerPrefs.SetString("PlayerSurName", "Mine");
+		PlayerPrefs.SetString("PlayerName", "NMine");
+		PlayerPrefs.SetInt("GameDays", 15);
+		PlayerPrefs.SetInt("LeagueGameStarted", 1);
+		for (int i = 0; i < 8; i++)
+			PlayerPrefs.SetInt("LeagueA" + i + "Points", 20);
+		LeagueScript league = LeagueScreen();
+		Assert.Equal(0, league.YourLeaguePlace);
+		Assert.Equal(20, PlayerPrefs.GetInt("Gold"));
+		Assert.True(league.EndOfLeagueLooseBorderGO.activeSelf);
+
+		// Loaded again, the screen shows the loss board but pays nothing more
+		league = LeagueScreen();
+		Assert.True(league.EndOfLeagueLooseBorderGO.activeSelf);
+		Assert.Equal(20, PlayerPrefs.GetInt("Gold"));
+		Assert.Equal(0, PlayerPrefs.GetInt("LeagueCompleted"));
+		Assert.Empty(Debug.exceptions);
+	}
+
+	[Fact]
 	public void Playoffs_YouMeetYourPairsFightersAndTheWonFinalPays()
 	{
 		PlayerPrefs.SetInt("LeageStarted", 1);
@@ -315,6 +368,28 @@ public class ModeTests : EngineTest
 		PlayerLoop.Run(91);
 		Assert.Equal(1000, PlayerPrefs.GetInt("Gold"));
 		Assert.Equal(0, PlayerPrefs.GetInt("PlayOFFStage"));
+		Assert.Empty(Debug.exceptions);
+	}
+
+	[Fact]
+	public void Playoffs_AFirstRoundLossSendsThePartnerOn()
+	{
+		PlayerPrefs.SetInt("LeageStarted", 1);
+		PlayerPrefs.SetString("LeaguePlayerName", "Own0NOwn0");
+		PlayerPrefs.SetInt("LeagueCompleted", 1);
+		for (int i = 0; i < 7; i++)
+			PlayerPrefs.SetInt("LeagueA" + i + "Points", 20 - i);
+		PlayerPrefs.SetInt("LeagueOwn0Points", 10);
+		PlayerPrefs.SetInt("PlayOFFStage", 1);
+		PlayerPrefs.SetInt("WinPlayOFFS", 0);
+		LeagueScript league = LeagueScreen();
+		PlayOffs playoffs = league.GetComponent<PlayOffs>();
+		PlayerLoop.Run(1);
+		// Own0 (slot 1) lost to A0 (slot 0), who goes on though no stronger, and is out of the later rounds
+		Assert.True(playoffs.TournamentLoseBord.activeSelf);
+		Assert.Equal("A0", playoffs.TournamentNamesStage2[0].text);
+		Assert.Equal(0, PlayerPrefs.GetInt("PlayOffsWinner1"));
+		Assert.DoesNotContain("Own0", playoffs.TournamentNamesStage3.Select(t => t.text));
 		Assert.Empty(Debug.exceptions);
 	}
 
