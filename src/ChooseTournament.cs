@@ -63,14 +63,14 @@ public class ChooseTournament : MonoBehaviour {
 		NotStrongEnoughGO.SetActive(false);
 		PlayerPrefs.SetInt("TournamentChoose",0);
 		EasyGO.GetComponent<Tournament>().enabled = true;
-		// Deactivating this object hides the selection screen; the coroutine started by Medium and
-		// Legendary is stopped with it.
+		// Deactivating this object hides the selection screen; Medium and Legendary run the board's
+		// coroutine on their tier's Tournament, so it is not stopped with it.
 		this.gameObject.SetActive(false);
 		
 	}
 	public void MediumTournament(){
 		NotStrongEnoughGO.SetActive(false);
-		StartCoroutine(ShowStoreBord());
+		MediumGO.GetComponent<Tournament>().StartCoroutine(ShowStoreBord());
 		MediumGO.GetComponent<Tournament>().enabled = true;
 		PlayerPrefs.SetInt("TournamentChoose",1);
 		this.gameObject.SetActive(false);
@@ -83,14 +83,13 @@ public class ChooseTournament : MonoBehaviour {
 	}
 	public void LegendaryTournament(){
 		NotStrongEnoughGO.SetActive(false);
-		StartCoroutine(ShowStoreBord());
+		LegendaryGO.GetComponent<Tournament>().StartCoroutine(ShowStoreBord());
 		LegendaryGO.GetComponent<Tournament>().enabled = true;
 		PlayerPrefs.SetInt("TournamentChoose",3);
 		this.gameObject.SetActive(false);
 	}
 	/// <summary>
-	/// Shows the not-strong-enough board for eight seconds, unless this object is deactivated
-	/// first.
+	/// Shows the not-strong-enough board for eight seconds.
 	/// </summary>
 	IEnumerator ShowStoreBord(){
 		NotStrongEnoughGO.SetActive(true);

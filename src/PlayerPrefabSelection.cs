@@ -340,10 +340,10 @@ public class PlayerPrefabSelection : MonoBehaviour {
 		// writes the playerist
 		for (int x = 0; x < TournamentNames1.Length; x++) {
 			// The upper bound falls by 1000 on each draw as the list loses one name. On the first
-			// draw, values in [1, 12499) divided by 1000 and truncated give an index from 0 to 12;
-			// on the second draw, 0 to 11. The list must therefore hold at least 13 - x names at
-			// draw x.
-			float RandomInt = 	UnityEngine.Random.Range (1f, (12499f-(float)RandomizeCounter));
+			// draw, whole values in [0, 13000) divided by 1000 and truncated give an index from 0
+			// to 12, each from 1000 values; on the second draw, 0 to 11. The list must therefore
+			// hold at least 13 - x names at draw x.
+			float RandomInt = 	UnityEngine.Random.Range (0, 13000-RandomizeCounter);
 			RandomInt = (RandomInt / 1000);
 			int myRandomInt = (int)RandomInt;
 			TournamentNames1[x].text = myNamesList [myRandomInt];
@@ -382,8 +382,9 @@ public class PlayerPrefabSelection : MonoBehaviour {
 		if (PlayerWinsBool) {
 			CurrentPlayerText2.text = CurrentPlayer;
 		} else {
-			// if you lose automaticly the first player wins your quarter
-			CurrentPlayerText2.text = TournamentNames1[0].text;
+			// if you lose automaticly the first player wins your quarter; a loss at stage 2 came
+			// after that quarter was won
+			CurrentPlayerText2.text = PlayerPrefs.GetInt ("TournamentStage") == 2 ? CurrentPlayer : TournamentNames1[0].text;
 
 			BoxingRoadLogo.SetActive (false);
 			LoseTextGO.SetActive (true);

@@ -314,9 +314,9 @@ public class ReplayScript : MonoBehaviour {
 												(PlayerPrefs.GetInt("CareerStage") == 139 && PlayerPrefs.GetInt("LastScene") == 10) ||
 												(PlayerPrefs.GetInt("TournamentStage") == 2 && PlayerPrefs.GetInt("LastScene") == 2) || (PlayerPrefs.GetInt("PlayOFFStage") == 3 && PlayerPrefs.GetInt("LastScene") == 16))
 										{
-												// Only a career finish sets the champion flag, since
-												// tournament and play-off stages stay below 69.
-												if(PlayerPrefs.GetInt("CareerStage") >= 69)
+												// Only a career finish (LastScene 10) sets the
+												// champion flag, not a tournament or play-off final.
+												if(PlayerPrefs.GetInt("CareerStage") >= 69 && PlayerPrefs.GetInt("LastScene") == 10)
 												{
 														PlayerPrefs.SetInt("Champion", 1);
 												}
