@@ -16,27 +16,27 @@ public class TrainingPointsEarned : MonoBehaviour
 
     void Start()
     {
-        float numbPoints1 = PlayerPrefs.GetInt("HealthPoints");
-        float numbPoints2 = PlayerPrefs.GetInt("PowerPoints");
-        float numbPoints3 = PlayerPrefs.GetInt("StaminaPoints");
-        float numbPoints4 = PlayerPrefs.GetInt("DefencePoints");
-        float numbPoints5 = PlayerPrefs.GetInt("SpeedPoints");
+        float healthPoints = PlayerPrefs.GetInt("HealthPoints");
+        float powerPoints = PlayerPrefs.GetInt("PowerPoints");
+        float staminaPoints = PlayerPrefs.GetInt("StaminaPoints");
+        float defencePoints = PlayerPrefs.GetInt("DefencePoints");
+        float speedPoints = PlayerPrefs.GetInt("SpeedPoints");
         float NumbPoints = PlayerPrefs.GetInt("Training");
        
         float remainingPoints = NumbPoints;
-        remainingPoints = remainingPoints - numbPoints1 - numbPoints2- numbPoints3 - numbPoints4 - numbPoints5;
+        remainingPoints = remainingPoints - healthPoints - powerPoints- staminaPoints - defencePoints - speedPoints;
         TrainingPointsText.text = remainingPoints.ToString();
     }
     public void Recalc()
     {
-        float numbPoints1 = PlayerPrefs.GetInt("HealthPoints");
-        float numbPoints2 = PlayerPrefs.GetInt("PowerPoints");
-        float numbPoints3 = PlayerPrefs.GetInt("StaminaPoints");
-        float numbPoints4 = PlayerPrefs.GetInt("DefencePoints");
-        float numbPoints5 = PlayerPrefs.GetInt("SpeedPoints");
+        float healthPoints = PlayerPrefs.GetInt("HealthPoints");
+        float powerPoints = PlayerPrefs.GetInt("PowerPoints");
+        float staminaPoints = PlayerPrefs.GetInt("StaminaPoints");
+        float defencePoints = PlayerPrefs.GetInt("DefencePoints");
+        float speedPoints = PlayerPrefs.GetInt("SpeedPoints");
         float NumbPoints = PlayerPrefs.GetInt("Training");
         float remainingPoints = NumbPoints;
-        remainingPoints = remainingPoints - numbPoints1 - numbPoints2 - numbPoints3 - numbPoints4 - numbPoints5;
+        remainingPoints = remainingPoints - healthPoints - powerPoints - staminaPoints - defencePoints - speedPoints;
         TrainingPointsText.text = remainingPoints.ToString();
     }
 }
