@@ -42,13 +42,13 @@ public class TraingMiniGame : MonoBehaviour
         {
             // Integer division by 1000 turns 1..6498 into an attack index from 0 to 6, so
             // AttackStrings needs at least 7 entries and AttackListInt at least 20.
-            int leftOrRight = UnityEngine.Random.Range(1, 6499);
-            leftOrRight = leftOrRight / 1000;
-            AttackListInt[i] = leftOrRight;
+            int attack = UnityEngine.Random.Range(1, 6499);
+            attack = attack / 1000;
+            AttackListInt[i] = attack;
         }
 
-        int NewInt = AttackListInt[StageInt];
-        TextInfo.text = AttackStrings[NewInt];
+        int stageAttack = AttackListInt[StageInt];
+        TextInfo.text = AttackStrings[stageAttack];
         RectTransform rt = ProgressBar.GetComponent(typeof(RectTransform)) as RectTransform;
         ProgressBarMultiplicator = rt.sizeDelta.x;
         StartSizeProgressBar = ProgressBarMultiplicator;
@@ -67,13 +67,13 @@ public class TraingMiniGame : MonoBehaviour
         for (int i = 0; i < 20; ++i)
         {
             // The range here is 1..6898, which still gives attack indices 0 to 6.
-            int leftOrRight = UnityEngine.Random.Range(1, 6899);
-            leftOrRight = leftOrRight / 1000;
-            AttackListInt[i] = leftOrRight;
+            int attack = UnityEngine.Random.Range(1, 6899);
+            attack = attack / 1000;
+            AttackListInt[i] = attack;
         }
 
-        int NewInt = AttackListInt[StageInt];
-        TextInfo.text = AttackStrings[NewInt];
+        int stageAttack = AttackListInt[StageInt];
+        TextInfo.text = AttackStrings[stageAttack];
         RectTransform rt = ProgressBar.GetComponent(typeof(RectTransform)) as RectTransform;
         ProgressBarMultiplicator = rt.sizeDelta.x;
         StartSizeProgressBar = ProgressBarMultiplicator;
@@ -240,8 +240,8 @@ public class TraingMiniGame : MonoBehaviour
             {
                 EndPunshingTraining();
             }
-            int NewInt = AttackListInt[StageInt];
-            TextInfo.text = AttackStrings[NewInt];
+            int stageAttack = AttackListInt[StageInt];
+            TextInfo.text = AttackStrings[stageAttack];
             SliderGameGO.GetComponent<Animator>().speed = 2f + NextStage;
         }
     }
