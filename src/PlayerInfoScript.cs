@@ -152,21 +152,19 @@ public class PlayerInfoScript : MonoBehaviour
 	}
 	public void SaveAgeFunc()
 	{
-		string str = PlayerAge;
-
-		int test;
-		// On a failed parse test is 0, so the check below also fires; either path stores "18".
+		int age;
+		// On a failed parse age is 0, so the check below also fires; either path stores "18".
 		// Example: "16" becomes "18", "25" stays.
-		if (int.TryParse(str, out test))
+		if (int.TryParse(PlayerAge, out age))
 		{
-			Debug.Log("String is the number: " + test);
+			Debug.Log("String is the number: " + age);
 		}
 		else
         {
 			PlayerAge = "18";
 			_PlayerAge.text = "18";
 		}
-		if (test < 18) {
+		if (age < 18) {
 			PlayerAge = "18";
 			_PlayerAge.text = "18";
 		}
