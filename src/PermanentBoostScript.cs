@@ -27,12 +27,12 @@ public class PermanentBoostScript : MonoBehaviour {
 			int Temp=PlayerPrefs.GetInt(currentPlayerSelected+"PermanentBoost");
 			Temp++;
 			PlayerPrefs.SetInt(currentPlayerSelected+"PermanentBoost",Temp);
-			int Temp2=PlayerPrefs.GetInt ("PermanentBoostPool");
-			Temp2--;
-			PlayerPrefs.SetInt ("PermanentBoostPool",Temp2);
+			int Pool=PlayerPrefs.GetInt ("PermanentBoostPool");
+			Pool--;
+			PlayerPrefs.SetInt ("PermanentBoostPool",Pool);
 			BoostBlizzard.GetComponent<BlizzardScript>().BlizzardFunc();
 			OverlayGO.GetComponent<BlizzardScript>().BlizzardFunc();
-			CurrentPermanentBoostPoolText.text=Temp2.ToString(string.Empty);
+			CurrentPermanentBoostPoolText.text=Pool.ToString(string.Empty);
 			GymGO.GetComponent<GymScript>().Recalc();
 		} else {
 			ShowBorderGO.SetActive(true);
