@@ -7,6 +7,6 @@ public class UnlockGym : MonoBehaviour {
 	void Start () {
 		// The points are truncated toward zero, so 12.9 becomes 12.
 		float FloatPlayerPoints = PlayerPrefs.GetFloat("PlayerPoints");
-		int Power = (int)FloatPlayerPoints;
+		int PlayerPoints = (int)FloatPlayerPoints;
 	}
 }
