@@ -380,11 +380,11 @@ public class WinBoard : MonoBehaviour
 
 		// The "0." format rounds to a whole number. For example, 7 hits from 9 attempts shows "78
 		// %".
-		float percentagesPlayer1 = Player1TotalPunchesStarted == 0 ? 0f : ((float)Player1TotalPunches / (float)Player1TotalPunchesStarted * 100);
-		PunchPercentagePlayer1.text = percentagesPlayer1.ToString ("0.") + " %";
+		float punchPercentagePlayer1 = Player1TotalPunchesStarted == 0 ? 0f : ((float)Player1TotalPunches / (float)Player1TotalPunchesStarted * 100);
+		PunchPercentagePlayer1.text = punchPercentagePlayer1.ToString ("0.") + " %";
 		
-		float percentagesPlayer2 = Player2TotalPunchesStarted == 0 ? 0f : ((float)Player2TotalPunches / (float)Player2TotalPunchesStarted * 100);
-		PunchPercentagePlayer2.text = percentagesPlayer2.ToString ("0.") + " %";
+		float punchPercentagePlayer2 = Player2TotalPunchesStarted == 0 ? 0f : ((float)Player2TotalPunches / (float)Player2TotalPunchesStarted * 100);
+		PunchPercentagePlayer2.text = punchPercentagePlayer2.ToString ("0.") + " %";
 
 
 		yield return new WaitForSeconds (0.65f);
@@ -429,11 +429,11 @@ public class WinBoard : MonoBehaviour
 		TotalKicksPlayer2.text = Player2TotalKicks.ToString (string.Empty);
 		TotalKicksStartedPlayer1.text = Player1TotalKicksStarted.ToString (string.Empty);
 		TotalKicksStartedPlayer2.text = Player2TotalKicksStarted.ToString (string.Empty);
-		float percentagesPlayer11 = Player1TotalKicksStarted == 0 ? 0f : ((float)Player1TotalKicks / (float)Player1TotalKicksStarted * 100);
-		KicksPercentagePlayer1.text = percentagesPlayer11.ToString ("0.") + " %";
+		float kickPercentagePlayer1 = Player1TotalKicksStarted == 0 ? 0f : ((float)Player1TotalKicks / (float)Player1TotalKicksStarted * 100);
+		KicksPercentagePlayer1.text = kickPercentagePlayer1.ToString ("0.") + " %";
 
-		float percentagesPlayer22 = Player2TotalKicksStarted == 0 ? 0f : ((float)Player2TotalKicks / (float)Player2TotalKicksStarted * 100);
-		KicksPercentagePlayer2.text = percentagesPlayer22.ToString ("0.") + " %";
+		float kickPercentagePlayer2 = Player2TotalKicksStarted == 0 ? 0f : ((float)Player2TotalKicks / (float)Player2TotalKicksStarted * 100);
+		KicksPercentagePlayer2.text = kickPercentagePlayer2.ToString ("0.") + " %";
 		
 		yield return new WaitForSeconds (0.65f);
 
@@ -446,12 +446,12 @@ public class WinBoard : MonoBehaviour
 		TotalStrikesStartedPlayer1.text = (Player1TotalKicksStarted + Player1TotalPunchesStarted).ToString ("0.");
 		TotalStrikesStartedPlayer2.text = (Player2TotalKicksStarted + Player2TotalPunchesStarted).ToString ("0.");
 
-		float percentagesPlayer111 = Player1TotalKicksStarted + Player1TotalPunchesStarted == 0 ? 0f : ((float)Player1TotalKicks + (float)Player1TotalPunches) / ((float)Player1TotalKicksStarted + (float)Player1TotalPunchesStarted) * 100f;
-		float percentagesPlayer222 = Player2TotalKicksStarted + Player2TotalPunchesStarted == 0 ? 0f : ((float)Player2TotalKicks + (float)Player2TotalPunches) / ((float)Player2TotalKicksStarted + (float)Player2TotalPunchesStarted) * 100f;
+		float strikePercentagePlayer1 = Player1TotalKicksStarted + Player1TotalPunchesStarted == 0 ? 0f : ((float)Player1TotalKicks + (float)Player1TotalPunches) / ((float)Player1TotalKicksStarted + (float)Player1TotalPunchesStarted) * 100f;
+		float strikePercentagePlayer2 = Player2TotalKicksStarted + Player2TotalPunchesStarted == 0 ? 0f : ((float)Player2TotalKicks + (float)Player2TotalPunches) / ((float)Player2TotalKicksStarted + (float)Player2TotalPunchesStarted) * 100f;
 
-		TotalStrikesPercentagePlayer1.text = percentagesPlayer111.ToString ("0.") + " %";
+		TotalStrikesPercentagePlayer1.text = strikePercentagePlayer1.ToString ("0.") + " %";
 
-		TotalStrikesPercentagePlayer2.text = percentagesPlayer222.ToString ("0.") + " %";
+		TotalStrikesPercentagePlayer2.text = strikePercentagePlayer2.ToString ("0.") + " %";
 		CashSoundFunc ();
 		// LEFT POINTS
 
