@@ -43,11 +43,11 @@ public class WinBoard : MonoBehaviour
 
 	public Text TotalPointsText;
 	/// <summary>
-	/// TotalPointsF builds the on-screen total step by step in ShowWinBoard. TotalPointsF1 builds
-	/// the total that is stored. Both start from the same base set in Start.
+	/// TotalPointsShown builds the on-screen total step by step in ShowWinBoard. TotalPointsSaved
+	/// builds the total that is stored. Both start from the same base set in Start.
 	/// </summary>
-	float TotalPointsF = 0f;
-	float TotalPointsF1 = 0f;
+	float TotalPointsShown = 0f;
+	float TotalPointsSaved = 0f;
 
 	public GameObject MyLeaguePlayerGO;
 
@@ -79,18 +79,18 @@ public class WinBoard : MonoBehaviour
 			int LastScene = PlayerPrefs.GetInt ("LastScene");
 			if (LastScene == 1) {
 				VictoryLooseText.text = "LOSER";
-				TotalPointsF = 50f;
-				TotalPointsF1 = 50f;
+				TotalPointsShown = 50f;
+				TotalPointsSaved = 50f;
 			}
 			if (LastScene == 2) {
 				VictoryLooseText.text = "LOSER";
-				TotalPointsF = 125f;
-				TotalPointsF1 = 125f;
+				TotalPointsShown = 125f;
+				TotalPointsSaved = 125f;
 			}
 			if (LastScene == 10) {
 				VictoryLooseText.text = "LOSER";
-				TotalPointsF = 150f;
-				TotalPointsF1 = 150f;
+				TotalPointsShown = 150f;
+				TotalPointsSaved = 150f;
 			}
 			
 			// TOURNAMENTS LOOSE FUNC
@@ -104,8 +104,8 @@ public class WinBoard : MonoBehaviour
 			// PLAYOFFSFIGHT LOST!
 			if (LastScene == 16) {
 				VictoryLooseText.text = "LOSER";
-				TotalPointsF = 125f;
-				TotalPointsF1 = 125f;
+				TotalPointsShown = 125f;
+				TotalPointsSaved = 125f;
 			
 				PlayerPrefs.SetInt ("WinPlayOFFS", 0);
 			}
@@ -113,8 +113,8 @@ public class WinBoard : MonoBehaviour
 			// CAREER FIGHT WIN LOSE FUNC
 			if (LastScene == 10) {
 				VictoryLooseText.text = "LOSER";
-				TotalPointsF = 50f;
-				TotalPointsF1 = 50f;
+				TotalPointsShown = 50f;
+				TotalPointsSaved = 50f;
 
 				int CareerStage = PlayerPrefs.GetInt ("CareerStage");
 				// A loss saves no stage. At the current stage it clears WinCareer; every lost
@@ -166,18 +166,18 @@ public class WinBoard : MonoBehaviour
 		} else {
 			if (PlayerPrefs.GetInt ("LastScene") == 1) {
 				VictoryLooseText.text = "WINNER";
-				TotalPointsF = 100f;
-				TotalPointsF1 = 100f;
+				TotalPointsShown = 100f;
+				TotalPointsSaved = 100f;
 			}
 			if (PlayerPrefs.GetInt ("LastScene") == 2) {
 				VictoryLooseText.text = "WINNER";
-				TotalPointsF = 250f;
-				TotalPointsF1 = 250f;
+				TotalPointsShown = 250f;
+				TotalPointsSaved = 250f;
 			}
 			if (PlayerPrefs.GetInt ("LastScene") == 10) {
 				VictoryLooseText.text = "WINNER";
-				TotalPointsF = 500f;
-				TotalPointsF1 = 500f;
+				TotalPointsShown = 500f;
+				TotalPointsSaved = 500f;
 			}
 			
 			// TOURNAMENT VICTORY!!!
@@ -193,8 +193,8 @@ public class WinBoard : MonoBehaviour
 				Debug.Log ("WIIIIN LEAGUE FIGHT!!!");
 				VictoryLooseText.text = "WINNER";
 
-				TotalPointsF = 100f;
-				TotalPointsF1 = 100f;
+				TotalPointsShown = 100f;
+				TotalPointsSaved = 100f;
 
 				// GET ENEMY
 				string CurLeaguePlayerEnemy = PlayerPrefs.GetString ("LeagueEnemy");
@@ -231,8 +231,8 @@ public class WinBoard : MonoBehaviour
 			if (PlayerPrefs.GetInt ("LastScene") == 16) {
 				VictoryLooseText.text = "WINNER";
 			
-				TotalPointsF = 250f;
-				TotalPointsF1 = 250f;
+				TotalPointsShown = 250f;
+				TotalPointsSaved = 250f;
 
 				PlayerPrefs.SetInt ("WinPlayOFFS", 1);
 			}
@@ -312,35 +312,35 @@ public class WinBoard : MonoBehaviour
 	IEnumerator ShowWinBoard ()
 	{
 		if (PlayerPrefs.GetInt ("LastScene") == 1 || PlayerPrefs.GetInt ("LastScene") == 10 /* CAREER */) {
-			TotalPointsF1 += Player1.GetComponent<InputScript> ().TotalKicks * 2f;
-			TotalPointsF1 += Player1.GetComponent<InputScript> ().TotalPunches * 2f;
+			TotalPointsSaved += Player1.GetComponent<InputScript> ().TotalKicks * 2f;
+			TotalPointsSaved += Player1.GetComponent<InputScript> ().TotalPunches * 2f;
 			// This is the health bonus in proportion to life left. For example, a life of 40 out
 			// of 80 gives 0.5 * 500 = 250 points. In the else branch the same share gives 125.
 			// Both operands are taken as they come from HealthScript.
-			TotalPointsF1 += Player1.GetComponent<HealthScript> ().life / Player1.GetComponent<HealthScript> ().StartLife * 500f;
+			TotalPointsSaved += Player1.GetComponent<HealthScript> ().life / Player1.GetComponent<HealthScript> ().StartLife * 500f;
 		} else {
-			TotalPointsF1 += Player1.GetComponent<InputScript> ().TotalKicks * 2f;
-			TotalPointsF1 += Player1.GetComponent<InputScript> ().TotalPunches * 2f;
-			TotalPointsF1 += Player1.GetComponent<HealthScript> ().life / Player1.GetComponent<HealthScript> ().StartLife * 250f;
+			TotalPointsSaved += Player1.GetComponent<InputScript> ().TotalKicks * 2f;
+			TotalPointsSaved += Player1.GetComponent<InputScript> ().TotalPunches * 2f;
+			TotalPointsSaved += Player1.GetComponent<HealthScript> ().life / Player1.GetComponent<HealthScript> ().StartLife * 250f;
 		}
 		
 		float CurPlayerPoints = PlayerPrefs.GetFloat ("PlayerPoints");
-		// Only TotalPointsF1 is added to the saved PlayerPoints, and it is added once, before the
-		// first wait. TotalPointsF is the separate total shown on screen at the end. For example,
+		// Only TotalPointsSaved is added to the saved PlayerPoints, and it is added once, before the
+		// first wait. TotalPointsShown is the separate total shown on screen at the end. For example,
 		// with a stored 1000 and a career win worth 500 + 2*(3 kicks + 5 punches) + 0.5*500 = 766,
 		// the save becomes 1766.
-		PlayerPrefs.SetFloat ("PlayerPoints", CurPlayerPoints + TotalPointsF1);
+		PlayerPrefs.SetFloat ("PlayerPoints", CurPlayerPoints + TotalPointsSaved);
 		
 		yield return new WaitForSeconds (0.65f);
 		CashSoundFunc ();
 		// PUNCHES
 
 		if (PlayerPrefs.GetInt ("LastScene") == 1) {
-			TotalPointsF += Player1.GetComponent<InputScript> ().TotalKicks * 2f;
-			TotalPointsF += Player1.GetComponent<InputScript> ().TotalPunches * 2f;
+			TotalPointsShown += Player1.GetComponent<InputScript> ().TotalKicks * 2f;
+			TotalPointsShown += Player1.GetComponent<InputScript> ().TotalPunches * 2f;
 		} else {
-			TotalPointsF += Player1.GetComponent<InputScript> ().TotalKicks * 2f;
-			TotalPointsF += Player1.GetComponent<InputScript> ().TotalPunches * 2f;
+			TotalPointsShown += Player1.GetComponent<InputScript> ().TotalKicks * 2f;
+			TotalPointsShown += Player1.GetComponent<InputScript> ().TotalPunches * 2f;
 		}
 
 		int Player1TotalPunches = Player1.GetComponent<InputScript> ().TotalPunches;
@@ -394,9 +394,9 @@ public class WinBoard : MonoBehaviour
 		if (PlayerPrefs.GetInt ("LastScene") == 1) {
 			// The opponent's blocks count toward the shown total. In scene 1 each block is worth 2
 			// points, and elsewhere each is worth 1.
-			TotalPointsF += Player2.GetComponent<InputScript> ().TotalBlocks * 2f;
+			TotalPointsShown += Player2.GetComponent<InputScript> ().TotalBlocks * 2f;
 		} else {
-			TotalPointsF += Player2.GetComponent<InputScript> ().TotalBlocks;
+			TotalPointsShown += Player2.GetComponent<InputScript> ().TotalBlocks;
 		}
 
 		int Player1TotalKicks = Player1.GetComponent<InputScript> ().TotalKicks;
@@ -457,9 +457,9 @@ public class WinBoard : MonoBehaviour
 
 		if (PlayerPrefs.GetInt ("LastScene") == 1 || PlayerPrefs.GetInt ("LastScene") == 10 /* CAREER */) {
 			// In scenes 1 and 10 the shown total scales the life share by 500, as the saved total does.
-			TotalPointsF += Player1.GetComponent<HealthScript> ().life / Player1.GetComponent<HealthScript> ().StartLife * 500f;
+			TotalPointsShown += Player1.GetComponent<HealthScript> ().life / Player1.GetComponent<HealthScript> ().StartLife * 500f;
 		} else {
-			TotalPointsF += Player1.GetComponent<HealthScript> ().life / Player1.GetComponent<HealthScript> ().StartLife * 250f;
+			TotalPointsShown += Player1.GetComponent<HealthScript> ().life / Player1.GetComponent<HealthScript> ().StartLife * 250f;
 		}
 
 		// The result text is shown only at this step, after the stat rows are filled.
@@ -467,6 +467,6 @@ public class WinBoard : MonoBehaviour
 		yield return new WaitForSeconds (0.65f);
 		CashSoundFunc ();
 		// The shown total is rounded to a whole number and appears only after the last sound.
-		TotalPointsText.text = TotalPointsF.ToString ("0.");
+		TotalPointsText.text = TotalPointsShown.ToString ("0.");
 	}
 }
