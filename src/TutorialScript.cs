@@ -488,9 +488,9 @@ public class TutorialScript : MonoBehaviour {
 
 		// The Tutorial key is 0 until the first completion, so the 2500-point reward is given only
 		// once; later completions hide the coin display instead.
-		int x = PlayerPrefs.GetInt("Tutorial");
+		int TutorialDone = PlayerPrefs.GetInt("Tutorial");
 		
-		if(x == 0){
+		if(TutorialDone == 0){
 			PlayerPrefs.SetInt("Tutorial", 1);
 			// Adds to any stored points; a missing key reads as 0, giving 2500.
 			float points = PlayerPrefs.GetFloat("PlayerPoints");
