@@ -25,8 +25,8 @@ public class SpotLightScript : MonoBehaviour {
 		{
 				// When rotationBool is set, the light sits on the line through both fighters,
 				// distance beyond the midpoint toward Player1, plus Offset.
-				Vector3 pos = (Player1.transform.position - Player2.transform.position);
-				 this.gameObject.transform.position = Mid + pos.normalized * distance + Offset;
+				Vector3 Direction = (Player1.transform.position - Player2.transform.position);
+				 this.gameObject.transform.position = Mid + Direction.normalized * distance + Offset;
 		}
 
 	this.gameObject.transform.LookAt(Mid);
