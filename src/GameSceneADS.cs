@@ -71,16 +71,16 @@ public class GameSceneADS : MonoBehaviour {
 	{
 		if (NoCommercial == 0) {
 			#if UNITY_ANDROID
-			string DeviceBaseStatsVideo = "YOUR_VIDEO_AD_UNIT_ID";
+			string adUnitId = "YOUR_VIDEO_AD_UNIT_ID";
 			#elif UNITY_IPHONE
-			string DeviceBaseStatsVideo = "YOUR_IOS_VIDEO_AD_UNIT_ID";
+			string adUnitId = "YOUR_IOS_VIDEO_AD_UNIT_ID";
 			#else
-			string DeviceBaseStatsVideo = "unexpected_platform";
+			string adUnitId = "unexpected_platform";
 			#endif
 			if (FullScreenVideointerstitial != null) {
 				FullScreenVideointerstitial.Destroy ();
 			}
-			FullScreenVideointerstitial = new InterstitialAd (DeviceBaseStatsVideo);
+			FullScreenVideointerstitial = new InterstitialAd (adUnitId);
 			AdRequest requestInterstitial = new AdRequest.Builder ().Build ();
 			FullScreenVideointerstitial.LoadAd (requestInterstitial);
 		}
@@ -90,19 +90,19 @@ public class GameSceneADS : MonoBehaviour {
 		if (NoCommercial == 0) {
 			
 			#if UNITY_EDITOR
-			string DeviceBase = "YOUR_BANNER_AD_UNIT_ID";
+			string adUnitId = "YOUR_BANNER_AD_UNIT_ID";
 			#elif UNITY_ANDROID
-			string DeviceBase = "YOUR_BANNER_AD_UNIT_ID";
+			string adUnitId = "YOUR_BANNER_AD_UNIT_ID";
 			#elif UNITY_IPHONE
-			string DeviceBase = "YOUR_IOS_BANNER_AD_UNIT_ID";
+			string adUnitId = "YOUR_IOS_BANNER_AD_UNIT_ID";
 			#else
-			string DeviceBase = "unexpected_platform";
+			string adUnitId = "unexpected_platform";
 			#endif
 
 			if (bannerView != null) {
 				bannerView.Destroy ();
 			}
-			bannerView = new BannerView(DeviceBase, AdSize.SmartBanner, AdPosition.Bottom);
+			bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Bottom);
 			AdRequest request = new AdRequest.Builder ()
 				.Build ();
 			bannerView.LoadAd (request);
@@ -112,16 +112,16 @@ public class GameSceneADS : MonoBehaviour {
 	{
 		if (NoCommercial == 0) {
 			#if UNITY_ANDROID
-			string DeviceInterstial = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+			string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 			#elif UNITY_IPHONE
-			string DeviceInterstial = "YOUR_IOS_INTERSTITIAL_AD_UNIT_ID";
+			string adUnitId = "YOUR_IOS_INTERSTITIAL_AD_UNIT_ID";
 			#else
-			string DeviceInterstial = "unexpected_platform";
+			string adUnitId = "unexpected_platform";
 			#endif
 			if (interstitial != null) {
 				interstitial.Destroy ();
 			}
-			interstitial = new InterstitialAd(DeviceInterstial);
+			interstitial = new InterstitialAd(adUnitId);
 			// Create an empty ad request.
 			AdRequest requestInterstitial = new AdRequest.Builder().Build();
 			// Load the interstitial with the request.

@@ -72,16 +72,16 @@ public class PracticeADS : MonoBehaviour {
 	{
 		if (NoCommercial == 0) {
 			#if UNITY_EDITOR
-			string DeviceBase = "YOUR_BANNER_AD_UNIT_ID";
+			string adUnitId = "YOUR_BANNER_AD_UNIT_ID";
 			#elif UNITY_ANDROID
-			string DeviceBase = "YOUR_BANNER_AD_UNIT_ID";
+			string adUnitId = "YOUR_BANNER_AD_UNIT_ID";
 			#elif UNITY_IPHONE
-			string DeviceBase = "YOUR_IOS_BANNER_AD_UNIT_ID";
+			string adUnitId = "YOUR_IOS_BANNER_AD_UNIT_ID";
 			#else
-			string DeviceBase = "unexpected_platform";
+			string adUnitId = "unexpected_platform";
 			#endif
 
-			bannerViewCustomization = new BannerView(DeviceBase, AdSize.Banner, AdPosition.Top);
+			bannerViewCustomization = new BannerView(adUnitId, AdSize.Banner, AdPosition.Top);
 			AdRequest request = new AdRequest.Builder ().Build ();
 			bannerViewCustomization.LoadAd (request);
 		}
@@ -117,16 +117,16 @@ public class PracticeADS : MonoBehaviour {
 	public void RequestInterstitialFullScreenVideo()
 	{
 		#if UNITY_ANDROID
-		string DeviceBaseStatsVideo = "YOUR_VIDEO_AD_UNIT_ID";
+		string adUnitId = "YOUR_VIDEO_AD_UNIT_ID";
 		#elif UNITY_IPHONE
-		string DeviceBaseStatsVideo = "YOUR_IOS_VIDEO_AD_UNIT_ID";
+		string adUnitId = "YOUR_IOS_VIDEO_AD_UNIT_ID";
 		#else
-		string DeviceBaseStatsVideo = "unexpected_platform";
+		string adUnitId = "unexpected_platform";
 		#endif
 		if (FullScreenVideointerstitial != null) {
 			FullScreenVideointerstitial.Destroy ();
 		}
-		FullScreenVideointerstitial = new InterstitialAd (DeviceBaseStatsVideo);
+		FullScreenVideointerstitial = new InterstitialAd (adUnitId);
 		AdRequest requestInterstitial = new AdRequest.Builder ().Build ();
 		FullScreenVideointerstitial.LoadAd (requestInterstitial);
 	}
@@ -135,16 +135,16 @@ public class PracticeADS : MonoBehaviour {
 	{
 		if (NoCommercial == 0) {
 			#if UNITY_EDITOR
-			string DeviceBase = "YOUR_BANNER_AD_UNIT_ID";
+			string adUnitId = "YOUR_BANNER_AD_UNIT_ID";
 			#elif UNITY_ANDROID
-			string DeviceBase = "YOUR_BANNER_AD_UNIT_ID";
+			string adUnitId = "YOUR_BANNER_AD_UNIT_ID";
 			#elif UNITY_IPHONE
-			string DeviceBase = "YOUR_IOS_BANNER_AD_UNIT_ID";
+			string adUnitId = "YOUR_IOS_BANNER_AD_UNIT_ID";
 			#else
-			string DeviceBase = "unexpected_platform";
+			string adUnitId = "unexpected_platform";
 			#endif
 
-			bannerView = new BannerView(DeviceBase, AdSize.SmartBanner, AdPosition.Bottom);
+			bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Bottom);
 			AdRequest request = new AdRequest.Builder ().Build ();
 			bannerView.LoadAd (request);
 		}

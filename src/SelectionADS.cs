@@ -54,20 +54,20 @@ public class SelectionADS : MonoBehaviour {
 	{
 		if (NoCommercial == 0) {
 			#if UNITY_EDITOR
-			string DeviceBase = "YOUR_BANNER_AD_UNIT_ID";
+			string adUnitId = "YOUR_BANNER_AD_UNIT_ID";
 			#elif UNITY_ANDROID
-			string DeviceBase = "YOUR_BANNER_AD_UNIT_ID";
+			string adUnitId = "YOUR_BANNER_AD_UNIT_ID";
 			#elif UNITY_IPHONE
-			string DeviceBase = "YOUR_IOS_BANNER_AD_UNIT_ID";
+			string adUnitId = "YOUR_IOS_BANNER_AD_UNIT_ID";
 			#else
-			string DeviceBase = "unexpected_platform";
+			string adUnitId = "unexpected_platform";
 			#endif
 
 
 			if (bannerView != null) {
 				bannerView.Destroy ();
 			}
-			bannerView = new BannerView(DeviceBase, AdSize.SmartBanner, AdPosition.Bottom);
+			bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Bottom);
 			AdRequest request = new AdRequest.Builder ()
 				.Build ();
 			bannerView.LoadAd (request);
