@@ -11,8 +11,8 @@ public class TrackPlayerScene : MonoBehaviour
     /// </summary>
     public void TrackData()
     {
-        int num = PlayerPrefs.GetInt(ClickedONString);
-        num += 1;
-        PlayerPrefs.SetInt(ClickedONString, num);
+        int clickCount = PlayerPrefs.GetInt(ClickedONString);
+        clickCount += 1;
+        PlayerPrefs.SetInt(ClickedONString, clickCount);
     }
 }
