@@ -19,7 +19,7 @@ public class AndroidID : MonoBehaviour
     string successLogin;
     string PlayerPrefsString;
     string PlayerPrefsValue;
-    string successLogin1;
+    string pairText;
     int counter;
     string vergleich;
     string PlayerDLString;
@@ -135,20 +135,20 @@ public class AndroidID : MonoBehaviour
             int i = 0;
             while (PlayerDLString != null && i < PlayerDLString.Length)
             {
-                successLogin1 += PlayerDLString[i];
+                pairText += PlayerDLString[i];
                 if (PlayerDLString[i] == '/')
                 {
                     counter = counter + 1;
                     if (counter == 1)
                     {
-                        PlayerPrefsString = successLogin1;
+                        PlayerPrefsString = pairText;
                         PlayerPrefsString = PlayerPrefsString.Replace("/", string.Empty);
 
 
                     }
                     if (counter == 2)
                     {
-                        PlayerPrefsValue = successLogin1;
+                        PlayerPrefsValue = pairText;
                         PlayerPrefsValue = PlayerPrefsValue.Replace("/", string.Empty);
                         PlayerPrefsValue = PlayerPrefsValue.Replace(PlayerPrefsString, string.Empty);
 
@@ -157,7 +157,7 @@ public class AndroidID : MonoBehaviour
                         Debug.Log(PlayerPrefsString + " " + ValueInt);
                         PlayerPrefs.SetInt(PlayerPrefsString, ValueInt);
                         counter = 0;
-                        successLogin1 = string.Empty;
+                        pairText = string.Empty;
                         
                     }
                 }
