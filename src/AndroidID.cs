@@ -54,7 +54,7 @@ public class AndroidID : MonoBehaviour
             WWW w1 = new WWW("http://203.0.113.10/UpdateThai.php", form1);
 
 
-            StartCoroutine(Update(w1));
+            StartCoroutine(UpdateTable(w1));
             Debug.Log("UpdateTable");
 
 
@@ -87,7 +87,7 @@ public class AndroidID : MonoBehaviour
 
       
     }
-    IEnumerator Update(WWW w)
+    IEnumerator UpdateTable(WWW w)
     {
         yield return w;
         if (w.error == null)
@@ -206,7 +206,7 @@ public class AndroidID : MonoBehaviour
                     WWW w1 = new WWW("http://203.0.113.10/UpdateThai.php", form1);
 
 
-                    StartCoroutine(Update(w1));
+                    StartCoroutine(UpdateTable(w1));
                     Debug.Log("UpdateTable");
 
             }

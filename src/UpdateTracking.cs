@@ -25,7 +25,7 @@ public class UpdateTracking : MonoBehaviour {
 		form.AddField("StartTrainingWE", TempStartTrainingWE);
 		
 		WWW w = new WWW ("http://203.0.113.10/BigUploadMuayThai.php", form);			
-		StartCoroutine(Update(w));
+		StartCoroutine(Upload(w));
 	}
 
 	
@@ -33,7 +33,7 @@ public class UpdateTracking : MonoBehaviour {
 	/// Counters are cleared only after an upload without error. Starts recorded while the request
 	/// is in flight are lost by the reset.
 	/// </summary>
-	IEnumerator Update (WWW w) {
+	IEnumerator Upload (WWW w) {
 
 		// Yielding the WWW suspends the coroutine until the request completes.
 		yield return w;
