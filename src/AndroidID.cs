@@ -19,7 +19,7 @@ public class AndroidID : MonoBehaviour
     string successLogin;
     string PlayerPrefsString;
     string PlayerPrefsValue;
-    string successLogin1;
+    string pairText;
     int counter;
     string vergleich;
     string PlayerDLString;
@@ -54,7 +54,7 @@ public class AndroidID : MonoBehaviour
             WWW w1 = new WWW("http://203.0.113.10/UpdateThai.php", form1);
 
 
-            StartCoroutine(Update(w1));
+            StartCoroutine(UpdateTable(w1));
             Debug.Log("UpdateTable");
 
 
@@ -87,7 +87,7 @@ public class AndroidID : MonoBehaviour
 
       
     }
-    IEnumerator Update(WWW w)
+    IEnumerator UpdateTable(WWW w)
     {
         yield return w;
         if (w.error == null)
@@ -135,20 +135,20 @@ public class AndroidID : MonoBehaviour
             int i = 0;
             while (PlayerDLString != null && i < PlayerDLString.Length)
             {
-                successLogin1 += PlayerDLString[i];
+                pairText += PlayerDLString[i];
                 if (PlayerDLString[i] == '/')
                 {
                     counter = counter + 1;
                     if (counter == 1)
                     {
-                        PlayerPrefsString = successLogin1;
+                        PlayerPrefsString = pairText;
                         PlayerPrefsString = PlayerPrefsString.Replace("/", string.Empty);
 
 
                     }
                     if (counter == 2)
                     {
-                        PlayerPrefsValue = successLogin1;
+                        PlayerPrefsValue = pairText;
                         PlayerPrefsValue = PlayerPrefsValue.Replace("/", string.Empty);
                         PlayerPrefsValue = PlayerPrefsValue.Replace(PlayerPrefsString, string.Empty);
 
@@ -157,7 +157,7 @@ public class AndroidID : MonoBehaviour
                         Debug.Log(PlayerPrefsString + " " + ValueInt);
                         PlayerPrefs.SetInt(PlayerPrefsString, ValueInt);
                         counter = 0;
-                        successLogin1 = string.Empty;
+                        pairText = string.Empty;
                         
                     }
                 }
@@ -206,7 +206,7 @@ public class AndroidID : MonoBehaviour
                     WWW w1 = new WWW("http://203.0.113.10/UpdateThai.php", form1);
 
 
-                    StartCoroutine(Update(w1));
+                    StartCoroutine(UpdateTable(w1));
                     Debug.Log("UpdateTable");
 
             }
