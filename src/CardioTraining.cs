@@ -45,11 +45,11 @@ public class CardioTraining : MonoBehaviour
 			// A completed left-right pair pushes the slider right. The push shrinks as the slider
 			// moves right of half of MAxPosition and is pulled toward Optimal1F, so presses move
 			// it less the closer it sits to the optimal edge.
-			float num = this.Slider.GetComponent<RectTransform>().anchoredPosition.x - this.MAxPosition / 2f;
-			num = num * -1f / 100f;
-			// With MAxPosition 200 and the slider at x 0, num is -100 and then 1, so the step is
+			float offset = this.Slider.GetComponent<RectTransform>().anchoredPosition.x - this.MAxPosition / 2f;
+			offset = offset * -1f / 100f;
+			// With MAxPosition 200 and the slider at x 0, offset is -100 and then 1, so the step is
 			// 10 plus the pull term.
-			this.InputValueF = num + 9f;
+			this.InputValueF = offset + 9f;
 			this.Slider.GetComponent<RectTransform>().anchoredPosition += new Vector2(this.InputValueF + (this.Optimal1F - this.Slider.GetComponent<RectTransform>().anchoredPosition.x) / 50f, 0f);
 			if (this.Slider.GetComponent<RectTransform>().anchoredPosition.x > this.MAxPosition)
 			{
@@ -71,11 +71,11 @@ public class CardioTraining : MonoBehaviour
 		RectTransform rectTransform = this.CadioProgressBar.GetComponent(typeof(RectTransform)) as RectTransform;
 		// A third of the full bar width, so a full bar scores 3 points. With a 300-wide bar, a
 		// width of 250 gives 250 / 100 = 2.5, truncated to 2.
-		float num = this.ProgressBarMultiplicator * this.Interval / 3f;
-		num = rectTransform.sizeDelta.x / num;
-		int num2 = (int)num;
-		Debug.Log("TRAINING 1 Points : " + num2.ToString(""));
-		this.GesTrainingPointsGO.GetComponent<NewTrainingPoints>().CalcNewTrainingPoints(num2);
+		float points = this.ProgressBarMultiplicator * this.Interval / 3f;
+		points = rectTransform.sizeDelta.x / points;
+		int wholePoints = (int)points;
+		Debug.Log("TRAINING 1 Points : " + wholePoints.ToString(""));
+		this.GesTrainingPointsGO.GetComponent<NewTrainingPoints>().CalcNewTrainingPoints(wholePoints);
 	}
 
 	public void ButtonRight()
@@ -85,9 +85,9 @@ public class CardioTraining : MonoBehaviour
 		{
 			this.LeftBool = false;
 			this.RightBool = false;
-			float num = this.Slider.GetComponent<RectTransform>().anchoredPosition.x - this.MAxPosition / 2f;
-			num = num * -1f / 100f;
-			this.InputValueF = num + 9f;
+			float offset = this.Slider.GetComponent<RectTransform>().anchoredPosition.x - this.MAxPosition / 2f;
+			offset = offset * -1f / 100f;
+			this.InputValueF = offset + 9f;
 			this.Slider.GetComponent<RectTransform>().anchoredPosition += new Vector2(this.InputValueF + (this.Optimal1F - this.Slider.GetComponent<RectTransform>().anchoredPosition.x) / 50f, 0f);
 			if (this.Slider.GetComponent<RectTransform>().anchoredPosition.x > this.MAxPosition)
 			{
