@@ -126,7 +126,7 @@ public class CardioTraining : MonoBehaviour
 		}
 		// The slider drifts left every frame, faster with Speed and with each scored tick in
 		// Stages (0.35 plus Stages/400 per unit of Speed).
-		this.Slider.GetComponent<RectTransform>().anchoredPosition -= new Vector2(0.35f + (float)this.Stages / 400f, 0f) * Time.deltaTime * this.Speed;
+		this.Slider.GetComponent<RectTransform>().anchoredPosition -= new Vector2(0.35f + this.Stages / 400f, 0f) * Time.deltaTime * this.Speed;
 		if (this.Slider.GetComponent<RectTransform>().anchoredPosition.x + this.offsetSliderX < this.MinPosition)
 		{
 			this.Slider.GetComponent<RectTransform>().anchoredPosition = new Vector2(this.MinPosition, this.Slider.GetComponent<RectTransform>().anchoredPosition.y);
@@ -142,8 +142,7 @@ public class CardioTraining : MonoBehaviour
 			rectTransform.sizeDelta = new Vector2(rectTransform.sizeDelta.x + this.AddIntervall * this.ProgressBarMultiplicator, rectTransform.sizeDelta.y);
 			if (this.Slider.GetComponent<RectTransform>().anchoredPosition.x + this.offsetSliderX > this.Optimal1F && this.Slider.GetComponent<RectTransform>().anchoredPosition.x + this.offsetSliderX < this.Optimal2F)
 			{
-				RectTransform rectTransform2 = this.CadioProgressBar.GetComponent(typeof(RectTransform)) as RectTransform;
-				rectTransform2.sizeDelta = new Vector2(rectTransform.sizeDelta.x + this.AddIntervallOptimal * this.ProgressBarMultiplicator, rectTransform.sizeDelta.y);
+				rectTransform.sizeDelta = new Vector2(rectTransform.sizeDelta.x + this.AddIntervallOptimal * this.ProgressBarMultiplicator, rectTransform.sizeDelta.y);
 			}
 			if (this.Slider.GetComponent<RectTransform>().anchoredPosition.x > this.Optimal2F + this.Slider.GetComponent<RectTransform>().rect.width)
 			{
@@ -167,11 +166,11 @@ public class CardioTraining : MonoBehaviour
 		else if (this.Slider.GetComponent<RectTransform>().anchoredPosition.x + this.offsetSliderX < this.SubOptimal1F && this.timer > this.ReduceBarTimeIntervall)
 		{
 			this.Stages++;
-			RectTransform rectTransform3 = this.CadioProgressBar.GetComponent(typeof(RectTransform)) as RectTransform;
-			rectTransform3.sizeDelta = new Vector2(rectTransform3.sizeDelta.x - this.reduceIntervall * this.ProgressBarMultiplicator, rectTransform3.sizeDelta.y);
-			if (rectTransform3.sizeDelta.x < 0f)
+			RectTransform rectTransform = this.CadioProgressBar.GetComponent(typeof(RectTransform)) as RectTransform;
+			rectTransform.sizeDelta = new Vector2(rectTransform.sizeDelta.x - this.reduceIntervall * this.ProgressBarMultiplicator, rectTransform.sizeDelta.y);
+			if (rectTransform.sizeDelta.x < 0f)
 			{
-				rectTransform3.sizeDelta = new Vector2(0f, rectTransform3.sizeDelta.y);
+				rectTransform.sizeDelta = new Vector2(0f, rectTransform.sizeDelta.y);
 			}
 			this.PlayerAnimator.speed = 0.5f + this.Slider.GetComponent<RectTransform>().anchoredPosition.x / 200f;
 			this.HeartBeatAnimator.speed = this.PlayerAnimator.speed;
