@@ -95,9 +95,9 @@ public class GambleScript : MonoBehaviour {
 			
 			// The integer Range excludes the upper bound, so the index is 0 to Count-1. With 62
 			// items the scaled bound is 62,000,000, which still fits an int.
-			float RandomINT = Random.Range (0, ClothList.Count*1000000);
-			RandomINT/=1000000f;
-			RandomINt = (int)RandomINT;
+			float RandomClothFloat = Random.Range (0, ClothList.Count*1000000);
+			RandomClothFloat/=1000000f;
+			RandomINt = (int)RandomClothFloat;
 			DoIHaveIt = 0;
 			for (int i = 0; i < ClothList.Count; i++) {
 				// An item counts as owned when its pref is 1. DoIHaveIt becomes non-zero only if
