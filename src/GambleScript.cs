@@ -179,10 +179,10 @@ public class GambleScript : MonoBehaviour {
 		CurrentEXPEarned+=100;
 		PlayerPrefs.SetFloat ("PlayerPoints", CurrentEXPEarned);
 		GlobalExpEarnedGO.GetComponent<CoinsErnedScript> ().calcCurrentPoints ();
-		StartCoroutine (ShowWonealthBoost ());
+		StartCoroutine (ShowWonHealthBoost ());
 	}
 
-	IEnumerator ShowWonealthBoost()
+	IEnumerator ShowWonHealthBoost()
 	{
 		CongratulationBoostBorder.SetActive (true);
 		HideRollBorderGO.SetActive (false);
