@@ -21,12 +21,12 @@ public class GenerateYourPlayer : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Fixed at 0, so mesh 0 is the only one left active, and the blend shapes below go to it.
-		int Random1 = 0;
+		int Meshint = 0;
 		for (int i = 0; i < PLayer1Meshs.Length; i++)
 		{
-			if(i == Random1)
+			if(i == Meshint)
 			{
-				PLayer1Meshs[Random1].SetActive(true);
+				PLayer1Meshs[Meshint].SetActive(true);
 			}
 			else
 			{
@@ -81,9 +81,9 @@ public class GenerateYourPlayer : MonoBehaviour {
 			Debug.Log ("MY HAIR: " + PlayerPrefs.GetInt ("HairColor").ToString ());
 			// Blend shape slots 5, 6 and 7 take fat, muscle and slim; an unset value gives weight
 			// 0.
-			PLayer1Meshs[Random1].GetComponent<SkinnedMeshRenderer>().SetBlendShapeWeight(5, (PlayerPrefs.GetFloat("BodyFat")));
-			PLayer1Meshs[Random1].GetComponent<SkinnedMeshRenderer> ().SetBlendShapeWeight (6, (PlayerPrefs.GetFloat ("BodyMuscle")));
-			PLayer1Meshs[Random1].GetComponent<SkinnedMeshRenderer> ().SetBlendShapeWeight (7, (PlayerPrefs.GetFloat ("BodySlim")));
+			PLayer1Meshs[Meshint].GetComponent<SkinnedMeshRenderer>().SetBlendShapeWeight(5, (PlayerPrefs.GetFloat("BodyFat")));
+			PLayer1Meshs[Meshint].GetComponent<SkinnedMeshRenderer> ().SetBlendShapeWeight (6, (PlayerPrefs.GetFloat ("BodyMuscle")));
+			PLayer1Meshs[Meshint].GetComponent<SkinnedMeshRenderer> ().SetBlendShapeWeight (7, (PlayerPrefs.GetFloat ("BodySlim")));
 			if (PlayerPrefs.GetInt ("BeardStyle") != 0) {
 				Player1Beard [PlayerPrefs.GetInt ("BeardStyle")].SetActive (true);
 				ColorSwitchString = PlayerPrefs.GetInt ("BeardColor").ToString ();
