@@ -213,8 +213,8 @@ public class AttributesScript : MonoBehaviour
             TotalPointsTxt.text = "X " + PointsToPut.ToString("0.");
             // The strength total is summed from the stored stats of all five attributes, so each
             // stat must be saved before this line.
-            float tempo = PlayerPrefs.GetFloat("PlayerHealth") + PlayerPrefs.GetFloat("PlayerPower") + PlayerPrefs.GetFloat("PlayerDefense") + PlayerPrefs.GetFloat("PlayerStamina") + PlayerPrefs.GetFloat("PlayerSpeed");
-            TotalStrengthPlayer1TxT.text = tempo.ToString("0.");
+            float totalStrength = PlayerPrefs.GetFloat("PlayerHealth") + PlayerPrefs.GetFloat("PlayerPower") + PlayerPrefs.GetFloat("PlayerDefense") + PlayerPrefs.GetFloat("PlayerStamina") + PlayerPrefs.GetFloat("PlayerSpeed");
+            TotalStrengthPlayer1TxT.text = totalStrength.ToString("0.");
         }
     }
 
@@ -249,8 +249,8 @@ public class AttributesScript : MonoBehaviour
             PlayerPrefs.SetFloat("PlayerHealth", (5 + x1));
             HealthImage.GetComponent<RectTransform>().sizeDelta = new Vector2((5 + x1) * HealthMultiP, HealthImage.GetComponent<RectTransform>().sizeDelta.y);
             TotalPointsTxt.text = "X " + PointsToPut.ToString("0.");
-            float tempo = PlayerPrefs.GetFloat("PlayerHealth") + PlayerPrefs.GetFloat("PlayerPower") + PlayerPrefs.GetFloat("PlayerDefense") + PlayerPrefs.GetFloat("PlayerStamina") + PlayerPrefs.GetFloat("PlayerSpeed");
-            TotalStrengthPlayer1TxT.text = tempo.ToString("0.");
+            float totalStrength = PlayerPrefs.GetFloat("PlayerHealth") + PlayerPrefs.GetFloat("PlayerPower") + PlayerPrefs.GetFloat("PlayerDefense") + PlayerPrefs.GetFloat("PlayerStamina") + PlayerPrefs.GetFloat("PlayerSpeed");
+            TotalStrengthPlayer1TxT.text = totalStrength.ToString("0.");
         }
 
     }
@@ -287,8 +287,8 @@ public class AttributesScript : MonoBehaviour
             PlayerPrefs.SetFloat("PlayerPower", (5 + x));
             PowerImage.GetComponent<RectTransform>().sizeDelta = new Vector2((5 + x) * PowerMultiP, PowerImage.GetComponent<RectTransform>().sizeDelta.y);
             TotalPointsTxt.text = "X " + PointsToPut.ToString("0.");
-            float tempo = PlayerPrefs.GetFloat("PlayerHealth") + PlayerPrefs.GetFloat("PlayerPower") + PlayerPrefs.GetFloat("PlayerDefense") + PlayerPrefs.GetFloat("PlayerStamina") + PlayerPrefs.GetFloat("PlayerSpeed");
-            TotalStrengthPlayer1TxT.text = tempo.ToString("0.");
+            float totalStrength = PlayerPrefs.GetFloat("PlayerHealth") + PlayerPrefs.GetFloat("PlayerPower") + PlayerPrefs.GetFloat("PlayerDefense") + PlayerPrefs.GetFloat("PlayerStamina") + PlayerPrefs.GetFloat("PlayerSpeed");
+            TotalStrengthPlayer1TxT.text = totalStrength.ToString("0.");
         }
 
     }
@@ -319,8 +319,8 @@ public class AttributesScript : MonoBehaviour
             PlayerPrefs.SetFloat("PlayerPower", (5 + x1));
             PowerImage.GetComponent<RectTransform>().sizeDelta = new Vector2((5 + x1) * PowerMultiP, PowerImage.GetComponent<RectTransform>().sizeDelta.y);
             TotalPointsTxt.text = "X " + PointsToPut.ToString("0.");
-            float tempo = PlayerPrefs.GetFloat("PlayerHealth") + PlayerPrefs.GetFloat("PlayerPower") + PlayerPrefs.GetFloat("PlayerDefense") + PlayerPrefs.GetFloat("PlayerStamina") + PlayerPrefs.GetFloat("PlayerSpeed");
-            TotalStrengthPlayer1TxT.text = tempo.ToString("0.");
+            float totalStrength = PlayerPrefs.GetFloat("PlayerHealth") + PlayerPrefs.GetFloat("PlayerPower") + PlayerPrefs.GetFloat("PlayerDefense") + PlayerPrefs.GetFloat("PlayerStamina") + PlayerPrefs.GetFloat("PlayerSpeed");
+            TotalStrengthPlayer1TxT.text = totalStrength.ToString("0.");
         }
 
     }
@@ -357,8 +357,8 @@ public class AttributesScript : MonoBehaviour
             PlayerPrefs.SetFloat("PlayerStamina", (5 + x));
             StaminaImage.GetComponent<RectTransform>().sizeDelta = new Vector2((5 + x) * StaminahMultiP, StaminaImage.GetComponent<RectTransform>().sizeDelta.y);
             TotalPointsTxt.text = "X " + PointsToPut.ToString("0.");
-            float tempo = PlayerPrefs.GetFloat("PlayerHealth") + PlayerPrefs.GetFloat("PlayerPower") + PlayerPrefs.GetFloat("PlayerDefense") + PlayerPrefs.GetFloat("PlayerStamina") + PlayerPrefs.GetFloat("PlayerSpeed");
-            TotalStrengthPlayer1TxT.text = tempo.ToString("0.");
+            float totalStrength = PlayerPrefs.GetFloat("PlayerHealth") + PlayerPrefs.GetFloat("PlayerPower") + PlayerPrefs.GetFloat("PlayerDefense") + PlayerPrefs.GetFloat("PlayerStamina") + PlayerPrefs.GetFloat("PlayerSpeed");
+            TotalStrengthPlayer1TxT.text = totalStrength.ToString("0.");
         }
     }
 
@@ -388,8 +388,8 @@ public class AttributesScript : MonoBehaviour
             PlayerPrefs.SetFloat("PlayerStamina", (5 + x2));
             StaminaImage.GetComponent<RectTransform>().sizeDelta = new Vector2((5 + x2) * StaminahMultiP, StaminaImage.GetComponent<RectTransform>().sizeDelta.y);
             TotalPointsTxt.text = "X " + PointsToPut.ToString("0.");
-            float tempo = PlayerPrefs.GetFloat("PlayerHealth") + PlayerPrefs.GetFloat("PlayerPower") + PlayerPrefs.GetFloat("PlayerDefense") + PlayerPrefs.GetFloat("PlayerStamina") + PlayerPrefs.GetFloat("PlayerSpeed");
-            TotalStrengthPlayer1TxT.text = tempo.ToString("0.");
+            float totalStrength = PlayerPrefs.GetFloat("PlayerHealth") + PlayerPrefs.GetFloat("PlayerPower") + PlayerPrefs.GetFloat("PlayerDefense") + PlayerPrefs.GetFloat("PlayerStamina") + PlayerPrefs.GetFloat("PlayerSpeed");
+            TotalStrengthPlayer1TxT.text = totalStrength.ToString("0.");
         }
     }
 
@@ -425,8 +425,8 @@ public class AttributesScript : MonoBehaviour
             PlayerPrefs.SetFloat("PlayerSpeed", (5 + x));
             SpeedImage.GetComponent<RectTransform>().sizeDelta = new Vector2((5 + x) * SpeedMultiP, SpeedImage.GetComponent<RectTransform>().sizeDelta.y);
             TotalPointsTxt.text = "X " + PointsToPut.ToString("0.");
-            float tempo = PlayerPrefs.GetFloat("PlayerHealth") + PlayerPrefs.GetFloat("PlayerPower") + PlayerPrefs.GetFloat("PlayerDefense") + PlayerPrefs.GetFloat("PlayerStamina") + PlayerPrefs.GetFloat("PlayerSpeed");
-            TotalStrengthPlayer1TxT.text = tempo.ToString("0.");
+            float totalStrength = PlayerPrefs.GetFloat("PlayerHealth") + PlayerPrefs.GetFloat("PlayerPower") + PlayerPrefs.GetFloat("PlayerDefense") + PlayerPrefs.GetFloat("PlayerStamina") + PlayerPrefs.GetFloat("PlayerSpeed");
+            TotalStrengthPlayer1TxT.text = totalStrength.ToString("0.");
         }
     }
 
@@ -456,8 +456,8 @@ public class AttributesScript : MonoBehaviour
             PlayerPrefs.SetFloat("PlayerSpeed", (5 + x2));
             SpeedImage.GetComponent<RectTransform>().sizeDelta = new Vector2((5 + x2) * SpeedMultiP, SpeedImage.GetComponent<RectTransform>().sizeDelta.y);
             TotalPointsTxt.text = "X " + PointsToPut.ToString("0.");
-            float tempo = PlayerPrefs.GetFloat("PlayerHealth") + PlayerPrefs.GetFloat("PlayerPower") + PlayerPrefs.GetFloat("PlayerDefense") + PlayerPrefs.GetFloat("PlayerStamina") + PlayerPrefs.GetFloat("PlayerSpeed");
-            TotalStrengthPlayer1TxT.text = tempo.ToString("0.");
+            float totalStrength = PlayerPrefs.GetFloat("PlayerHealth") + PlayerPrefs.GetFloat("PlayerPower") + PlayerPrefs.GetFloat("PlayerDefense") + PlayerPrefs.GetFloat("PlayerStamina") + PlayerPrefs.GetFloat("PlayerSpeed");
+            TotalStrengthPlayer1TxT.text = totalStrength.ToString("0.");
         }
     }
 
@@ -492,8 +492,8 @@ public class AttributesScript : MonoBehaviour
             PlayerPrefs.SetFloat("PlayerDefense", (5 + x));
             DefenseImage.GetComponent<RectTransform>().sizeDelta = new Vector2((5 + x) * DefenseMultiP, DefenseImage.GetComponent<RectTransform>().sizeDelta.y);
             TotalPointsTxt.text = "X " + PointsToPut.ToString("0.");
-            float tempo = PlayerPrefs.GetFloat("PlayerHealth") + PlayerPrefs.GetFloat("PlayerPower") + PlayerPrefs.GetFloat("PlayerDefense") + PlayerPrefs.GetFloat("PlayerStamina") + PlayerPrefs.GetFloat("PlayerSpeed");
-            TotalStrengthPlayer1TxT.text = tempo.ToString("0.");
+            float totalStrength = PlayerPrefs.GetFloat("PlayerHealth") + PlayerPrefs.GetFloat("PlayerPower") + PlayerPrefs.GetFloat("PlayerDefense") + PlayerPrefs.GetFloat("PlayerStamina") + PlayerPrefs.GetFloat("PlayerSpeed");
+            TotalStrengthPlayer1TxT.text = totalStrength.ToString("0.");
         }
     }
 
@@ -526,8 +526,8 @@ public class AttributesScript : MonoBehaviour
             PlayerPrefs.SetFloat("PlayerDefense", (5 + x1));
             DefenseImage.GetComponent<RectTransform>().sizeDelta = new Vector2((5 + x1) * DefenseMultiP, DefenseImage.GetComponent<RectTransform>().sizeDelta.y);
             TotalPointsTxt.text = "X " + PointsToPut.ToString("0.");
-            float tempo = PlayerPrefs.GetFloat("PlayerHealth") + PlayerPrefs.GetFloat("PlayerPower") + PlayerPrefs.GetFloat("PlayerDefense") + PlayerPrefs.GetFloat("PlayerStamina") + PlayerPrefs.GetFloat("PlayerSpeed");
-            TotalStrengthPlayer1TxT.text = tempo.ToString("0.");
+            float totalStrength = PlayerPrefs.GetFloat("PlayerHealth") + PlayerPrefs.GetFloat("PlayerPower") + PlayerPrefs.GetFloat("PlayerDefense") + PlayerPrefs.GetFloat("PlayerStamina") + PlayerPrefs.GetFloat("PlayerSpeed");
+            TotalStrengthPlayer1TxT.text = totalStrength.ToString("0.");
 
         }
 
@@ -539,8 +539,8 @@ public class AttributesScript : MonoBehaviour
     /// as a string.
     /// </summary>
     public void PlayerCreation() {
-        float tempo = PlayerPrefs.GetFloat("PlayerHealth") + PlayerPrefs.GetFloat("PlayerPower") + PlayerPrefs.GetFloat("PlayerDefense") + PlayerPrefs.GetFloat("PlayerStamina") + PlayerPrefs.GetFloat("PlayerSpeed");
-        TotalStrengthPlayer1TxT.text = tempo.ToString("0.");
+        float totalStrength = PlayerPrefs.GetFloat("PlayerHealth") + PlayerPrefs.GetFloat("PlayerPower") + PlayerPrefs.GetFloat("PlayerDefense") + PlayerPrefs.GetFloat("PlayerStamina") + PlayerPrefs.GetFloat("PlayerSpeed");
+        TotalStrengthPlayer1TxT.text = totalStrength.ToString("0.");
         Player1CountryTxt.text = PlayerPrefs.GetString("CountryName");
         Player1NameTxt.text = PlayerPrefs.GetString("PlayerName") + " " + PlayerPrefs.GetString("PlayerSurName");
         Player1AgeTxt.text = "Age: " + PlayerPrefs.GetString("PlayerAge");
