@@ -15,10 +15,10 @@ public class ArenaScript : MonoBehaviour
     private void Start() {
         // LastScene selects the branch; any value not handled below keeps all arenas as they are,
         // and only the sound choice from the else branch applies.
-        int r = PlayerPrefs.GetInt("LastScene", 0);
+        int lastScene = PlayerPrefs.GetInt("LastScene", 0);
         // Only value 10 reads the stored Arena index and uses the gym sound; values outside 0 to 3
         // destroy only the challenge ring.
-        if(r == 10) {
+        if(lastScene == 10) {
             int Arena = PlayerPrefs.GetInt("Arena", 0);
             Debug.Log("Arena INt : " + Arena.ToString());
             // Arena 0 destroys all three sized arenas, so the scene keeps no sized arena, only
@@ -67,14 +67,14 @@ public class ArenaScript : MonoBehaviour
         }
 
         // The arena checks below run after the sound choice; LastScene 10 matches none of them.
-        if(r == 1) {
+        if(lastScene == 1) {
             BigArenaGO.SetActive(true);
             Destroy(SmallArenaGO);
             Destroy(MediumArenaGO);
             Destroy(ChallangeRingGO);
             int rando = Random.Range(0, 3);
         }
-        if(r == 2) {
+        if(lastScene == 2) {
             int numRing = PlayerPrefs.GetInt("TournamentStage", 0);
             Debug.Log("TOURNAMENT STAGE: " + numRing.ToString());
             // Stages are clamped: 0 or below is small, 1 is medium, 2 or above is big, so a
@@ -97,7 +97,7 @@ public class ArenaScript : MonoBehaviour
             Destroy(ChallangeRingGO);
 
         }
-        if(r == 15) {
+        if(lastScene == 15) {
             BigArenaGO.SetActive(true);
             Destroy(SmallArenaGO);
             Destroy(MediumArenaGO);
@@ -108,14 +108,14 @@ public class ArenaScript : MonoBehaviour
             float res = (float)rando / 1000f;
             int xa = (int)res;
         }
-        if(r == 16) {
+        if(lastScene == 16) {
             BigArenaGO.SetActive(true);
             Destroy(SmallArenaGO);
             Destroy(MediumArenaGO);
             Destroy(ChallangeRingGO);
         }
         // Only this value keeps the challenge ring, and it removes all three sized arenas.
-        if(r == 50) {
+        if(lastScene == 50) {
             ChallangeRingGO.SetActive(true);
             Destroy(SmallArenaGO);
             Destroy(MediumArenaGO);
