@@ -105,7 +105,7 @@ public class ArenaScript : MonoBehaviour
             // The int Range excludes 3000, so res lies in 0.001 to 2.999 and xa is 0, 1 or 2; the
             // result is not used.
             int rando = UnityEngine.Random.Range(1, 3000);
-            float res = (float)rando / 1000f;
+            float res = rando / 1000f;
             int xa = (int)res;
         }
         if(lastScene == 16) {
