@@ -425,23 +425,23 @@ public class PlayerMovement : MonoBehaviour
 						Player2TurnBool = false;
 						StopMovement();
 						// This value is always overwritten by one of the two branches below.
-						float n = UnityEngine.Random.Range(1, 10000);
-						n = n / 1000;
-						RandomPosition = (int)n;
+						float roll = UnityEngine.Random.Range(1, 10000);
+						roll = roll / 1000;
+						RandomPosition = (int)roll;
 						// Even counters pick 1 to 5 and odd counters 6 to 9; cases 3 to 10 set the
 						// counter so forward-circle and backward-circle picks alternate halves.
 						// Case 10 is never reached because the upper bound is exclusive.
 						if (MovementCounter % 2 == 0)
 						{
-							float a = UnityEngine.Random.Range(1, 6000);
-							a = a / 1000;
-							RandomPosition = (int)a;
+							float evenRoll = UnityEngine.Random.Range(1, 6000);
+							evenRoll = evenRoll / 1000;
+							RandomPosition = (int)evenRoll;
 						}
 						else
 						{
-							float b = UnityEngine.Random.Range(6000, 10000);
-							b = b / 1000;
-							RandomPosition = (int)b;
+							float oddRoll = UnityEngine.Random.Range(6000, 10000);
+							oddRoll = oddRoll / 1000;
+							RandomPosition = (int)oddRoll;
 						}
 						switch (RandomPosition)
 						{
