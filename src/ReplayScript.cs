@@ -12,7 +12,7 @@ public class ReplayScript : MonoBehaviour {
 		public int ReplayHit;
 		public GameObject MainCamera;
 		public GameObject ReplayCam1, ReplayCam2, ReplayCam3, CelebrationCamPlayerWin, CelebrationCamPlayer1Loose;
-		bool Playerbool;
+		bool Player1KOBool;
 		public GameObject BoxingLogo;
 		public GameObject SoundsGO, WhooshSoundsGO;
 
@@ -22,10 +22,10 @@ public class ReplayScript : MonoBehaviour {
 
 
 		/// <summary>
-		/// Player1Wins true here means the second player won; the same meaning is passed on to the
-		/// replay cameras.
+		/// Player1KO true means the second player won; the replay cameras get the same value as their
+		/// Player1WinsBool.
 		/// </summary>
-		public void FirsCamStart(bool Player1Wins)
+		public void FirsCamStart(bool Player1KO)
 		{
 				gameObject.GetComponent<TouchScript>().enabled = false;
 				gameObject.GetComponent<StartScript>().DisableAnimations();
@@ -44,15 +44,15 @@ public class ReplayScript : MonoBehaviour {
 				Player1.GetComponent<HealthScript>().GetEnergy(100);
 				Player2.GetComponent<HealthScript>().GetEnergy(100);
 			
-				Playerbool = Player1Wins;
+				Player1KOBool = Player1KO;
 			
 				// Starts the replay loop; the coroutine first yields before any camera change, so
 				// the flags below are set in time.
 				StartCoroutine(StartFirstCam());
 			
-				ReplayCam1.GetComponent<ReplayCams>().Player1WinsBool = Playerbool;
-				ReplayCam2.GetComponent<ReplayCams>().Player1WinsBool = Playerbool;
-				ReplayCam3.GetComponent<ReplayCams>().Player1WinsBool = Playerbool;
+				ReplayCam1.GetComponent<ReplayCams>().Player1WinsBool = Player1KOBool;
+				ReplayCam2.GetComponent<ReplayCams>().Player1WinsBool = Player1KOBool;
+				ReplayCam3.GetComponent<ReplayCams>().Player1WinsBool = Player1KOBool;
 		}
 		
 		IEnumerator StartFirstCam()
@@ -63,7 +63,7 @@ public class ReplayScript : MonoBehaviour {
 				
 				// In challenge mode below stage 10, after a first-player win only one replay
 				// camera is shown: adding 2 makes the count 4.
-				if(PlayerPrefs.GetInt("LastScene") == 50 && CamCounter == 2 && GetComponent<ChallangeInGame>().ChallangeStageInt < 10 && Playerbool == false)
+				if(PlayerPrefs.GetInt("LastScene") == 50 && CamCounter == 2 && GetComponent<ChallangeInGame>().ChallangeStageInt < 10 && Player1KOBool == false)
 				{
 						CamCounter += 2;
 				}
@@ -86,7 +86,7 @@ public class ReplayScript : MonoBehaviour {
 						Player1.GetComponent<Animator>().SetBool("StayUpKO", false);
 						Player2.GetComponent<Animator>().SetBool("StayUpKO", false);
 						
-						if(Playerbool == false)
+						if(Player1KOBool == false)
 						{
 								Player1Pos = Player1.transform.position;
 								Player2Pos = Player2.transform.position;
@@ -210,7 +210,7 @@ public class ReplayScript : MonoBehaviour {
 				{
 						// In challenge mode a first-player win at stage below 9 moves to the next
 						// fight; stage 9 ends with the celebration.
-						if(PlayerPrefs.GetInt("LastScene") == 50 && GetComponent<ChallangeInGame>().ChallangeStageInt < 10 && Playerbool == false)
+						if(PlayerPrefs.GetInt("LastScene") == 50 && GetComponent<ChallangeInGame>().ChallangeStageInt < 10 && Player1KOBool == false)
 						{
 								if(gameObject.GetComponent<ChallangeInGame>().ChallangeStageInt < 9)
 								{
@@ -296,7 +296,7 @@ public class ReplayScript : MonoBehaviour {
 			
 						yield return new WaitForSeconds(0.5f);
 								SoundsGO.GetComponent<Sounds>().WinSoundFunc();
-								if(Playerbool)
+								if(Player1KOBool)
 								{
 										Player1.GetComponent<Animator>().Play("DefeatCelebration");
 										Player2.GetComponent<Animator>().Play("VictoryJump");
@@ -337,7 +337,7 @@ public class ReplayScript : MonoBehaviour {
 								// celebration cameras are shown.
 								if(CareerEndBool == false)
 								{
-										if(Playerbool == false)
+										if(Player1KOBool == false)
 										{
 												MainCamera.SetActive(false);
 												CelebrationCamPlayerWin.SetActive(true);
