@@ -446,8 +446,8 @@ public class HealthScript : MonoBehaviour {
 		GameLogicGO.GetComponent<StartScript>().DisableAI();
 		GameLogicGO.GetComponent<StartScript>().DisableInputScript();
 		GameLogicGO.GetComponent<PlayerMovement>().enabled = false;
-		// The world runs slightly slowed during the knockdown. The shown code never resets the
-		// time scale.
+		// The world runs slightly slowed during the knockdown, until the KO count starts and its
+		// DisableAnimations call sets the time scale back to 1.
 		Time.timeScale = 0.85f;
 		if (KO == 1) {
 			this.gameObject.GetComponent<Animator> ().Play ("LeftHitKO");
