@@ -94,16 +94,16 @@ public class HealthScript : MonoBehaviour {
 		energy = StartEnergy;
 		MaxEnergyPool = StartEnergy;
 
-		RectTransform rt = LifeBar.GetComponent(typeof(RectTransform)) as RectTransform;
-		LifeBarStartSize = rt.sizeDelta.x;
+		RectTransform lifeBarRect = LifeBar.GetComponent(typeof(RectTransform)) as RectTransform;
+		LifeBarStartSize = lifeBarRect.sizeDelta.x;
 		// Pixels per life point. It is taken from the full bar width before any damage, so life
 		// must be at its starting value here.
 		LifePointMultiplicator = LifeBarStartSize / life;
-		RectTransform rt2 = EnergyBar.GetComponent(typeof(RectTransform)) as RectTransform;
-		EnergyBarStartSize = rt2.sizeDelta.x;
+		RectTransform energyBarRect = EnergyBar.GetComponent(typeof(RectTransform)) as RectTransform;
+		EnergyBarStartSize = energyBarRect.sizeDelta.x;
 		if (!PracticeBool) {
-			RectTransform rt7 = KoBar.GetComponent(typeof(RectTransform)) as RectTransform;
-			KoBarSizeStart = rt7.sizeDelta.x;
+			RectTransform koBarRect = KoBar.GetComponent(typeof(RectTransform)) as RectTransform;
+			KoBarSizeStart = koBarRect.sizeDelta.x;
 			if (Player1Bool == true) {
 				// The bar width equals two of the opponent's leg kicks (list index 1), weighted by
 				// this boxer's defense. Example: damage 10 and DefenseF 35 give 10*2*1.0 = 20
@@ -114,7 +114,7 @@ public class HealthScript : MonoBehaviour {
 				KoBarMultiplicator = KoBarSizeStart / (Player1GO.gameObject.GetComponent<InputScript> ().AttackDamageLegKicksList [1] * 2f * (0.9f + DefenseF / 350f));
 			}
 			// The KO bar starts collapsed. StartKoBar sets it back to full width when it opens.
-			rt7.sizeDelta = new Vector2 (0, rt7.sizeDelta.y);
+			koBarRect.sizeDelta = new Vector2 (0, koBarRect.sizeDelta.y);
 		}
 
 
@@ -124,7 +124,7 @@ public class HealthScript : MonoBehaviour {
 		if (!PracticeBool) {
 			energy = 100;
 		}
-		rt2.sizeDelta = new Vector2 (energy * EnergyPointMultiplicator, rt2.sizeDelta.y);
+		energyBarRect.sizeDelta = new Vector2 (energy * EnergyPointMultiplicator, energyBarRect.sizeDelta.y);
 
 		LifeText.text = life.ToString("0.");
 		EnergyText.text = energy.ToString ("0.");
@@ -147,12 +147,12 @@ public class HealthScript : MonoBehaviour {
 		energy = StartEnergy;
 		MaxEnergyPool = StartEnergy;
 		LifePointMultiplicator = LifeBarStartSize / life;
-		RectTransform rt = LifeBar.GetComponent(typeof(RectTransform)) as RectTransform;
-		rt.sizeDelta = new Vector2(LifeBarStartSize, rt.sizeDelta.y);
-		RectTransform rt2 = EnergyBar.GetComponent(typeof(RectTransform)) as RectTransform;
+		RectTransform lifeBarRect = LifeBar.GetComponent(typeof(RectTransform)) as RectTransform;
+		lifeBarRect.sizeDelta = new Vector2(LifeBarStartSize, lifeBarRect.sizeDelta.y);
+		RectTransform energyBarRect = EnergyBar.GetComponent(typeof(RectTransform)) as RectTransform;
 		if (!PracticeBool) {
-			RectTransform rt7 = KoBar.GetComponent(typeof(RectTransform)) as RectTransform;
-			rt7.sizeDelta = new Vector2(KoBarSizeStart, rt7.sizeDelta.y);
+			RectTransform koBarRect = KoBar.GetComponent(typeof(RectTransform)) as RectTransform;
+			koBarRect.sizeDelta = new Vector2(KoBarSizeStart, koBarRect.sizeDelta.y);
 			if (Player1Bool == true) {
 				KoBarMultiplicator = KoBarSizeStart / (Player2GO.gameObject.GetComponent<InputScript> ().AttackDamageList [2] * 2f * 11f * (0.9f + DefenseF / 350f));
 			}
@@ -162,7 +162,7 @@ public class HealthScript : MonoBehaviour {
 		}
 		EnergyPointMultiplicator = EnergyBarStartSize / energy;
 		energy = 100;
-		rt2.sizeDelta = new Vector2(energy * EnergyPointMultiplicator, rt2.sizeDelta.y);
+		energyBarRect.sizeDelta = new Vector2(energy * EnergyPointMultiplicator, energyBarRect.sizeDelta.y);
 		LifeText.text = life.ToString("0.");
 		EnergyText.text = energy.ToString("0.");
 		energyRegen = 8f + StartEnergy / 35f;
@@ -180,8 +180,8 @@ public class HealthScript : MonoBehaviour {
 		if (energy > StartEnergy) {
 			energy = StartEnergy;
 		}
-		RectTransform rt2 = EnergyBar.GetComponent(typeof(RectTransform)) as RectTransform;
-		rt2.sizeDelta = new Vector2(energy * EnergyPointMultiplicator, rt2.sizeDelta.y);
+		RectTransform energyBarRect = EnergyBar.GetComponent(typeof(RectTransform)) as RectTransform;
+		energyBarRect.sizeDelta = new Vector2(energy * EnergyPointMultiplicator, energyBarRect.sizeDelta.y);
 		EnergyText.text = energy.ToString ("0.");
 
 		if (LastSceneInt != 50) {
@@ -190,8 +190,8 @@ public class HealthScript : MonoBehaviour {
 			// current-to-original reserve ratio, about 0.075 per call when the reserve is full.
 			if (energy < 25 && StartEnergy >= 60) {
 				StartEnergy -= (0.075f * StartEnergy / (MaxEnergyPool));
-				RectTransform rt3 = EnergyPoolBar.GetComponent(typeof(RectTransform)) as RectTransform;
-				rt3.sizeDelta = new Vector2 (StartEnergy * EnergyPointMultiplicator, rt3.sizeDelta.y);
+				RectTransform poolBarRect = EnergyPoolBar.GetComponent(typeof(RectTransform)) as RectTransform;
+				poolBarRect.sizeDelta = new Vector2 (StartEnergy * EnergyPointMultiplicator, poolBarRect.sizeDelta.y);
 			}
 		}
 	}
@@ -211,8 +211,8 @@ public class HealthScript : MonoBehaviour {
 		{
 			energy = StartEnergy;
 		}
-		RectTransform rt2 = EnergyBar.GetComponent(typeof(RectTransform)) as RectTransform;
-		rt2.sizeDelta = new Vector2(energy * EnergyPointMultiplicator, rt2.sizeDelta.y);
+		RectTransform energyBarRect = EnergyBar.GetComponent(typeof(RectTransform)) as RectTransform;
+		energyBarRect.sizeDelta = new Vector2(energy * EnergyPointMultiplicator, energyBarRect.sizeDelta.y);
 		EnergyText.text = energy.ToString("0.");
 	}
 	/// <summary>
@@ -226,12 +226,12 @@ public class HealthScript : MonoBehaviour {
 			// DoNotCalcKODmgINT skips the hit that opened the KO bar, so that hit does not also
 			// shrink the bar.
 			if (KOBarAll.activeSelf == true && life < StartKOBarLife && DoNotCalcKODmgINT < 1) {
-				RectTransform rt7 = KoBar.GetComponent (typeof(RectTransform)) as RectTransform;
+				RectTransform koBarRect = KoBar.GetComponent (typeof(RectTransform)) as RectTransform;
 				// LifeFloat is negative for damage, so hits shrink the bar. A width below zero
 				// counts as a knockdown.
 				KoBarSizeCur += LifeFloat * KoBarMultiplicator;
-				rt7.sizeDelta = new Vector2 (KoBarSizeCur, rt7.sizeDelta.y);
-				if (rt7.sizeDelta.x < 0) {
+				koBarRect.sizeDelta = new Vector2 (KoBarSizeCur, koBarRect.sizeDelta.y);
+				if (koBarRect.sizeDelta.x < 0) {
 					KoCounterInt += 1;
 					// The third knockdown ends the fight at once. Earlier knockdowns start the
 					// get-up sequence instead.
@@ -272,7 +272,7 @@ public class HealthScript : MonoBehaviour {
 
 					} else {
 						CriticalSoundGO.GetComponent<PlayCiticalSound> ().PlayCriticalSound ();
-						rt7.sizeDelta = new Vector2 (0, rt7.sizeDelta.y);
+						koBarRect.sizeDelta = new Vector2 (0, koBarRect.sizeDelta.y);
 						StartKoMiniGame (KO);
 						GameLogicGO.GetComponent<ComboBarsScript>().HideComboBtns();
 						Player1GO.GetComponent<RandomRage> ().Reset ();
@@ -396,8 +396,8 @@ public class HealthScript : MonoBehaviour {
 				if (life > StartLife) {
 					life = StartLife;
 				}
-				RectTransform rt = LifeBar.GetComponent (typeof(RectTransform)) as RectTransform;
-				rt.sizeDelta = new Vector2 (life * LifePointMultiplicator, rt.sizeDelta.y);
+				RectTransform lifeBarRect = LifeBar.GetComponent (typeof(RectTransform)) as RectTransform;
+				lifeBarRect.sizeDelta = new Vector2 (life * LifePointMultiplicator, lifeBarRect.sizeDelta.y);
 				LifeText.text = life.ToString ("0.");
 				looseLifeCounter += 1;
 			
@@ -406,8 +406,8 @@ public class HealthScript : MonoBehaviour {
 			if (life > StartLife) {
 				life = StartLife;
 			}
-			RectTransform rt = LifeBar.GetComponent (typeof(RectTransform)) as RectTransform;
-			rt.sizeDelta = new Vector2 (life * LifePointMultiplicator, rt.sizeDelta.y);
+			RectTransform lifeBarRect = LifeBar.GetComponent (typeof(RectTransform)) as RectTransform;
+			lifeBarRect.sizeDelta = new Vector2 (life * LifePointMultiplicator, lifeBarRect.sizeDelta.y);
 			LifeText.text = life.ToString ("0.");
 		}
 	}
@@ -631,8 +631,8 @@ public class HealthScript : MonoBehaviour {
                     CutFunction ();
 					this.Sounds.GetComponent<Sounds>().CompleteCiritcalSoundFunc();
 					KoBarSizeCur = KoBarSizeStart;
-					RectTransform rt7 = KoBar.GetComponent (typeof(RectTransform)) as RectTransform;
-					rt7.sizeDelta = new Vector2 (KoBarSizeCur, rt7.sizeDelta.y);
+					RectTransform koBarRect = KoBar.GetComponent (typeof(RectTransform)) as RectTransform;
+					koBarRect.sizeDelta = new Vector2 (KoBarSizeCur, koBarRect.sizeDelta.y);
 					KOBarAll.SetActive (true);
 					KoBar.gameObject.SetActive (true);
 					this.gameObject.GetComponent<Animator> ().SetBool ("TroubleBool", true);
@@ -694,8 +694,8 @@ public class HealthScript : MonoBehaviour {
 		if (PracticeBool == false) {
 
 			if (KoBarTimer == 0) {
-				RectTransform rt7 = KoBar.GetComponent (typeof(RectTransform)) as RectTransform;
-				rt7.sizeDelta = new Vector2 (KoBarSizeStart, rt7.sizeDelta.y);
+				RectTransform koBarRect = KoBar.GetComponent (typeof(RectTransform)) as RectTransform;
+				koBarRect.sizeDelta = new Vector2 (KoBarSizeStart, koBarRect.sizeDelta.y);
 				KOBarAll.SetActive (false);
 				KoBar.gameObject.SetActive (false);
 				KoBarSizeCur = KoBarSizeStart;
@@ -706,8 +706,8 @@ public class HealthScript : MonoBehaviour {
 	}
 
 	void ResetKOBarInstant () {
-		RectTransform rt7 = KoBar.GetComponent(typeof(RectTransform)) as RectTransform;
-		rt7.sizeDelta = new Vector2(KoBarSizeStart, rt7.sizeDelta.y);
+		RectTransform koBarRect = KoBar.GetComponent(typeof(RectTransform)) as RectTransform;
+		koBarRect.sizeDelta = new Vector2(KoBarSizeStart, koBarRect.sizeDelta.y);
 		KOBarAll.SetActive(false);
 		KoBar.gameObject.SetActive(false);
 		KoBarSizeCur = KoBarSizeStart;
