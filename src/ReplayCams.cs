@@ -17,7 +17,7 @@ public class ReplayCams : MonoBehaviour {
 
 	
     Vector3 velocity = Vector3.zero;
-    private Vector3 dir1;
+    private Vector3 direction;
     public float Angle;
 	
     public GameObject Player1Head, Player2Head;
@@ -32,11 +32,11 @@ public class ReplayCams : MonoBehaviour {
             	{
 						// Direction points from the winner toward the loser; Player1WinsBool false
 						// here means player one is the winner.
-						dir1 = Player1.transform.position - Player2.transform.position;
+						direction = Player1.transform.position - Player2.transform.position;
             	}
             	else
             	{
-				 		dir1 = Player2.transform.position - Player1.transform.position;
+				 		direction = Player2.transform.position - Player1.transform.position;
             	}
             	
 				// Default slow motion when ReplayCamNumber is not 1 to 3.
@@ -44,25 +44,25 @@ public class ReplayCams : MonoBehaviour {
 				
 				if(ReplayCamNumber == 1)
 				{
-						dir1 = Quaternion.Euler(0, Angle, 0) * dir1;
+						direction = Quaternion.Euler(0, Angle, 0) * direction;
 						Time.timeScale = 0.85f;
 				}
 				
 				if(ReplayCamNumber == 2)
 				{
-						dir1 = Quaternion.Euler(0, Angle, 0) * dir1;
+						direction = Quaternion.Euler(0, Angle, 0) * direction;
 						Time.timeScale = 0.65f;
 				}
 				
 				if(ReplayCamNumber == 3)
 				{
-						dir1 = Quaternion.Euler(0, Angle, 0) * dir1;
+						direction = Quaternion.Euler(0, Angle, 0) * direction;
 						Time.timeScale = 0.75f;
 				}
             
 
             // Starts the camera beside the midpoint, slightly below the full height offset.
-            transform.position = middle + new Vector3(0,(Offset.y / 1.1f),0) + dir1.normalized * StartDistance;
+            transform.position = middle + new Vector3(0,(Offset.y / 1.1f),0) + direction.normalized * StartDistance;
     }
 	
 		public void RestartCam()
@@ -79,24 +79,24 @@ public class ReplayCams : MonoBehaviour {
         {
 				// Direction is taken from the winner's head so the camera keeps orbiting it while
 				// the angle rotation is added each frame.
-				dir1 = transform.position - Player2Head.transform.position;
+				direction = transform.position - Player2Head.transform.position;
         }
         else
         {
-				 dir1 = transform.position - Player1Head.transform.position;
+				 direction = transform.position - Player1Head.transform.position;
         }
 
         if(ReplayCamNumber == 1)
         {
-				dir1 = Quaternion.Euler(0, Angle, 0) * dir1;
+				direction = Quaternion.Euler(0, Angle, 0) * direction;
         }
         if(ReplayCamNumber == 2)
         {
-				dir1 = Quaternion.Euler(0 , Angle, 0) * dir1;
+				direction = Quaternion.Euler(0 , Angle, 0) * direction;
         }
         if(ReplayCamNumber == 3)
         {
-				dir1 = Quaternion.Euler(0, Angle, 0) * dir1;
+				direction = Quaternion.Euler(0, Angle, 0) * direction;
         }
 
         if(Player1WinsBool == false)
@@ -109,7 +109,7 @@ public class ReplayCams : MonoBehaviour {
         }
 
         // Smooth follow; SpeedOfCam is the SmoothDamp time, so larger values lag more.
-        transform.position = Vector3.SmoothDamp(transform.position, middle + dir1.normalized * distance + Offset, ref velocity, SpeedOfCam);
+        transform.position = Vector3.SmoothDamp(transform.position, middle + direction.normalized * distance + Offset, ref velocity, SpeedOfCam);
 
     }
 }
