@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Replay camera that circles the winner's head; ReplayCamNumber picks the angle and slow-motion
+/// Replay camera that circles the loser's head; ReplayCamNumber picks the angle and slow-motion
 /// speed.
 /// </summary>
 public class ReplayCams : MonoBehaviour {
@@ -30,7 +30,7 @@ public class ReplayCams : MonoBehaviour {
 				Vector3 middle = Vector3.Lerp(Player1.transform.position, Player2.transform.position, 0.5f);
             	if(Player1WinsBool == false)
             	{
-						// Direction points from the winner toward the loser; Player1WinsBool false
+						// Direction points from the loser toward the winner; Player1WinsBool false
 						// here means player one is the winner.
 						direction = Player1.transform.position - Player2.transform.position;
             	}
@@ -77,7 +77,7 @@ public class ReplayCams : MonoBehaviour {
 
         if(Player1WinsBool == false)
         {
-				// Direction is taken from the winner's head so the camera keeps orbiting it while
+				// Direction is taken from the loser's head so the camera keeps orbiting it while
 				// the angle rotation is added each frame.
 				direction = transform.position - Player2Head.transform.position;
         }
