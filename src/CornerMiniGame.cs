@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Between-rounds tapping minigame: taps fill the bar, time drains it, and a full bar sends the
+/// Knockdown get-up tapping minigame: taps fill the bar, time drains it, and a full bar sends the
 /// fighter back to the fight.
 /// </summary>
 public class CornerMiniGame : MonoBehaviour {
