@@ -428,7 +428,7 @@ public class PlayerMovement : MonoBehaviour
 						float roll = UnityEngine.Random.Range(1, 10000);
 						roll = roll / 1000;
 						RandomPosition = (int)roll;
-						// Even counters pick 1 to 5 and odd counters 6 to 9; cases 3 to 10 set the
+						// Even counters pick 0 to 5 and odd counters 6 to 9; cases 3 to 10 set the
 						// counter so forward-circle and backward-circle picks alternate halves.
 						// Case 10 is never reached because the upper bound is exclusive.
 						if (MovementCounter % 2 == 0)
