@@ -959,16 +959,16 @@ public class InputScript : MonoBehaviour
     /// 1 arms the left hand collider and any other value the right one. The attacker flag for this
     /// side is also set in PlayerMovement.
     /// </summary>
-    public void HeadPunchFunc(int LeftHandBooool)
+    public void HeadPunchFunc(int LeftHandInt)
     {
 
         BodyPunchBool = false;
         HeadPunchBool = true;
-        if (LeftHandBooool == 1)
+        if (LeftHandInt == 1)
         {
             LeftHandCollider.GetComponent<HitDetector>().HitOnBool = true;
         }
-        if (LeftHandBooool != 1)
+        if (LeftHandInt != 1)
         {
             RightHandCollider.GetComponent<HitDetector>().HitOnBool = true;
         }
@@ -987,16 +987,16 @@ public class InputScript : MonoBehaviour
     /// <summary>
     /// Same as HeadPunchFunc, but it arms the leg colliders.
     /// </summary>
-    public void HeadLegFunc(int LeftHandBooool)
+    public void HeadLegFunc(int LeftHandInt)
     {
 
         BodyPunchBool = false;
         HeadPunchBool = true;
-        if (LeftHandBooool == 1)
+        if (LeftHandInt == 1)
         {
             LeftLegCollider.GetComponent<HitDetector>().HitOnBool = true;
         }
-        if (LeftHandBooool != 1)
+        if (LeftHandInt != 1)
         {
             RightLegCollider.GetComponent<HitDetector>().HitOnBool = true;
         }
@@ -1010,15 +1010,15 @@ public class InputScript : MonoBehaviour
         }
     }
 
-    public void BodyPunchFunc(int LeftHandBooool)
+    public void BodyPunchFunc(int LeftHandInt)
     {
         HeadPunchBool = false;
         BodyPunchBool = true;
-        if (LeftHandBooool == 1)
+        if (LeftHandInt == 1)
         {
             LeftHandCollider.GetComponent<HitDetector>().HitOnBool = true;
         }
-        if (LeftHandBooool != 1)
+        if (LeftHandInt != 1)
         {
             RightHandCollider.GetComponent<HitDetector>().HitOnBool = true;
         }
@@ -1032,15 +1032,15 @@ public class InputScript : MonoBehaviour
         }
     }
 
-    public void BodyLegFunc(int LeftHandBooool)
+    public void BodyLegFunc(int LeftHandInt)
     {
         HeadPunchBool = false;
         BodyPunchBool = true;
-        if (LeftHandBooool == 1)
+        if (LeftHandInt == 1)
         {
             LeftLegCollider.GetComponent<HitDetector>().HitOnBool = true;
         }
-        if (LeftHandBooool != 1)
+        if (LeftHandInt != 1)
         {
             RightLegCollider.GetComponent<HitDetector>().HitOnBool = true;
         }
