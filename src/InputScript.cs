@@ -578,10 +578,10 @@ public class InputScript : MonoBehaviour
 
             RectTransform Bar_RectTransform = ComboBar.GetComponent(typeof(RectTransform)) as RectTransform;
 
-            float CalcFloat1 = ComboBarHits;
-            float CalcFloat2 = ComboBarInterval;
+            float BarHits = ComboBarHits;
+            float BarInterval = ComboBarInterval;
 
-            float CalcScale = CalcFloat1 / CalcFloat2;
+            float CalcScale = BarHits / BarInterval;
 
             Bar_RectTransform.localScale = new Vector3(CalcScale, CalcScale, CalcScale);
         }
@@ -4394,10 +4394,10 @@ public class InputScript : MonoBehaviour
                     {
                         if(GetComponent<RandomRage>().RageBool == false)
                         {
-                            float CalcEnergyFloat = OtherPlayer.GetComponent<HealthScript>().KoBar.GetComponent<RectTransform>().sizeDelta.x;
-                            float CalcRemoveEnergyFloat = SendDamage * OtherPlayer.GetComponent<HealthScript>().KoBarMultiplicator;
-                            CalcEnergyFloat -= CalcRemoveEnergyFloat;
-                            if (CalcEnergyFloat < 0)
+                            float KoBarWidth = OtherPlayer.GetComponent<HealthScript>().KoBar.GetComponent<RectTransform>().sizeDelta.x;
+                            float KoBarCost = SendDamage * OtherPlayer.GetComponent<HealthScript>().KoBarMultiplicator;
+                            KoBarWidth -= KoBarCost;
+                            if (KoBarWidth < 0)
                             {
 
                             }
@@ -4408,10 +4408,10 @@ public class InputScript : MonoBehaviour
                         }
                         else
                         {
-                            float CalcEnergyFloat = OtherPlayer.GetComponent<HealthScript>().KoBar.GetComponent<RectTransform>().sizeDelta.x;
-                            float CalcRemoveEnergyFloat = SendDamage * OtherPlayer.GetComponent<HealthScript>().KoBarMultiplicator *2;
-                            CalcEnergyFloat -= CalcRemoveEnergyFloat;
-                            if (CalcEnergyFloat < 0)
+                            float KoBarWidth = OtherPlayer.GetComponent<HealthScript>().KoBar.GetComponent<RectTransform>().sizeDelta.x;
+                            float KoBarCost = SendDamage * OtherPlayer.GetComponent<HealthScript>().KoBarMultiplicator *2;
+                            KoBarWidth -= KoBarCost;
+                            if (KoBarWidth < 0)
                             {
 
                             }
