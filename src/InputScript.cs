@@ -171,7 +171,7 @@ public class InputScript : MonoBehaviour
     bool AttackListClearBool;
     float AttackListClearTimer;
 
-    int SuperPunch;
+    int SpecialsQueued;
     int RemovedInt;
 
     bool OnceBool;
@@ -3732,17 +3732,17 @@ public class InputScript : MonoBehaviour
     {
         if (Player1Bool == true)
         {
-            SuperPunch = 0;
+            SpecialsQueued = 0;
             RemovedInt = 0;
             for (int i = 0; i < AttackList.Count; i++)
             {
                 if(AttackList[i] > 29 && AttackList.Count > 0)
                 {
-                    SuperPunch++;
+                    SpecialsQueued++;
                 }
             }
 
-            if(SuperPunch > 0)
+            if(SpecialsQueued > 0)
             {
                 for (int i = 0; i < AttackList.Count; i++)
                 {
