@@ -177,7 +177,7 @@ public class InputScript : MonoBehaviour
     bool OnceBool;
 
     bool StartRotationBool;
-    float timer;
+    float RestoreTimer;
 
     public void TotalKickStartedFunc()
     {
@@ -3916,8 +3916,8 @@ public class InputScript : MonoBehaviour
         // comes 0.25 s later.
         if(StartRotationBool == true)
         {
-            timer = timer + Time.deltaTime;
-            if(timer > 1.45f)
+            RestoreTimer = RestoreTimer + Time.deltaTime;
+            if(RestoreTimer > 1.45f)
             {
                 if(RecordTurnInt == 1)
                 {
@@ -3937,7 +3937,7 @@ public class InputScript : MonoBehaviour
                     PlayerMovementGO.GetComponent<PlayerMovement>().Player2MovementBool = true;
                 }
                 RecordTurnInt = 0;
-                timer = 0;
+                RestoreTimer = 0;
             }
 
         }
@@ -4465,7 +4465,7 @@ public class InputScript : MonoBehaviour
     void StopAnimOnHit()
     {
         StartRotationBool = true;
-        timer = 0;
+        RestoreTimer = 0;
         
 
 
@@ -4473,7 +4473,7 @@ public class InputScript : MonoBehaviour
         {
             if(PlayerMovementGO.GetComponent<PlayerMovement>().TurnAroundLeft == true)
             {
-                timer = 1.2f;
+                RestoreTimer = 1.2f;
                 RecordTurnInt = 1;
                 if (Player1Bool)
                 {
@@ -4486,7 +4486,7 @@ public class InputScript : MonoBehaviour
             }
             if (PlayerMovementGO.GetComponent<PlayerMovement>().TurnAroundRight == true)
             {
-                timer = 1.2f;
+                RestoreTimer = 1.2f;
                 RecordTurnInt = 2;
                 if (Player1Bool)
                 {
