@@ -363,9 +363,7 @@ public class AI : MonoBehaviour {
                     if (this.gameObject.GetComponent<HealthScript>().energy > 50f)
                     {
 
-                        float val = PunchInterval / 1.15f;
-
-                        if (PunchTimer > val && !Player1.GetComponent<InputScript>().NextAttackBool)
+                        if (PunchTimer > PunchInterval / 1.15f && !Player1.GetComponent<InputScript>().NextAttackBool)
                         {
                             if (Player1.GetComponent<Animator>().GetInteger("Attack") == 0)
                             {
