@@ -257,13 +257,13 @@ public class AI : MonoBehaviour {
 
                 if (AttackChance < CounterAttackChance*10)
                 {
-                    float Random2Hits = Random.Range(1501, 18499);
-                    Random2Hits = Random2Hits / 1000;
-                    if (Random2Hits > 18f)
+                    float RandomCounterHit = Random.Range(1501, 18499);
+                    RandomCounterHit = RandomCounterHit / 1000;
+                    if (RandomCounterHit > 18f)
                     {
-                        Random2Hits = 18f;
+                        RandomCounterHit = 18f;
                     }
-                    CounterAttackInt = (int)Random2Hits;
+                    CounterAttackInt = (int)RandomCounterHit;
                     RegularKicksRandomHits();
                     Player1.GetComponent<InputScript>().CantAttackBool = true;
                     Player1.GetComponent<InputScript>().CantAttackTimer = 0;
