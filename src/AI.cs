@@ -22,7 +22,7 @@ public class AI : MonoBehaviour {
     public int SpecialKickCounter;
     public int KickLoop2;
     int regularKickCounter;
-    int OldKick;
+    int OldTotalHits;
     public void AgressivTrigger()
     {
             PunchInterval = StartPunchInterval;
@@ -75,8 +75,8 @@ public class AI : MonoBehaviour {
     {
         Debug.Log("COUNTER ATTACK!");
 
-        int totalKicks = this.GetComponent<InputScript>().TotalKicks + this.GetComponent<InputScript>().TotalPunches;
-        if ((totalKicks % 3 == 0 && totalKicks != 0 && OldKick != totalKicks) || ((totalKicks % 8 == 0 && totalKicks != 0 && OldKick != totalKicks)))
+        int totalHits = this.GetComponent<InputScript>().TotalKicks + this.GetComponent<InputScript>().TotalPunches;
+        if ((totalHits % 3 == 0 && totalHits != 0 && OldTotalHits != totalHits) || ((totalHits % 8 == 0 && totalHits != 0 && OldTotalHits != totalHits)))
         {
             regularKickCounter++;
             if (regularKickCounter == 1)
@@ -102,7 +102,7 @@ public class AI : MonoBehaviour {
         {
             RandomHitsCounter();
         }
-        OldKick = totalKicks;
+        OldTotalHits = totalHits;
     }
     public void RandomHitsCounter()
     {
