@@ -22,7 +22,7 @@ public class AI : MonoBehaviour {
     public int SpecialKickCounter;
     public int KickLoop2;
     int regularKickCounter;
-    int OldKick;
+    int OldTotalHits;
     public void AgressivTrigger()
     {
             PunchInterval = StartPunchInterval;
@@ -75,8 +75,8 @@ public class AI : MonoBehaviour {
     {
         Debug.Log("COUNTER ATTACK!");
 
-        int totalKicks = this.GetComponent<InputScript>().TotalKicks + this.GetComponent<InputScript>().TotalPunches;
-        if ((totalKicks % 3 == 0 && totalKicks != 0 && OldKick != totalKicks) || ((totalKicks % 8 == 0 && totalKicks != 0 && OldKick != totalKicks)))
+        int totalHits = this.GetComponent<InputScript>().TotalKicks + this.GetComponent<InputScript>().TotalPunches;
+        if ((totalHits % 3 == 0 && totalHits != 0 && OldTotalHits != totalHits) || ((totalHits % 8 == 0 && totalHits != 0 && OldTotalHits != totalHits)))
         {
             regularKickCounter++;
             if (regularKickCounter == 1)
@@ -102,7 +102,7 @@ public class AI : MonoBehaviour {
         {
             RandomHitsCounter();
         }
-        OldKick = totalKicks;
+        OldTotalHits = totalHits;
     }
     public void RandomHitsCounter()
     {
@@ -257,13 +257,13 @@ public class AI : MonoBehaviour {
 
                 if (AttackChance < CounterAttackChance*10)
                 {
-                    float Random2Hits = Random.Range(1501, 18499);
-                    Random2Hits = Random2Hits / 1000;
-                    if (Random2Hits > 18f)
+                    float RandomCounterHit = Random.Range(1501, 18499);
+                    RandomCounterHit = RandomCounterHit / 1000;
+                    if (RandomCounterHit > 18f)
                     {
-                        Random2Hits = 18f;
+                        RandomCounterHit = 18f;
                     }
-                    CounterAttackInt = (int)Random2Hits;
+                    CounterAttackInt = (int)RandomCounterHit;
                     RegularKicksRandomHits();
                     Player1.GetComponent<InputScript>().CantAttackBool = true;
                     Player1.GetComponent<InputScript>().CantAttackTimer = 0;
@@ -363,9 +363,7 @@ public class AI : MonoBehaviour {
                     if (this.gameObject.GetComponent<HealthScript>().energy > 50f)
                     {
 
-                        float val = PunchInterval / 1.15f;
-
-                        if (PunchTimer > val && !Player1.GetComponent<InputScript>().NextAttackBool)
+                        if (PunchTimer > PunchInterval / 1.15f && !Player1.GetComponent<InputScript>().NextAttackBool)
                         {
                             if (Player1.GetComponent<Animator>().GetInteger("Attack") == 0)
                             {

@@ -171,13 +171,13 @@ public class InputScript : MonoBehaviour
     bool AttackListClearBool;
     float AttackListClearTimer;
 
-    int SuperPunch;
+    int SpecialsQueued;
     int RemovedInt;
 
     bool OnceBool;
 
     bool StartRotationBool;
-    float timer;
+    float RestoreTimer;
 
     public void TotalKickStartedFunc()
     {
@@ -578,10 +578,10 @@ public class InputScript : MonoBehaviour
 
             RectTransform Bar_RectTransform = ComboBar.GetComponent(typeof(RectTransform)) as RectTransform;
 
-            float CalcFloat1 = ComboBarHits;
-            float CalcFloat2 = ComboBarInterval;
+            float BarHits = ComboBarHits;
+            float BarInterval = ComboBarInterval;
 
-            float CalcScale = CalcFloat1 / CalcFloat2;
+            float CalcScale = BarHits / BarInterval;
 
             Bar_RectTransform.localScale = new Vector3(CalcScale, CalcScale, CalcScale);
         }
@@ -959,16 +959,16 @@ public class InputScript : MonoBehaviour
     /// 1 arms the left hand collider and any other value the right one. The attacker flag for this
     /// side is also set in PlayerMovement.
     /// </summary>
-    public void HeadPunchFunc(int LeftHandBooool)
+    public void HeadPunchFunc(int LeftHandInt)
     {
 
         BodyPunchBool = false;
         HeadPunchBool = true;
-        if (LeftHandBooool == 1)
+        if (LeftHandInt == 1)
         {
             LeftHandCollider.GetComponent<HitDetector>().HitOnBool = true;
         }
-        if (LeftHandBooool != 1)
+        if (LeftHandInt != 1)
         {
             RightHandCollider.GetComponent<HitDetector>().HitOnBool = true;
         }
@@ -987,16 +987,16 @@ public class InputScript : MonoBehaviour
     /// <summary>
     /// Same as HeadPunchFunc, but it arms the leg colliders.
     /// </summary>
-    public void HeadLegFunc(int LeftHandBooool)
+    public void HeadLegFunc(int LeftHandInt)
     {
 
         BodyPunchBool = false;
         HeadPunchBool = true;
-        if (LeftHandBooool == 1)
+        if (LeftHandInt == 1)
         {
             LeftLegCollider.GetComponent<HitDetector>().HitOnBool = true;
         }
-        if (LeftHandBooool != 1)
+        if (LeftHandInt != 1)
         {
             RightLegCollider.GetComponent<HitDetector>().HitOnBool = true;
         }
@@ -1010,15 +1010,15 @@ public class InputScript : MonoBehaviour
         }
     }
 
-    public void BodyPunchFunc(int LeftHandBooool)
+    public void BodyPunchFunc(int LeftHandInt)
     {
         HeadPunchBool = false;
         BodyPunchBool = true;
-        if (LeftHandBooool == 1)
+        if (LeftHandInt == 1)
         {
             LeftHandCollider.GetComponent<HitDetector>().HitOnBool = true;
         }
-        if (LeftHandBooool != 1)
+        if (LeftHandInt != 1)
         {
             RightHandCollider.GetComponent<HitDetector>().HitOnBool = true;
         }
@@ -1032,15 +1032,15 @@ public class InputScript : MonoBehaviour
         }
     }
 
-    public void BodyLegFunc(int LeftHandBooool)
+    public void BodyLegFunc(int LeftHandInt)
     {
         HeadPunchBool = false;
         BodyPunchBool = true;
-        if (LeftHandBooool == 1)
+        if (LeftHandInt == 1)
         {
             LeftLegCollider.GetComponent<HitDetector>().HitOnBool = true;
         }
-        if (LeftHandBooool != 1)
+        if (LeftHandInt != 1)
         {
             RightLegCollider.GetComponent<HitDetector>().HitOnBool = true;
         }
@@ -3732,17 +3732,17 @@ public class InputScript : MonoBehaviour
     {
         if (Player1Bool == true)
         {
-            SuperPunch = 0;
+            SpecialsQueued = 0;
             RemovedInt = 0;
             for (int i = 0; i < AttackList.Count; i++)
             {
                 if(AttackList[i] > 29 && AttackList.Count > 0)
                 {
-                    SuperPunch++;
+                    SpecialsQueued++;
                 }
             }
 
-            if(SuperPunch > 0)
+            if(SpecialsQueued > 0)
             {
                 for (int i = 0; i < AttackList.Count; i++)
                 {
@@ -3916,8 +3916,8 @@ public class InputScript : MonoBehaviour
         // comes 0.25 s later.
         if(StartRotationBool == true)
         {
-            timer = timer + Time.deltaTime;
-            if(timer > 1.45f)
+            RestoreTimer = RestoreTimer + Time.deltaTime;
+            if(RestoreTimer > 1.45f)
             {
                 if(RecordTurnInt == 1)
                 {
@@ -3937,7 +3937,7 @@ public class InputScript : MonoBehaviour
                     PlayerMovementGO.GetComponent<PlayerMovement>().Player2MovementBool = true;
                 }
                 RecordTurnInt = 0;
-                timer = 0;
+                RestoreTimer = 0;
             }
 
         }
@@ -4394,10 +4394,10 @@ public class InputScript : MonoBehaviour
                     {
                         if(GetComponent<RandomRage>().RageBool == false)
                         {
-                            float CalcEnergyFloat = OtherPlayer.GetComponent<HealthScript>().KoBar.GetComponent<RectTransform>().sizeDelta.x;
-                            float CalcRemoveEnergyFloat = SendDamage * OtherPlayer.GetComponent<HealthScript>().KoBarMultiplicator;
-                            CalcEnergyFloat -= CalcRemoveEnergyFloat;
-                            if (CalcEnergyFloat < 0)
+                            float KoBarWidth = OtherPlayer.GetComponent<HealthScript>().KoBar.GetComponent<RectTransform>().sizeDelta.x;
+                            float KoBarCost = SendDamage * OtherPlayer.GetComponent<HealthScript>().KoBarMultiplicator;
+                            KoBarWidth -= KoBarCost;
+                            if (KoBarWidth < 0)
                             {
 
                             }
@@ -4408,10 +4408,10 @@ public class InputScript : MonoBehaviour
                         }
                         else
                         {
-                            float CalcEnergyFloat = OtherPlayer.GetComponent<HealthScript>().KoBar.GetComponent<RectTransform>().sizeDelta.x;
-                            float CalcRemoveEnergyFloat = SendDamage * OtherPlayer.GetComponent<HealthScript>().KoBarMultiplicator *2;
-                            CalcEnergyFloat -= CalcRemoveEnergyFloat;
-                            if (CalcEnergyFloat < 0)
+                            float KoBarWidth = OtherPlayer.GetComponent<HealthScript>().KoBar.GetComponent<RectTransform>().sizeDelta.x;
+                            float KoBarCost = SendDamage * OtherPlayer.GetComponent<HealthScript>().KoBarMultiplicator *2;
+                            KoBarWidth -= KoBarCost;
+                            if (KoBarWidth < 0)
                             {
 
                             }
@@ -4465,7 +4465,7 @@ public class InputScript : MonoBehaviour
     void StopAnimOnHit()
     {
         StartRotationBool = true;
-        timer = 0;
+        RestoreTimer = 0;
         
 
 
@@ -4473,7 +4473,7 @@ public class InputScript : MonoBehaviour
         {
             if(PlayerMovementGO.GetComponent<PlayerMovement>().TurnAroundLeft == true)
             {
-                timer = 1.2f;
+                RestoreTimer = 1.2f;
                 RecordTurnInt = 1;
                 if (Player1Bool)
                 {
@@ -4486,7 +4486,7 @@ public class InputScript : MonoBehaviour
             }
             if (PlayerMovementGO.GetComponent<PlayerMovement>().TurnAroundRight == true)
             {
-                timer = 1.2f;
+                RestoreTimer = 1.2f;
                 RecordTurnInt = 2;
                 if (Player1Bool)
                 {
