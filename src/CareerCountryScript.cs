@@ -31,10 +31,10 @@ public class CareerCountryScript : MonoBehaviour
 	/// </summary>
 	public void CalcCareer()
 	{
-		int @int = PlayerPrefs.GetInt("CareerStage");
+		int careerStage = PlayerPrefs.GetInt("CareerStage");
 		// Only stages 0 through 6 show the qualifying group. A negative saved stage would also
 		// fall into this branch.
-		if (@int <= 6)
+		if (careerStage <= 6)
 		{
 			this.Qualyfi.SetActive(true);
 		}
@@ -42,13 +42,13 @@ public class CareerCountryScript : MonoBehaviour
 		{
 			this.Qualyfi.SetActive(false);
 		}
-		if (@int > 6 && @int <= 13)
+		if (careerStage > 6 && careerStage <= 13)
 		{
 			this.Amature1.SetActive(true);
 			this.AllBlackImages[0].SetActive(false);
 			this.AllBlackImages[1].SetActive(false);
 		}
-		if (@int > 13 && @int <= 20)
+		if (careerStage > 13 && careerStage <= 20)
 		{
 			this.Amature1.SetActive(false);
 			this.Amature2.SetActive(true);
@@ -57,80 +57,80 @@ public class CareerCountryScript : MonoBehaviour
 				this.AllBlackImages[i].SetActive(false);
 			}
 		}
-		if (@int > 20 && @int <= 27)
+		if (careerStage > 20 && careerStage <= 27)
 		{
 			this.Amature1.SetActive(false);
 			this.Amature3.SetActive(true);
-			for (int j = 0; j <= 3; j++)
+			for (int i = 0; i <= 3; i++)
 			{
-				this.AllBlackImages[j].SetActive(false);
+				this.AllBlackImages[i].SetActive(false);
 			}
 		}
-		if (@int > 27 && @int <= 34)
+		if (careerStage > 27 && careerStage <= 34)
 		{
 			this.Amature1.SetActive(false);
 			this.Amature4.SetActive(true);
-			for (int k = 0; k <= 4; k++)
+			for (int i = 0; i <= 4; i++)
 			{
-				this.AllBlackImages[k].SetActive(false);
+				this.AllBlackImages[i].SetActive(false);
 			}
 		}
-		if (@int > 34 && @int <= 41)
+		if (careerStage > 34 && careerStage <= 41)
 		{
 			this.Amature1.SetActive(false);
 			this.Pro1.SetActive(true);
-			for (int l = 0; l <= 5; l++)
+			for (int i = 0; i <= 5; i++)
 			{
-				this.AllBlackImages[l].SetActive(false);
+				this.AllBlackImages[i].SetActive(false);
 			}
 		}
-		if (@int > 41 && @int <= 48)
+		if (careerStage > 41 && careerStage <= 48)
 		{
 			this.Amature1.SetActive(false);
 			this.Pro1.SetActive(false);
 			this.Pro2.SetActive(true);
-			for (int m = 0; m <= 6; m++)
+			for (int i = 0; i <= 6; i++)
 			{
-				this.AllBlackImages[m].SetActive(false);
+				this.AllBlackImages[i].SetActive(false);
 			}
 		}
 		// Amature4 is shown again here and in every later bracket, while Amature1 and Pro1 are
 		// hidden.
-		if (@int > 48 && @int <= 55)
+		if (careerStage > 48 && careerStage <= 55)
 		{
 			this.Amature1.SetActive(false);
 			this.Amature4.SetActive(true);
 			this.Pro1.SetActive(false);
 			this.Pro3.SetActive(true);
-			for (int n = 0; n <= 7; n++)
+			for (int i = 0; i <= 7; i++)
 			{
-				this.AllBlackImages[n].SetActive(false);
+				this.AllBlackImages[i].SetActive(false);
 			}
 		}
-		if (@int > 55 && @int <= 62)
+		if (careerStage > 55 && careerStage <= 62)
 		{
 			this.Amature1.SetActive(false);
 			this.Amature4.SetActive(true);
 			this.Pro1.SetActive(false);
 			this.Pro4.SetActive(true);
-			for (int num = 0; num <= 8; num++)
+			for (int i = 0; i <= 8; i++)
 			{
-				this.AllBlackImages[num].SetActive(false);
+				this.AllBlackImages[i].SetActive(false);
 			}
 		}
-		if (@int > 62 && @int <= 69)
+		if (careerStage > 62 && careerStage <= 69)
 		{
 			this.Amature1.SetActive(false);
 			this.Pro1.SetActive(false);
 			this.Pro4.SetActive(true);
 			this.TitleShot.SetActive(true);
 			this.Amature4.SetActive(true);
-			for (int num2 = 0; num2 <= 9; num2++)
+			for (int i = 0; i <= 9; i++)
 			{
-				this.AllBlackImages[num2].SetActive(false);
+				this.AllBlackImages[i].SetActive(false);
 			}
 		}
-		if (@int > 69 && @int <= 76)
+		if (careerStage > 69 && careerStage <= 76)
 		{
 			this.Amature1.SetActive(false);
 			this.Pro1.SetActive(false);
@@ -138,12 +138,12 @@ public class CareerCountryScript : MonoBehaviour
 			this.TitleShot.SetActive(true);
 			this.Amature4.SetActive(true);
 			this.GrandPrix1.SetActive(true);
-			for (int num3 = 0; num3 <= 10; num3++)
+			for (int i = 0; i <= 10; i++)
 			{
-				this.AllBlackImages[num3].SetActive(false);
+				this.AllBlackImages[i].SetActive(false);
 			}
 		}
-		if (@int > 76 && @int <= 83)
+		if (careerStage > 76 && careerStage <= 83)
 		{
 			this.Amature1.SetActive(false);
 			this.Pro1.SetActive(false);
@@ -152,12 +152,12 @@ public class CareerCountryScript : MonoBehaviour
 			this.Amature4.SetActive(true);
 			this.GrandPrix1.SetActive(false);
 			this.GrandPrix2.SetActive(true);
-			for (int num4 = 0; num4 <= 11; num4++)
+			for (int i = 0; i <= 11; i++)
 			{
-				this.AllBlackImages[num4].SetActive(false);
+				this.AllBlackImages[i].SetActive(false);
 			}
 		}
-		if (@int > 83 && @int <= 90)
+		if (careerStage > 83 && careerStage <= 90)
 		{
 			this.Amature1.SetActive(false);
 			this.Pro1.SetActive(false);
@@ -166,12 +166,12 @@ public class CareerCountryScript : MonoBehaviour
 			this.Amature4.SetActive(true);
 			this.GrandPrix1.SetActive(false);
 			this.GrandPrix3.SetActive(true);
-			for (int num5 = 0; num5 <= 12; num5++)
+			for (int i = 0; i <= 12; i++)
 			{
-				this.AllBlackImages[num5].SetActive(false);
+				this.AllBlackImages[i].SetActive(false);
 			}
 		}
-		if (@int > 90 && @int <= 97)
+		if (careerStage > 90 && careerStage <= 97)
 		{
 			this.Amature1.SetActive(false);
 			this.Pro1.SetActive(false);
@@ -180,12 +180,12 @@ public class CareerCountryScript : MonoBehaviour
 			this.Amature4.SetActive(true);
 			this.GrandPrix1.SetActive(false);
 			this.GrandPrix4.SetActive(true);
-			for (int num6 = 0; num6 <= 13; num6++)
+			for (int i = 0; i <= 13; i++)
 			{
-				this.AllBlackImages[num6].SetActive(false);
+				this.AllBlackImages[i].SetActive(false);
 			}
 		}
-		if (@int > 97 && @int <= 104)
+		if (careerStage > 97 && careerStage <= 104)
 		{
 			this.Amature1.SetActive(false);
 			this.Pro1.SetActive(false);
@@ -194,12 +194,12 @@ public class CareerCountryScript : MonoBehaviour
 			this.Amature4.SetActive(true);
 			this.GrandPrix1.SetActive(false);
 			this.GrandPrix5.SetActive(true);
-			for (int num7 = 0; num7 <= 14; num7++)
+			for (int i = 0; i <= 14; i++)
 			{
-				this.AllBlackImages[num7].SetActive(false);
+				this.AllBlackImages[i].SetActive(false);
 			}
 		}
-		if (@int > 104 && @int <= 111)
+		if (careerStage > 104 && careerStage <= 111)
 		{
 			this.Amature1.SetActive(false);
 			this.Pro1.SetActive(false);
@@ -208,12 +208,12 @@ public class CareerCountryScript : MonoBehaviour
 			this.Amature4.SetActive(true);
 			this.GrandPrix1.SetActive(false);
 			this.GrandPrix6.SetActive(true);
-			for (int num8 = 0; num8 <= 15; num8++)
+			for (int i = 0; i <= 15; i++)
 			{
-				this.AllBlackImages[num8].SetActive(false);
+				this.AllBlackImages[i].SetActive(false);
 			}
 		}
-		if (@int > 111 && @int <= 118)
+		if (careerStage > 111 && careerStage <= 118)
 		{
 			this.Amature1.SetActive(false);
 			this.Pro1.SetActive(false);
@@ -222,14 +222,14 @@ public class CareerCountryScript : MonoBehaviour
 			this.Amature4.SetActive(true);
 			this.GrandPrix1.SetActive(false);
 			this.GrandPrix7.SetActive(true);
-			int num9 = 16;
-			for (int num10 = 0; num10 <= num9; num10++)
+			int lastImage = 16;
+			for (int i = 0; i <= lastImage; i++)
 			{
-				this.AllBlackImages[num10].SetActive(false);
+				this.AllBlackImages[i].SetActive(false);
 			}
-			Debug.Log("STAAAAGE : " + num9.ToString(""));
+			Debug.Log("STAAAAGE : " + lastImage.ToString(""));
 		}
-		if (@int > 118 && @int <= 125)
+		if (careerStage > 118 && careerStage <= 125)
 		{
 			this.Amature1.SetActive(false);
 			this.Pro1.SetActive(false);
@@ -238,12 +238,12 @@ public class CareerCountryScript : MonoBehaviour
 			this.Amature4.SetActive(true);
 			this.GrandPrix1.SetActive(false);
 			this.GrandPrix8.SetActive(true);
-			for (int num11 = 0; num11 <= 17; num11++)
+			for (int i = 0; i <= 17; i++)
 			{
-				this.AllBlackImages[num11].SetActive(false);
+				this.AllBlackImages[i].SetActive(false);
 			}
 		}
-		if (@int > 125 && @int <= 132)
+		if (careerStage > 125 && careerStage <= 132)
 		{
 			this.Amature1.SetActive(false);
 			this.Pro1.SetActive(false);
@@ -252,12 +252,12 @@ public class CareerCountryScript : MonoBehaviour
 			this.Amature4.SetActive(true);
 			this.GrandPrix1.SetActive(false);
 			this.GrandPrix9.SetActive(true);
-			for (int num12 = 0; num12 <= 18; num12++)
+			for (int i = 0; i <= 18; i++)
 			{
-				this.AllBlackImages[num12].SetActive(false);
+				this.AllBlackImages[i].SetActive(false);
 			}
 		}
-		if (@int > 132 && @int <= 139)
+		if (careerStage > 132 && careerStage <= 139)
 		{
 			this.Amature1.SetActive(false);
 			this.Pro1.SetActive(false);
@@ -266,12 +266,12 @@ public class CareerCountryScript : MonoBehaviour
 			this.Amature4.SetActive(true);
 			this.GrandPrix1.SetActive(false);
 			this.GrandPrix10.SetActive(true);
-			for (int num13 = 0; num13 <= 19; num13++)
+			for (int i = 0; i <= 19; i++)
 			{
-				this.AllBlackImages[num13].SetActive(false);
+				this.AllBlackImages[i].SetActive(false);
 			}
 		}
-		if (@int > 139)
+		if (careerStage > 139)
 		{
 			this.Amature1.SetActive(false);
 			this.Pro1.SetActive(false);
@@ -280,9 +280,9 @@ public class CareerCountryScript : MonoBehaviour
 			this.Amature4.SetActive(true);
 			this.GrandPrix1.SetActive(false);
 			this.GrandPrix10.SetActive(true);
-			for (int num14 = 0; num14 <= 19; num14++)
+			for (int i = 0; i <= 19; i++)
 			{
-				this.AllBlackImages[num14].SetActive(false);
+				this.AllBlackImages[i].SetActive(false);
 			}
 		}
 	}
