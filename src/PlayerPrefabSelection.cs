@@ -616,8 +616,8 @@ public class PlayerPrefabSelection : MonoBehaviour {
 		if (StartPlayer1ID == PlayerPrefabs.Length) {
 			// A non-zero boost raises every stat by that many percent. For example, a boost of 10
 			// turns Health 200 into 200 * 110 / 100 = 220.
-			int GoldPerSec4 = PlayerPrefs.GetInt (PlayerPrefs.GetString ("Player1Surname") + "PermanentBoost");
-			if (GoldPerSec4 != 0) {
+			int PermanentBoost = PlayerPrefs.GetInt (PlayerPrefs.GetString ("Player1Surname") + "PermanentBoost");
+			if (PermanentBoost != 0) {
 
 				HealthPlayer1 = PlayerPrefs.GetFloat ("Player1Health");
 				PowerPlayer1 = PlayerPrefs.GetFloat ("Player1Power");
@@ -625,11 +625,11 @@ public class PlayerPrefabSelection : MonoBehaviour {
 				StaminaPlayer1 = PlayerPrefs.GetFloat ("Player1Stamina");
 				SpeedPlayer1 = PlayerPrefs.GetFloat ("Player1Speed");
 
-				HealthPlayer1 = HealthPlayer1 * (100 + GoldPerSec4) / 100;
-				PowerPlayer1 = PowerPlayer1 * (100 + GoldPerSec4) / 100;
-				DefensePlayer1 = DefensePlayer1 * (100 + GoldPerSec4) / 100;
-				StaminaPlayer1 = StaminaPlayer1 * (100 + GoldPerSec4) / 100;
-				SpeedPlayer1 = SpeedPlayer1 * (100 + GoldPerSec4) / 100;
+				HealthPlayer1 = HealthPlayer1 * (100 + PermanentBoost) / 100;
+				PowerPlayer1 = PowerPlayer1 * (100 + PermanentBoost) / 100;
+				DefensePlayer1 = DefensePlayer1 * (100 + PermanentBoost) / 100;
+				StaminaPlayer1 = StaminaPlayer1 * (100 + PermanentBoost) / 100;
+				SpeedPlayer1 = SpeedPlayer1 * (100 + PermanentBoost) / 100;
 			} else {
 				HealthPlayer1 = PlayerPrefs.GetFloat ("Player1Health");
 				PowerPlayer1 = PlayerPrefs.GetFloat ("Player1Power");
@@ -733,8 +733,8 @@ public class PlayerPrefabSelection : MonoBehaviour {
 		// Reaching PlayerPrefabs.Length selects the custom boxer. One step further, the else
 		// branch wraps to 0.
 		if (StartPlayer1ID == PlayerPrefabs.Length) {
-			int GoldPerSec4 = PlayerPrefs.GetInt (PlayerPrefs.GetString ("Player1Surname") + "PermanentBoost");
-			if (GoldPerSec4 != 0) {
+			int PermanentBoost = PlayerPrefs.GetInt (PlayerPrefs.GetString ("Player1Surname") + "PermanentBoost");
+			if (PermanentBoost != 0) {
 
 				HealthPlayer1 = PlayerPrefs.GetFloat ("Player1Health");
 				PowerPlayer1 = PlayerPrefs.GetFloat ("Player1Power");
@@ -742,11 +742,11 @@ public class PlayerPrefabSelection : MonoBehaviour {
 				StaminaPlayer1 = PlayerPrefs.GetFloat ("Player1Stamina");
 				SpeedPlayer1 = PlayerPrefs.GetFloat ("Player1Speed");
 
-				HealthPlayer1 = HealthPlayer1 * (100 + GoldPerSec4) / 100;
-				PowerPlayer1 = PowerPlayer1 * (100 + GoldPerSec4) / 100;
-				DefensePlayer1 = DefensePlayer1 * (100 + GoldPerSec4) / 100;
-				StaminaPlayer1 = StaminaPlayer1 * (100 + GoldPerSec4) / 100;
-				SpeedPlayer1 = SpeedPlayer1 * (100 + GoldPerSec4) / 100;
+				HealthPlayer1 = HealthPlayer1 * (100 + PermanentBoost) / 100;
+				PowerPlayer1 = PowerPlayer1 * (100 + PermanentBoost) / 100;
+				DefensePlayer1 = DefensePlayer1 * (100 + PermanentBoost) / 100;
+				StaminaPlayer1 = StaminaPlayer1 * (100 + PermanentBoost) / 100;
+				SpeedPlayer1 = SpeedPlayer1 * (100 + PermanentBoost) / 100;
 
 			} else {
 				HealthPlayer1 = PlayerPrefs.GetFloat ("Player1Health");
