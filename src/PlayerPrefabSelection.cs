@@ -666,32 +666,32 @@ public class PlayerPrefabSelection : MonoBehaviour {
 			// points. PlayerPoints is stored as a float and truncated before the check. A locked
 			// fighter is still shown and saved; only the markers are switched on.
 			if (StartPlayer1ID == 10) {
-				int gold10 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-				if (gold10 < 10000) {
+				int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+				if (CurrentPoints < 10000) {
 					UnlockSymbolPlayer1.SetActive (true);
 					Unlock10KPlayer1.SetActive (true);
 				}
 			}
 
 			if (StartPlayer1ID == 11) {
-				int gold20 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-				if (gold20 < 20000) {
+				int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+				if (CurrentPoints < 20000) {
 					UnlockSymbolPlayer1.SetActive (true);
 					Unlock20KPlayer1.SetActive (true);
 				}
 			}
 
 			if (StartPlayer1ID == 12) {
-				int gold30 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-				if (gold30 < 30000) {
+				int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+				if (CurrentPoints < 30000) {
 					UnlockSymbolPlayer1.SetActive (true);
 					Unlock30KPlayer1.SetActive (true);
 				}
 			}
 
 			if (StartPlayer1ID == 13) {
-				int gold50 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-				if (gold50 < 50000) {
+				int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+				if (CurrentPoints < 50000) {
 					UnlockSymbolPlayer1.SetActive (true);
 					Unlock50KPlayer1.SetActive (true);
 				}
@@ -783,32 +783,32 @@ public class PlayerPrefabSelection : MonoBehaviour {
 			}
 
 			if (StartPlayer1ID == 10) {
-				int gold10 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-				if (gold10 < 10000) {
+				int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+				if (CurrentPoints < 10000) {
 					UnlockSymbolPlayer1.SetActive (true);
 					Unlock10KPlayer1.SetActive (true);
 				}
 			}
 
 			if (StartPlayer1ID == 11) {
-				int gold20 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-				if (gold20 < 20000) {
+				int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+				if (CurrentPoints < 20000) {
 					UnlockSymbolPlayer1.SetActive (true);
 					Unlock20KPlayer1.SetActive (true);
 				}
 			}
 
 			if (StartPlayer1ID == 12) {
-				int gold30 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-				if (gold30 < 30000) {
+				int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+				if (CurrentPoints < 30000) {
 					UnlockSymbolPlayer1.SetActive (true);
 					Unlock30KPlayer1.SetActive (true);
 				}
 			}
 
 			if (StartPlayer1ID == 13) {
-				int gold50 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-				if (gold50 < 50000) {
+				int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+				if (CurrentPoints < 50000) {
 					UnlockSymbolPlayer1.SetActive (true);
 					Unlock50KPlayer1.SetActive (true);
 				}
@@ -857,32 +857,32 @@ public class PlayerPrefabSelection : MonoBehaviour {
 		}
 
 		if (StartPlayer2ID == 10) {
-			int gold10 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-			if (gold10 < 10000) {
+			int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+			if (CurrentPoints < 10000) {
 				UnlockSymbolPlayer2.SetActive (true);
 				Unlock10KPlayer2.SetActive (true);
 			}
 		}
 
 		if (StartPlayer2ID == 11) {
-			int gold20 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-			if (gold20 < 20000) {
+			int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+			if (CurrentPoints < 20000) {
 				UnlockSymbolPlayer2.SetActive (true);
 				Unlock20KPlayer2.SetActive (true);
 			}
 		}
 
 		if (StartPlayer2ID == 12) {
-			int gold30 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-			if (gold30 < 30000) {
+			int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+			if (CurrentPoints < 30000) {
 				UnlockSymbolPlayer2.SetActive (true);
 				Unlock30KPlayer2.SetActive (true);
 			}
 		}
 
 		if (StartPlayer2ID == 13) {
-			int gold50 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-			if (gold50 < 50000) {
+			int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+			if (CurrentPoints < 50000) {
 				UnlockSymbolPlayer2.SetActive (true);
 				Unlock50KPlayer2.SetActive (true);
 			}
@@ -918,32 +918,32 @@ public class PlayerPrefabSelection : MonoBehaviour {
 		}
 
 		if (StartPlayer2ID == 10) {
-			int gold10 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-			if (gold10 < 10000) {
+			int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+			if (CurrentPoints < 10000) {
 				UnlockSymbolPlayer2.SetActive (true);
 				Unlock10KPlayer2.SetActive (true);
 			}
 		}
 
 		if (StartPlayer2ID == 11) {
-			int gold20 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-			if (gold20 < 20000) {
+			int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+			if (CurrentPoints < 20000) {
 				UnlockSymbolPlayer2.SetActive (true);
 				Unlock20KPlayer2.SetActive (true);
 			}
 		}
 
 		if (StartPlayer2ID == 12) {
-			int gold30 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-			if (gold30 < 30000) {
+			int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+			if (CurrentPoints < 30000) {
 				UnlockSymbolPlayer2.SetActive (true);
 				Unlock30KPlayer2.SetActive (true);
 			}
 		}
 
 		if (StartPlayer2ID == 13) {
-			int gold50 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-			if (gold50 < 50000) {
+			int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+			if (CurrentPoints < 50000) {
 				UnlockSymbolPlayer2.SetActive (true);
 				Unlock50KPlayer2.SetActive (true);
 			}
