@@ -615,32 +615,26 @@ public class PlayerSelected : MonoBehaviour
 		
 		if (LastScene == 10){
 				
-			int nocDebuff = PlayerPrefs.GetInt ("BoostUsable");		
 			// Half of the stored boost becomes a percent bonus. For example, BoostUsable 10 gives
 			// a 5% increase on every stat below.
-			float NO_Debuff = nocDebuff/2f;
+			float BoostPercent = PlayerPrefs.GetInt ("BoostUsable")/2f;
 			
-			// In scene 10 each upgrade level is worth 2.5%. LIFE feeds both BE_STAM, which scales
-			// health, and WE_STAMINA, which scales damage. For example, level 4 gives +10%.
-			int NO_STAMINA = PlayerPrefs.GetInt ("LIFE");
-			float BE_STAM = NO_STAMINA;
-			BE_STAM*=2.5f;
+			// In scene 10 each upgrade level is worth 2.5%. LIFE feeds both LifeBonus, which scales
+			// health, and LifeDamageBonus, which scales damage. For example, level 4 gives +10%.
+			float LifeBonus = PlayerPrefs.GetInt ("LIFE");
+			LifeBonus*=2.5f;
 			
-			int YES_STAMINA = PlayerPrefs.GetInt ("LIFE");
-			float WE_STAMINA = YES_STAMINA;
-			WE_STAMINA*=2.5f;
+			float LifeDamageBonus = PlayerPrefs.GetInt ("LIFE");
+			LifeDamageBonus*=2.5f;
 			
-			int BE_STAM2 = PlayerPrefs.GetInt ("STAMINA");
-			float YO_STAM = BE_STAM2;
-			YO_STAM*=2.5f;
+			float StaminaBonus = PlayerPrefs.GetInt ("STAMINA");
+			StaminaBonus*=2.5f;
 			
-			int YES_SPEED = PlayerPrefs.GetInt ("SPEED");
-			float MA_SPEED = YES_SPEED;
-			MA_SPEED*=2.5f;
+			float SpeedBonus = PlayerPrefs.GetInt ("SPEED");
+			SpeedBonus*=2.5f;
 			
-			int NO_DEFENSE = PlayerPrefs.GetInt ("DEFENSE");
-			float WE_DEFENSE = NO_DEFENSE;
-			WE_DEFENSE*=2.5f;
+			float DefenseBonus = PlayerPrefs.GetInt ("DEFENSE");
+			DefenseBonus*=2.5f;
 			
 			// PuncheOrKicks is a split between punches and kicks. A positive value moves damage
 			// toward kicks. A zero or negative value is flipped and moves damage toward punches.
@@ -649,24 +643,24 @@ public class PlayerSelected : MonoBehaviour
 				// The base is (15 + Power) * (0.5 + Speed / 225) * 0.5. For example, Power 50 and
 				// Speed 75 give 65 * 0.833 * 0.5 ≈ 27.1. A split of 0.2 then gives punches ≈ 21.7
 				// and kicks ≈ 32.5.
-				Player1.GetComponent<InputScript>().DamagePercentage = (15 + Power) * (0.5f + (Speed)/(150 + 75)) * 0.5f * (1 + NO_Debuff / 100) * (1 + WE_STAMINA / 100) * (1 + PuncheOrKicks);
-				Player1.GetComponent<InputScript>().DamagePercentageKicks = (15 + Power) * (0.5f + (Speed)/(150 + 75)) * 0.5f * (1 + NO_Debuff / 100) * (1 + WE_STAMINA / 100) * (1 - PuncheOrKicks);
+				Player1.GetComponent<InputScript>().DamagePercentage = (15 + Power) * (0.5f + (Speed)/(150 + 75)) * 0.5f * (1 + BoostPercent / 100) * (1 + LifeDamageBonus / 100) * (1 + PuncheOrKicks);
+				Player1.GetComponent<InputScript>().DamagePercentageKicks = (15 + Power) * (0.5f + (Speed)/(150 + 75)) * 0.5f * (1 + BoostPercent / 100) * (1 + LifeDamageBonus / 100) * (1 - PuncheOrKicks);
 			}else{
-				Player1.GetComponent<InputScript>().DamagePercentage = (15 + Power) * (0.5f + (Speed)/(150 + 75)) * 0.5f * (1 + NO_Debuff / 100) * (1 + WE_STAMINA / 100) * (1 - PuncheOrKicks);
-				Player1.GetComponent<InputScript>().DamagePercentageKicks = (15 + Power) * (0.5f + (Speed)/(150 + 75)) * 0.5f * (1 + NO_Debuff / 100) * (1 + WE_STAMINA / 100) * (1 + PuncheOrKicks);
+				Player1.GetComponent<InputScript>().DamagePercentage = (15 + Power) * (0.5f + (Speed)/(150 + 75)) * 0.5f * (1 + BoostPercent / 100) * (1 + LifeDamageBonus / 100) * (1 - PuncheOrKicks);
+				Player1.GetComponent<InputScript>().DamagePercentageKicks = (15 + Power) * (0.5f + (Speed)/(150 + 75)) * 0.5f * (1 + BoostPercent / 100) * (1 + LifeDamageBonus / 100) * (1 + PuncheOrKicks);
 			}
 			
-			Player1.GetComponent<HealthScript>().lifePercentage = LifeP * (1 + NO_Debuff / 100) * (1 + BE_STAM / 100);
+			Player1.GetComponent<HealthScript>().lifePercentage = LifeP * (1 + BoostPercent / 100) * (1 + LifeBonus / 100);
 			// Energy is 70 + Stamina / 1.75 and regen is 7 + Stamina / 50. For example, Stamina 70
 			// gives 110 energy and 8.4 regen, before bonuses.
-			Player1.GetComponent<HealthScript>().StartEnergy = (70 + Stamina/1.75f) * (1 + NO_Debuff / 100) * (1 + YO_STAM / 100);
-			Player1.GetComponent<HealthScript>().energyRegen = (7 + Stamina/50) * (1 + NO_Debuff / 100) * (1 +  YO_STAM / 100);
+			Player1.GetComponent<HealthScript>().StartEnergy = (70 + Stamina/1.75f) * (1 + BoostPercent / 100) * (1 + StaminaBonus / 100);
+			Player1.GetComponent<HealthScript>().energyRegen = (7 + Stamina/50) * (1 + BoostPercent / 100) * (1 +  StaminaBonus / 100);
 			
 			// Dodge is 0.55 per point of Speed. For example, Speed 60 gives 33.
-			Player1.GetComponent<InputScript>().DodgeChance = (Speed) * 0.55f * (1 + NO_Debuff / 100) * (1 +  MA_SPEED / 100);
-			Player1.GetComponent<HealthScript>().StartDodgeChance = (Speed) * 0.55f * (1 + NO_Debuff / 100) * (1 +  MA_SPEED / 100);
+			Player1.GetComponent<InputScript>().DodgeChance = (Speed) * 0.55f * (1 + BoostPercent / 100) * (1 +  SpeedBonus / 100);
+			Player1.GetComponent<HealthScript>().StartDodgeChance = (Speed) * 0.55f * (1 + BoostPercent / 100) * (1 +  SpeedBonus / 100);
 			
-			Player1.GetComponent<HealthScript>().DefenseF = Defense * (1 + NO_Debuff / 100) * (1 + WE_DEFENSE / 100);
+			Player1.GetComponent<HealthScript>().DefenseF = Defense * (1 + BoostPercent / 100) * (1 + DefenseBonus / 100);
 		}else{
 			
 			// In scene 50 the player deals four times the normal damage.
@@ -676,26 +670,25 @@ public class PlayerSelected : MonoBehaviour
 				MoreDmg = 1f;
 			}
 			
-			int nocDebuff = PlayerPrefs.GetInt ("BoostUsable");		
-			float NO_Debuff = nocDebuff/2f;
+			float BoostPercent = PlayerPrefs.GetInt ("BoostUsable")/2f;
 
 			if (PuncheOrKicks <= 0){
 				PuncheOrKicks*=-1;
-				Player1.GetComponent<InputScript>().DamagePercentage = (15 + Power) * (0.5f + (Speed)/(150 + 75)) * 0.5f * (1 + NO_Debuff / 100) * (1 + PuncheOrKicks) * MoreDmg;
-				Player1.GetComponent<InputScript>().DamagePercentageKicks = (15 + Power) * (0.5f + (Speed)/(150 + 75)) * 0.5f * (1 + NO_Debuff / 100) * (1 - PuncheOrKicks) * MoreDmg;
+				Player1.GetComponent<InputScript>().DamagePercentage = (15 + Power) * (0.5f + (Speed)/(150 + 75)) * 0.5f * (1 + BoostPercent / 100) * (1 + PuncheOrKicks) * MoreDmg;
+				Player1.GetComponent<InputScript>().DamagePercentageKicks = (15 + Power) * (0.5f + (Speed)/(150 + 75)) * 0.5f * (1 + BoostPercent / 100) * (1 - PuncheOrKicks) * MoreDmg;
 			}else{
-				Player1.GetComponent<InputScript>().DamagePercentage = (15 + Power) * (0.5f + (Speed)/(150 + 75)) * 0.5f * (1 + NO_Debuff / 100) * (1 - PuncheOrKicks) * MoreDmg;
-				Player1.GetComponent<InputScript>().DamagePercentageKicks = (15 + Power) * (0.5f + (Speed)/(150 + 75)) * 0.5f * (1 + NO_Debuff / 100) * (1 + PuncheOrKicks) * MoreDmg;
+				Player1.GetComponent<InputScript>().DamagePercentage = (15 + Power) * (0.5f + (Speed)/(150 + 75)) * 0.5f * (1 + BoostPercent / 100) * (1 - PuncheOrKicks) * MoreDmg;
+				Player1.GetComponent<InputScript>().DamagePercentageKicks = (15 + Power) * (0.5f + (Speed)/(150 + 75)) * 0.5f * (1 + BoostPercent / 100) * (1 + PuncheOrKicks) * MoreDmg;
 			}
 			
-			Player1.GetComponent<HealthScript>().lifePercentage = LifeP * (1 + NO_Debuff / 100);
-			Player1.GetComponent<HealthScript>().StartEnergy = (70 + Stamina/1.75f) * (1 + NO_Debuff / 100);
-			Player1.GetComponent<HealthScript>().energyRegen = (7 + Stamina/50) * (1 + NO_Debuff / 100);
+			Player1.GetComponent<HealthScript>().lifePercentage = LifeP * (1 + BoostPercent / 100);
+			Player1.GetComponent<HealthScript>().StartEnergy = (70 + Stamina/1.75f) * (1 + BoostPercent / 100);
+			Player1.GetComponent<HealthScript>().energyRegen = (7 + Stamina/50) * (1 + BoostPercent / 100);
 			
-			Player1.GetComponent<InputScript>().DodgeChance = (Speed) * 0.55f * (1 + NO_Debuff / 100);
-			Player1.GetComponent<HealthScript>().StartDodgeChance = (Speed) * 0.55f * (1 + NO_Debuff / 100);
+			Player1.GetComponent<InputScript>().DodgeChance = (Speed) * 0.55f * (1 + BoostPercent / 100);
+			Player1.GetComponent<HealthScript>().StartDodgeChance = (Speed) * 0.55f * (1 + BoostPercent / 100);
 			
-			Player1.GetComponent<HealthScript>().DefenseF = Defense * (1 + NO_Debuff / 100);
+			Player1.GetComponent<HealthScript>().DefenseF = Defense * (1 + BoostPercent / 100);
 		}
 			// Kept for AIPlayerStats, which cuts Player2's damage by it once that is set.
 			DefensePlayer1 = Defense;
@@ -720,17 +713,16 @@ public class PlayerSelected : MonoBehaviour
 		if (LastScene == 10){
 			// Each REDUCEDDAMAGE level cuts enemy damage by 2.5%. Level 40 or higher makes the
 			// factor zero or negative.
-			int nocREDUCEDDAMAGE = PlayerPrefs.GetInt ("REDUCEDDAMAGE");		
-			float NO_REDUCEDDAMAGE = nocREDUCEDDAMAGE;
-			NO_REDUCEDDAMAGE *=2.5f;
+			float ReducedDamage = PlayerPrefs.GetInt ("REDUCEDDAMAGE");
+			ReducedDamage *=2.5f;
             		
 			if (PuncheOrKicks <= 0){
 				PuncheOrKicks*=-1;
-				Player2.GetComponent<InputScript>().DamagePercentage = (15 + Power) * 1 * (0.5f + (Speed)/(150 + 75)) * 0.5f * (1 - NO_REDUCEDDAMAGE / 100) * (1 + PuncheOrKicks);
-				Player2.GetComponent<InputScript>().DamagePercentageKicks = (15 + Power) * 1 * (0.5f + (Speed)/(150 + 75)) * 0.5f * (1 - NO_REDUCEDDAMAGE / 100) * (1 - PuncheOrKicks);
+				Player2.GetComponent<InputScript>().DamagePercentage = (15 + Power) * 1 * (0.5f + (Speed)/(150 + 75)) * 0.5f * (1 - ReducedDamage / 100) * (1 + PuncheOrKicks);
+				Player2.GetComponent<InputScript>().DamagePercentageKicks = (15 + Power) * 1 * (0.5f + (Speed)/(150 + 75)) * 0.5f * (1 - ReducedDamage / 100) * (1 - PuncheOrKicks);
 			}else{
-				Player2.GetComponent<InputScript>().DamagePercentage = (15 + Power) * 1 * (0.5f + (Speed)/(150 + 75)) * 0.5f * (1 - NO_REDUCEDDAMAGE / 100) * (1 - PuncheOrKicks);
-				Player2.GetComponent<InputScript>().DamagePercentageKicks = (15 + Power) * 1 * (0.5f + (Speed)/(150 + 75)) * 0.5f * (1 - NO_REDUCEDDAMAGE / 100) * (1 + PuncheOrKicks);
+				Player2.GetComponent<InputScript>().DamagePercentage = (15 + Power) * 1 * (0.5f + (Speed)/(150 + 75)) * 0.5f * (1 - ReducedDamage / 100) * (1 - PuncheOrKicks);
+				Player2.GetComponent<InputScript>().DamagePercentageKicks = (15 + Power) * 1 * (0.5f + (Speed)/(150 + 75)) * 0.5f * (1 - ReducedDamage / 100) * (1 + PuncheOrKicks);
 			}
 			
 		}else{
