@@ -76,10 +76,10 @@ public class PlayerSelected : MonoBehaviour
 			PowerFunc (100, false);
 		}
 		if (LastScene == 2) {
-			int MyM = PlayerPrefs.GetInt ("TOURNAMENTPLAYER");
+			int TournamentPlayer = PlayerPrefs.GetInt ("TOURNAMENTPLAYER");
 			// A stored value of 1000 marks the player's own fighter as the tournament entrant. Any
 			// other value loads the saved "Player1" fighter.
-			if (MyM == 1000){
+			if (TournamentPlayer == 1000){
 				PowerFunc (99, true);
 			}else{
 				PowerFunc (101, true);
