@@ -434,18 +434,18 @@ GetComponent<LeagueScript>().YourFighter.GetComponent<CareerFighter>().Surname= 
 PlayerPrefs.SetString("LeaguePlayerName", PlayerPrefs.GetString("PlayerSurName") + PlayerPrefs.GetString("PlayerName"));
 
 
-float TotalStrenghtFloat = PlayerPrefs.GetFloat("PlayerHealth");
-float TotalStrenghtFloat2 = PlayerPrefs.GetFloat("PlayerPower");
-float TotalStrenghtFloat3 = PlayerPrefs.GetFloat("PlayerDefense");
-float TotalStrenghtFloat4 = PlayerPrefs.GetFloat("PlayerStamina");
-float TotalStrenghtFloat5 = PlayerPrefs.GetFloat("PlayerSpeed");
+float PlayerHealth = PlayerPrefs.GetFloat("PlayerHealth");
+float PlayerPower = PlayerPrefs.GetFloat("PlayerPower");
+float PlayerDefense = PlayerPrefs.GetFloat("PlayerDefense");
+float PlayerStamina = PlayerPrefs.GetFloat("PlayerStamina");
+float PlayerSpeed = PlayerPrefs.GetFloat("PlayerSpeed");
 
 Player1CountryTxt.text = PlayerPrefs.GetString("CountryName");
 Player1NameTxt.text = PlayerPrefs.GetString("PlayerName") + " " + PlayerPrefs.GetString("PlayerSurName");
 Player1AgeTxt.text = "Age: " + PlayerPrefs.GetString("PlayerAge");
 
 // This total has no boost applied, unlike the one in StoreCharactersFunc.
-Player1TotalStrengthText.text = (TotalStrenghtFloat + TotalStrenghtFloat2 + TotalStrenghtFloat3 + TotalStrenghtFloat4 + TotalStrenghtFloat5).ToString("0.");
+Player1TotalStrengthText.text = (PlayerHealth + PlayerPower + PlayerDefense + PlayerStamina + PlayerSpeed).ToString("0.");
 
      GetComponent<CreatePrefabPlayer>().CreatePlayerFunc(99, true, PlayerPrefs.GetString("PlayerName"));
 
