@@ -202,8 +202,7 @@ public class TournamentSelection : MonoBehaviour
         Destroy(CurrentPlayer1GO.gameObject);
         // The new instance has no parent and takes the prefab's own scale, which is why the aspect
         // correction is applied to it again below.
-        GameObject g = (GameObject)Instantiate(PlayerPrefabs[StartPlayer1ID].gameObject);
-        CurrentPlayer1GO = g;
+        CurrentPlayer1GO = Instantiate(PlayerPrefabs[StartPlayer1ID]);
 
         CurrentPlayer1GO.transform.localScale = CurrentPlayer1GO.transform.localScale / realx * 1.25f;
         CurrentPlayer1GO.transform.position = Player1Pos.transform.position;
@@ -278,8 +277,7 @@ public class TournamentSelection : MonoBehaviour
         Player1AgeTxt.text = "Age: " + PlayerAge[StartPlayer1ID];
 
         Destroy(CurrentPlayer1GO.gameObject);
-        GameObject g = (GameObject)Instantiate(PlayerPrefabs[StartPlayer1ID].gameObject);
-        CurrentPlayer1GO = g;
+        CurrentPlayer1GO = Instantiate(PlayerPrefabs[StartPlayer1ID]);
 
         CurrentPlayer1GO.transform.localScale = CurrentPlayer1GO.transform.localScale / realx * 1.25f;
         CurrentPlayer1GO.transform.position = Player1Pos.transform.position;
@@ -355,8 +353,7 @@ public class TournamentSelection : MonoBehaviour
 
     
         Destroy(CurrentPlayer2GO.gameObject);
-        GameObject g = (GameObject)Instantiate(PlayerPrefabs[StartPlayer2ID].gameObject);
-        CurrentPlayer2GO = g;
+        CurrentPlayer2GO = Instantiate(PlayerPrefabs[StartPlayer2ID]);
 
         CurrentPlayer2GO.transform.localScale = CurrentPlayer2GO.transform.localScale / realx * 1.25f;
         CurrentPlayer2GO.transform.position = Player2Pos.transform.position;
@@ -428,8 +425,7 @@ public class TournamentSelection : MonoBehaviour
         Player2AgeTxt.text = "Age: " + PlayerAge[StartPlayer2ID];
 
         Destroy(CurrentPlayer2GO.gameObject);
-        GameObject g = (GameObject)Instantiate(PlayerPrefabs[StartPlayer2ID].gameObject);
-        CurrentPlayer2GO = g;
+        CurrentPlayer2GO = Instantiate(PlayerPrefabs[StartPlayer2ID]);
 
         CurrentPlayer2GO.transform.localScale = CurrentPlayer2GO.transform.localScale / realx * 1.25f;
         CurrentPlayer2GO.transform.position = Player2Pos.transform.position;
