@@ -241,7 +241,7 @@ public class Tournament : MonoBehaviour {
 	/// </summary>
 	public void StoreCharactersFunc()
 	{
-		int PermanentBoost = PlayerPrefs.GetInt(PlayerPrefs.GetString("Player1Surname") + "" +"" + "PermanentBoost");
+		int PermanentBoost = PlayerPrefs.GetInt(PlayerPrefs.GetString("Player1Surname") + "PermanentBoost");
 		if (PermanentBoost != 0)
 		{
 		HealthPlayer1 = PlayerPrefs.GetFloat("Player1Health");
