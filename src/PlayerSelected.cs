@@ -100,10 +100,10 @@ public class PlayerSelected : MonoBehaviour
 			
 			// Each league match started here counts as one game day, and the league is flagged as
 			// begun.
-			int LeagueTemp = PlayerPrefs.GetInt ("GameDays");
-			LeagueTemp++;
+			int GameDays = PlayerPrefs.GetInt ("GameDays");
+			GameDays++;
 			PlayerPrefs.SetInt ("LeagueGameStarted", 1);
-			PlayerPrefs.SetInt ("GameDays", LeagueTemp);
+			PlayerPrefs.SetInt ("GameDays", GameDays);
 		}
 		if (LastScene == 16) {
 			if (PlayerPrefs.GetInt ("LeaguePlayer") == 1000){
@@ -115,9 +115,9 @@ public class PlayerSelected : MonoBehaviour
 			
 			// Entering a play-off match advances the stage by one and clears the play-off win flag
 			// for this match.
-			int OFF_Temp = PlayerPrefs.GetInt ("PlayOFFStage");
-			OFF_Temp++;
-			PlayerPrefs.SetInt ("PlayOFFStage", OFF_Temp);
+			int PlayOffStage = PlayerPrefs.GetInt ("PlayOFFStage");
+			PlayOffStage++;
+			PlayerPrefs.SetInt ("PlayOFFStage", PlayOffStage);
 			PlayerPrefs.SetInt ("WinPlayOFFS", 0);
 		}
 		if (LastScene == 50) {
@@ -127,7 +127,7 @@ public class PlayerSelected : MonoBehaviour
 				PowerFunc (101, true);
 			}
 			// The first fight's opponent is the index drawn into EasyFighters for stage 1.
-			int CC_Temp = PlayerPrefs.GetInt ("StandUpChallangeStage1");
+			int FirstOpponent = PlayerPrefs.GetInt ("StandUpChallangeStage1");
 			if (PlayerPrefs.GetInt("HardCore") == 1){
 				ChallangeGO = HardCoreChallangeGO;
 			}else{
@@ -135,8 +135,8 @@ public class PlayerSelected : MonoBehaviour
 			}
 			// The fighter is started first and then removed from the list, so later stages do not
 			// offer the same opponent again.
-			ChallangeGO.GetComponent<StandUpChallange>().EasyFighters[CC_Temp].GetComponent<CareerFighter>().StartCareerFight (false, true);
-			ChallangeGO.GetComponent<StandUpChallange>().EasyFighters.RemoveAt(CC_Temp);
+			ChallangeGO.GetComponent<StandUpChallange>().EasyFighters[FirstOpponent].GetComponent<CareerFighter>().StartCareerFight (false, true);
+			ChallangeGO.GetComponent<StandUpChallange>().EasyFighters.RemoveAt(FirstOpponent);
 			PowerFunc (100, false);
 		}
 	}
