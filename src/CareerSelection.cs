@@ -46,9 +46,9 @@ public class CareerSelection : MonoBehaviour {
 		// 1.7777778 is the 16:9 ratio. realx is 1 + (16/9 − actual aspect). At 16:9 it equals 1.
 		// On a wider 2.0 screen it is about 0.78, so the models are divided by a smaller number
 		// and come out larger and further from the centre.
-		float tempx = (float)Camera.main.pixelWidth / (float)Camera.main.pixelHeight; //Multiple 1.7777778
+		float aspect = (float)Camera.main.pixelWidth / (float)Camera.main.pixelHeight; //Multiple 1.7777778
 		realx = 1f * 1.7777778f;
-		realx = 1f + realx - tempx;
+		realx = 1f + realx - aspect;
 		// The extra factor of 1.25 is applied on every aspect ratio, even 16:9.
 		CurrentPlayer1GO.transform.localScale = CurrentPlayer1GO.transform.localScale / realx * 1.25f;
 		CurrentPlayer2GO.transform.localScale = CurrentPlayer2GO.transform.localScale / realx * 1.25f;

@@ -130,9 +130,9 @@ public class PlayerPrefabSelection : MonoBehaviour {
 		// screen gives 1, a 4:3 screen (1.333) gives about 1.444, and a 2:1 screen gives about
 		// 0.778. Dividing by it shrinks positions and scales on narrower screens and enlarges them
 		// on wider ones.
-		float xWidth = (float)Camera.main.pixelWidth / (float)Camera.main.pixelHeight;
+		float aspect = (float)Camera.main.pixelWidth / (float)Camera.main.pixelHeight;
 		realx = 1.7777778f;
-		realx = 1f + realx - xWidth;
+		realx = 1f + realx - aspect;
 
 
 		// looks at the pixel ratio
