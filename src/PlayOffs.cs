@@ -511,7 +511,7 @@ public class PlayOffs : MonoBehaviour {
 	{
 		Debug.Log ("PlayOFFStage " + PlayerPrefs.GetInt ("PlayOFFStage"));
 
-		// 16 marks this screen as the previous scene for LoadMenuScene.
+		// 16 marks the coming fight as a play-off match (a league match is 15).
 		PlayerPrefs.SetInt ("LastScene", 16);
 		GetComponent<LoadMenuScene> ().LoadLevelFunc ("LeagueSelection");
 	
