@@ -130,9 +130,9 @@ public class PlayerPrefabSelection : MonoBehaviour {
 		// screen gives 1, a 4:3 screen (1.333) gives about 1.444, and a 2:1 screen gives about
 		// 0.778. Dividing by it shrinks positions and scales on narrower screens and enlarges them
 		// on wider ones.
-		float xWidth = (float)Camera.main.pixelWidth / (float)Camera.main.pixelHeight;
+		float aspect = (float)Camera.main.pixelWidth / (float)Camera.main.pixelHeight;
 		realx = 1.7777778f;
-		realx = 1f + realx - xWidth;
+		realx = 1f + realx - aspect;
 
 
 		// looks at the pixel ratio
@@ -616,8 +616,8 @@ public class PlayerPrefabSelection : MonoBehaviour {
 		if (StartPlayer1ID == PlayerPrefabs.Length) {
 			// A non-zero boost raises every stat by that many percent. For example, a boost of 10
 			// turns Health 200 into 200 * 110 / 100 = 220.
-			int GoldPerSec4 = PlayerPrefs.GetInt (PlayerPrefs.GetString ("Player1Surname") + "PermanentBoost");
-			if (GoldPerSec4 != 0) {
+			int PermanentBoost = PlayerPrefs.GetInt (PlayerPrefs.GetString ("Player1Surname") + "PermanentBoost");
+			if (PermanentBoost != 0) {
 
 				HealthPlayer1 = PlayerPrefs.GetFloat ("Player1Health");
 				PowerPlayer1 = PlayerPrefs.GetFloat ("Player1Power");
@@ -625,11 +625,11 @@ public class PlayerPrefabSelection : MonoBehaviour {
 				StaminaPlayer1 = PlayerPrefs.GetFloat ("Player1Stamina");
 				SpeedPlayer1 = PlayerPrefs.GetFloat ("Player1Speed");
 
-				HealthPlayer1 = HealthPlayer1 * (100 + GoldPerSec4) / 100;
-				PowerPlayer1 = PowerPlayer1 * (100 + GoldPerSec4) / 100;
-				DefensePlayer1 = DefensePlayer1 * (100 + GoldPerSec4) / 100;
-				StaminaPlayer1 = StaminaPlayer1 * (100 + GoldPerSec4) / 100;
-				SpeedPlayer1 = SpeedPlayer1 * (100 + GoldPerSec4) / 100;
+				HealthPlayer1 = HealthPlayer1 * (100 + PermanentBoost) / 100;
+				PowerPlayer1 = PowerPlayer1 * (100 + PermanentBoost) / 100;
+				DefensePlayer1 = DefensePlayer1 * (100 + PermanentBoost) / 100;
+				StaminaPlayer1 = StaminaPlayer1 * (100 + PermanentBoost) / 100;
+				SpeedPlayer1 = SpeedPlayer1 * (100 + PermanentBoost) / 100;
 			} else {
 				HealthPlayer1 = PlayerPrefs.GetFloat ("Player1Health");
 				PowerPlayer1 = PlayerPrefs.GetFloat ("Player1Power");
@@ -666,32 +666,32 @@ public class PlayerPrefabSelection : MonoBehaviour {
 			// points. PlayerPoints is stored as a float and truncated before the check. A locked
 			// fighter is still shown and saved; only the markers are switched on.
 			if (StartPlayer1ID == 10) {
-				int gold10 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-				if (gold10 < 10000) {
+				int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+				if (CurrentPoints < 10000) {
 					UnlockSymbolPlayer1.SetActive (true);
 					Unlock10KPlayer1.SetActive (true);
 				}
 			}
 
 			if (StartPlayer1ID == 11) {
-				int gold20 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-				if (gold20 < 20000) {
+				int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+				if (CurrentPoints < 20000) {
 					UnlockSymbolPlayer1.SetActive (true);
 					Unlock20KPlayer1.SetActive (true);
 				}
 			}
 
 			if (StartPlayer1ID == 12) {
-				int gold30 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-				if (gold30 < 30000) {
+				int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+				if (CurrentPoints < 30000) {
 					UnlockSymbolPlayer1.SetActive (true);
 					Unlock30KPlayer1.SetActive (true);
 				}
 			}
 
 			if (StartPlayer1ID == 13) {
-				int gold50 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-				if (gold50 < 50000) {
+				int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+				if (CurrentPoints < 50000) {
 					UnlockSymbolPlayer1.SetActive (true);
 					Unlock50KPlayer1.SetActive (true);
 				}
@@ -733,8 +733,8 @@ public class PlayerPrefabSelection : MonoBehaviour {
 		// Reaching PlayerPrefabs.Length selects the custom boxer. One step further, the else
 		// branch wraps to 0.
 		if (StartPlayer1ID == PlayerPrefabs.Length) {
-			int GoldPerSec4 = PlayerPrefs.GetInt (PlayerPrefs.GetString ("Player1Surname") + "PermanentBoost");
-			if (GoldPerSec4 != 0) {
+			int PermanentBoost = PlayerPrefs.GetInt (PlayerPrefs.GetString ("Player1Surname") + "PermanentBoost");
+			if (PermanentBoost != 0) {
 
 				HealthPlayer1 = PlayerPrefs.GetFloat ("Player1Health");
 				PowerPlayer1 = PlayerPrefs.GetFloat ("Player1Power");
@@ -742,11 +742,11 @@ public class PlayerPrefabSelection : MonoBehaviour {
 				StaminaPlayer1 = PlayerPrefs.GetFloat ("Player1Stamina");
 				SpeedPlayer1 = PlayerPrefs.GetFloat ("Player1Speed");
 
-				HealthPlayer1 = HealthPlayer1 * (100 + GoldPerSec4) / 100;
-				PowerPlayer1 = PowerPlayer1 * (100 + GoldPerSec4) / 100;
-				DefensePlayer1 = DefensePlayer1 * (100 + GoldPerSec4) / 100;
-				StaminaPlayer1 = StaminaPlayer1 * (100 + GoldPerSec4) / 100;
-				SpeedPlayer1 = SpeedPlayer1 * (100 + GoldPerSec4) / 100;
+				HealthPlayer1 = HealthPlayer1 * (100 + PermanentBoost) / 100;
+				PowerPlayer1 = PowerPlayer1 * (100 + PermanentBoost) / 100;
+				DefensePlayer1 = DefensePlayer1 * (100 + PermanentBoost) / 100;
+				StaminaPlayer1 = StaminaPlayer1 * (100 + PermanentBoost) / 100;
+				SpeedPlayer1 = SpeedPlayer1 * (100 + PermanentBoost) / 100;
 
 			} else {
 				HealthPlayer1 = PlayerPrefs.GetFloat ("Player1Health");
@@ -783,32 +783,32 @@ public class PlayerPrefabSelection : MonoBehaviour {
 			}
 
 			if (StartPlayer1ID == 10) {
-				int gold10 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-				if (gold10 < 10000) {
+				int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+				if (CurrentPoints < 10000) {
 					UnlockSymbolPlayer1.SetActive (true);
 					Unlock10KPlayer1.SetActive (true);
 				}
 			}
 
 			if (StartPlayer1ID == 11) {
-				int gold20 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-				if (gold20 < 20000) {
+				int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+				if (CurrentPoints < 20000) {
 					UnlockSymbolPlayer1.SetActive (true);
 					Unlock20KPlayer1.SetActive (true);
 				}
 			}
 
 			if (StartPlayer1ID == 12) {
-				int gold30 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-				if (gold30 < 30000) {
+				int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+				if (CurrentPoints < 30000) {
 					UnlockSymbolPlayer1.SetActive (true);
 					Unlock30KPlayer1.SetActive (true);
 				}
 			}
 
 			if (StartPlayer1ID == 13) {
-				int gold50 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-				if (gold50 < 50000) {
+				int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+				if (CurrentPoints < 50000) {
 					UnlockSymbolPlayer1.SetActive (true);
 					Unlock50KPlayer1.SetActive (true);
 				}
@@ -857,32 +857,32 @@ public class PlayerPrefabSelection : MonoBehaviour {
 		}
 
 		if (StartPlayer2ID == 10) {
-			int gold10 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-			if (gold10 < 10000) {
+			int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+			if (CurrentPoints < 10000) {
 				UnlockSymbolPlayer2.SetActive (true);
 				Unlock10KPlayer2.SetActive (true);
 			}
 		}
 
 		if (StartPlayer2ID == 11) {
-			int gold20 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-			if (gold20 < 20000) {
+			int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+			if (CurrentPoints < 20000) {
 				UnlockSymbolPlayer2.SetActive (true);
 				Unlock20KPlayer2.SetActive (true);
 			}
 		}
 
 		if (StartPlayer2ID == 12) {
-			int gold30 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-			if (gold30 < 30000) {
+			int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+			if (CurrentPoints < 30000) {
 				UnlockSymbolPlayer2.SetActive (true);
 				Unlock30KPlayer2.SetActive (true);
 			}
 		}
 
 		if (StartPlayer2ID == 13) {
-			int gold50 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-			if (gold50 < 50000) {
+			int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+			if (CurrentPoints < 50000) {
 				UnlockSymbolPlayer2.SetActive (true);
 				Unlock50KPlayer2.SetActive (true);
 			}
@@ -918,32 +918,32 @@ public class PlayerPrefabSelection : MonoBehaviour {
 		}
 
 		if (StartPlayer2ID == 10) {
-			int gold10 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-			if (gold10 < 10000) {
+			int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+			if (CurrentPoints < 10000) {
 				UnlockSymbolPlayer2.SetActive (true);
 				Unlock10KPlayer2.SetActive (true);
 			}
 		}
 
 		if (StartPlayer2ID == 11) {
-			int gold20 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-			if (gold20 < 20000) {
+			int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+			if (CurrentPoints < 20000) {
 				UnlockSymbolPlayer2.SetActive (true);
 				Unlock20KPlayer2.SetActive (true);
 			}
 		}
 
 		if (StartPlayer2ID == 12) {
-			int gold30 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-			if (gold30 < 30000) {
+			int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+			if (CurrentPoints < 30000) {
 				UnlockSymbolPlayer2.SetActive (true);
 				Unlock30KPlayer2.SetActive (true);
 			}
 		}
 
 		if (StartPlayer2ID == 13) {
-			int gold50 = (int)PlayerPrefs.GetFloat ("PlayerPoints");
-			if (gold50 < 50000) {
+			int CurrentPoints = (int)PlayerPrefs.GetFloat ("PlayerPoints");
+			if (CurrentPoints < 50000) {
 				UnlockSymbolPlayer2.SetActive (true);
 				Unlock50KPlayer2.SetActive (true);
 			}
