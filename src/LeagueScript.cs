@@ -49,7 +49,7 @@ public class LeagueScript : MonoBehaviour
 	private int NoFighterFound;
 
 	private int Pairs;
-	int z = 16;
+	int TableRow = 16;
 
 	public List<GameObject> PositionOfPlayerGO = new List<GameObject>(); 
 	public List<GameObject> RealPositionOfPlayerGO = new List<GameObject>(); 
@@ -319,7 +319,7 @@ public class LeagueScript : MonoBehaviour
 		LS_list.Clear();
 		NoFighterFound  = 0;
 
-		z = 16;
+		TableRow = 16;
 
 
 
@@ -333,7 +333,7 @@ public class LeagueScript : MonoBehaviour
 	/// </summary>
 	public void SortFunction()
 	{
-		z = 15;
+		TableRow = 15;
 		PositionOfPlayerGO.Clear();
 		List<LeagueSorting> LS_list 	= new List<LeagueSorting>();
 
@@ -350,17 +350,17 @@ public class LeagueScript : MonoBehaviour
 		
 		foreach( LeagueSorting LS in LS_list )
 		{
-			PlayerNames[z].text = LS.name;
-			Wins[z].text = LS.wins.ToString();
-			Looses[z].text = LS.looses.ToString();
-			KOs[z].text = LS.kos.ToString();
-			Points[z].text = LS.points.ToString();
+			PlayerNames[TableRow].text = LS.name;
+			Wins[TableRow].text = LS.wins.ToString();
+			Looses[TableRow].text = LS.looses.ToString();
+			KOs[TableRow].text = LS.kos.ToString();
+			Points[TableRow].text = LS.points.ToString();
 
 			for(int i = 0; i < LeaguePlayers.Count;i++)
 			{
-				// Only rows 0–7 (z < 8) are collected, which is the playoff zone. They arrive from
+				// Only rows 0–7 (TableRow < 8) are collected, which is the playoff zone. They arrive from
 				// eighth place up to first.
-				if(LeaguePlayers[i].GetComponent<CareerFighter>().Name + " " + LeaguePlayers[i].GetComponent<CareerFighter>().Surname == PlayerNames[z].text && z < 8)
+				if(LeaguePlayers[i].GetComponent<CareerFighter>().Name + " " + LeaguePlayers[i].GetComponent<CareerFighter>().Surname == PlayerNames[TableRow].text && TableRow < 8)
 				{
 					PositionOfPlayerGO.Add(LeaguePlayers[i]);
 
@@ -370,7 +370,7 @@ public class LeagueScript : MonoBehaviour
 
 
 
-			z--;
+			TableRow--;
 
 
 		}
@@ -402,7 +402,7 @@ public class LeagueScript : MonoBehaviour
 	public void GetCalcuations()
 	{
 
-		z = 15;
+		TableRow = 15;
 
 		// Setting up List with Players for the league
 		List<LeagueSorting> LS_list 	= new List<LeagueSorting>();
@@ -443,15 +443,15 @@ public class LeagueScript : MonoBehaviour
 		// Writing all values to List. Moreover, I grb thhe LeaguePlayers List and compare both text string and add the position of the players to extra list. In this case we can manage them later;)
 		foreach( LeagueSorting LS in LS_list )
 		{
-			PlayerNames[z].text = LS.name;
-			Wins[z].text = LS.wins.ToString();
-			Looses[z].text = LS.looses.ToString();
-			KOs[z].text = LS.kos.ToString();
-			Points[z].text = LS.points.ToString();
+			PlayerNames[TableRow].text = LS.name;
+			Wins[TableRow].text = LS.wins.ToString();
+			Looses[TableRow].text = LS.looses.ToString();
+			KOs[TableRow].text = LS.kos.ToString();
+			Points[TableRow].text = LS.points.ToString();
 
 			for(int i = 0; i < LeaguePlayers.Count;i++)
 			{
-				if(LeaguePlayers[i].GetComponent<CareerFighter>().Name + " " + LeaguePlayers[i].GetComponent<CareerFighter>().Surname == PlayerNames[z].text && z < 8)
+				if(LeaguePlayers[i].GetComponent<CareerFighter>().Name + " " + LeaguePlayers[i].GetComponent<CareerFighter>().Surname == PlayerNames[TableRow].text && TableRow < 8)
 				{
 					PositionOfPlayerGO.Add(LeaguePlayers[i]);
 
@@ -461,7 +461,7 @@ public class LeagueScript : MonoBehaviour
 
 
 
-			z--;
+			TableRow--;
 
 
 		}
